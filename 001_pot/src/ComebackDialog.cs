@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses CommonDialog behaviour unchanged.
+/// </summary>
+public class ComebackDialog : CommonDialog
+{
+}

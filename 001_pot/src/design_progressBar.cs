@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// ProgressBarのデバック用.
+/// </summary>
+public class design_progressBar : SceneBase
+{
+}
