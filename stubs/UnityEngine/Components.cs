@@ -1,0 +1,208 @@
+// Stand-in for the Unity engine (UnityEngine): renderers, text, animator, audio, camera, colliders and physics queries. Nothing is drawn or played.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled { get; set; } = true;
+		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite { get; set; }
+		public Color color { get; set; } = Color.white;
+		public override Bounds bounds
+		{
+			get
+			{
+				if (sprite == null) return base.bounds;
+				Bounds local = sprite.bounds;
+				Bounds b = new Bounds(transform.TransformPoint(local.center), Vector3.zero);
+				Vector3 e = local.size * 0.5f;
+				for (int i = 0; i < 8; i++)
+					b.Encapsulate(transform.TransformPoint(local.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+				return b;
+			}
+		}
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class TextMesh : Component
+	{
+		public string text { get; set; } = "";
+		public Color color { get; set; } = Color.white;
+		public int fontSize { get; set; }
+	}
+
+	public class GUIText : Behaviour
+	{
+		public string text { get; set; } = "";
+	}
+
+	public class Canvas : Behaviour { }
+
+	public class ParticleSystem : Component
+	{
+		// Nothing is emitted, so a system is never alive.
+		public bool IsAlive() => false;
+	}
+
+	public struct AnimatorStateInfo
+	{
+		public float normalizedTime { get; internal set; }
+	}
+
+	// Result types of Animator.GetCurrentAnimationClipState.
+	public struct AnimationInfo
+	{
+		public AnimationClip clip { get; internal set; }
+	}
+
+	public class AnimationClip : Object { }
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		public float speed { get; set; } = 1f;
+		public void SetInteger(string name, int value) => ints[name] = value;
+		public int GetInteger(string name) => ints.TryGetValue(name, out int v) ? v : 0;
+		public void SetBool(string name, bool value) => bools[name] = value;
+		public void Play(string stateName) { }
+		public void ForceStateNormalizedTime(float normalizedTime) { }
+		// There are no clips: every state has played to its end at once.
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
+		public AnimationInfo[] GetCurrentAnimationClipState(int layerIndex) => new AnimationInfo[0];
+	}
+
+	public class AudioSource : Behaviour
+	{
+		bool playing;
+		public float volume { get; set; } = 1f;
+		public float pitch { get; set; } = 1f;
+		public AudioClip clip { get; set; }
+		public bool isPlaying => playing && clip != null;
+		public void Play() => playing = clip != null;
+		public void Stop() => playing = false;
+		public void Pause() => playing = false;
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+	}
+
+	public class Camera : Behaviour
+	{
+		float? _aspect;
+		public float orthographicSize { get; set; } = 5f;
+		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
+		public int cullingMask { get; set; } = -1;
+		public float depth { get; set; }
+		public bool isOrthoGraphic => true;
+		public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
+		public int pixelWidth => (int)pixelRect.width;
+		public int pixelHeight => (int)pixelRect.height;
+		public float aspect { get => _aspect ?? (pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight); set => _aspect = value; }
+
+		public static Camera main
+		{
+			get
+			{
+				Camera first = null;
+				foreach (GameObject r in World.roots.ToArray())
+					foreach (Component c in World.ComponentsInTree(r, false))
+						if (c is Camera cam && cam.enabled)
+						{
+							if (cam.gameObject.tagName == "MainCamera") return cam;
+							if (first == null) first = cam;
+						}
+				return first;
+			}
+		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 p)
+		{
+			Rect pr = pixelRect;
+			float vx = (p.x - pr.x) / pr.width, vy = (p.y - pr.y) / pr.height;
+			Vector3 local = new Vector3((vx * 2f - 1f) * orthographicSize * aspect, (vy * 2f - 1f) * orthographicSize, p.z);
+			return transform.position + transform.rotation * local;
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 w)
+		{
+			Rect pr = pixelRect;
+			Vector3 local = Quaternion.Inverse(transform.rotation) * (w - transform.position);
+			return new Vector3(pr.x + (local.x / (orthographicSize * aspect) + 1f) / 2f * pr.width,
+				pr.y + (local.y / orthographicSize + 1f) / 2f * pr.height, local.z);
+		}
+
+		public Ray ScreenPointToRay(Vector3 p) => new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), transform.forward);
+	}
+
+	public class Collider2D : Behaviour
+	{
+		public virtual bool OverlapPoint(Vector2 point) => false;
+		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size { get; set; } = new Vector2(1, 1);
+		public Vector2 center { get; set; }
+
+		public override bool OverlapPoint(Vector2 point)
+		{
+			Vector3 p = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
+			return Math.Abs(p.x - center.x) <= Math.Abs(size.x) / 2f && Math.Abs(p.y - center.y) <= Math.Abs(size.y) / 2f;
+		}
+
+		public override Bounds bounds
+		{
+			get
+			{
+				Bounds b = new Bounds(transform.TransformPoint(center), Vector3.zero);
+				for (int i = 0; i < 4; i++)
+					b.Encapsulate(transform.TransformPoint(new Vector3(center.x + ((i & 1) == 0 ? -size.x : size.x) / 2f, center.y + ((i & 2) == 0 ? -size.y : size.y) / 2f, 0)));
+				return b;
+			}
+		}
+	}
+
+	public class CircleCollider2D : Collider2D
+	{
+		public float radius { get; set; } = 0.5f;
+		float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); } }
+
+		public override bool OverlapPoint(Vector2 point)
+		{
+			Vector3 c = transform.position;
+			return ((Vector2)c - point).sqrMagnitude <= WorldRadius * WorldRadius;
+		}
+
+		public override Bounds bounds => new Bounds(transform.position, new Vector3(WorldRadius * 2, WorldRadius * 2, 0));
+	}
+
+	public static class Physics2D
+	{
+		// The enabled 2D collider of an active object under the point, nearest to the camera (lowest z) first.
+		public static Collider2D OverlapPoint(Vector2 point)
+		{
+			Collider2D best = null;
+			foreach (GameObject r in World.roots.ToArray())
+				foreach (Component c in World.ComponentsInTree(r, false))
+					if (c is Collider2D col && col.enabled && col.OverlapPoint(point)
+						&& (best == null || col.transform.position.z < best.transform.position.z))
+						best = col;
+			return best;
+		}
+	}
+
+	public static class Physics
+	{
+		// There are no 3D colliders in the stand-in.
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
+	}
+}

@@ -1,0 +1,53 @@
+// Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	static class Placeholders
+	{
+		const int MaxDepth = 4;
+
+		// The type AddComponent makes for a type asked for by a field or GetComponent.
+		internal static Type Concrete(Type t)
+		{
+			if (t == typeof(Collider2D)) return typeof(BoxCollider2D);
+			if (t == typeof(Renderer)) return typeof(SpriteRenderer);
+			if (t == typeof(Transform) || t.IsAbstract || t.IsInterface || !typeof(Component).IsAssignableFrom(t)) return null;
+			return t;
+		}
+
+		internal static GameObject MakeChild(GameObject parent, string name)
+		{
+			GameObject g = new GameObject(name);
+			g.placeholder = true;
+			g.transform.SetParentRaw(parent.transform);
+			return g;
+		}
+
+		// Each null serialized field of a GameObject or Component type gets a child named after the field.
+		internal static void Fill(Component c)
+		{
+			GameObject g = c.gameObject;
+			int depth = 0;
+			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
+			if (depth >= MaxDepth) return;
+			HashSet<Type> path = new HashSet<Type>();
+			for (Transform t = g.transform; t != null; t = t.parentT)
+				foreach (Component pc in t.gameObject.components) path.Add(pc.GetType());
+			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
+			{
+				Type ft = f.FieldType;
+				bool isGo = ft == typeof(GameObject);
+				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
+				if (f.GetValue(c) is Object existing && existing) continue;
+				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
+				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
+				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
+				f.SetValue(c, value);
+			}
+		}
+	}
+}
