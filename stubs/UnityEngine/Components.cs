@@ -144,7 +144,8 @@ namespace UnityEngine
 
 	public class Collider2D : Behaviour
 	{
-		public virtual bool OverlapPoint(Vector2 point) => false;
+		public bool OverlapPoint(Vector2 point) => enabled && gameObject.activeInHierarchy && Hit(point);
+		internal virtual bool Hit(Vector2 point) => false;
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	}
 
@@ -153,7 +154,7 @@ namespace UnityEngine
 		public Vector2 size { get; set; } = new Vector2(1, 1);
 		public Vector2 center { get; set; }
 
-		public override bool OverlapPoint(Vector2 point)
+		internal override bool Hit(Vector2 point)
 		{
 			Vector3 p = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
 			return Math.Abs(p.x - center.x) <= Math.Abs(size.x) / 2f && Math.Abs(p.y - center.y) <= Math.Abs(size.y) / 2f;
@@ -176,7 +177,7 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); } }
 
-		public override bool OverlapPoint(Vector2 point)
+		internal override bool Hit(Vector2 point)
 		{
 			Vector3 c = transform.position;
 			return ((Vector2)c - point).sqrMagnitude <= WorldRadius * WorldRadius;
@@ -193,7 +194,7 @@ namespace UnityEngine
 			Collider2D best = null;
 			foreach (GameObject r in World.roots.ToArray())
 				foreach (Component c in World.ComponentsInTree(r, false))
-					if (c is Collider2D col && col.enabled && col.OverlapPoint(point)
+					if (c is Collider2D col && col.OverlapPoint(point)
 						&& (best == null || col.transform.position.z < best.transform.position.z))
 						best = col;
 			return best;

@@ -78,7 +78,8 @@ namespace UnityEngine
 		{
 			foreach (Component c in World.ComponentsInTree(this, false))
 				if (c is T t) return t;
-			return default;
+			// A placeholder makes the component on itself.
+			return placeholder && activeInHierarchy ? (T)(object)GetComponent(typeof(T)) : default;
 		}
 
 		public T[] GetComponentsInChildren<T>()

@@ -45,7 +45,8 @@ namespace UnityEngine
 				if (messages.TryGetValue((type, name), out MethodInfo m)) return m;
 				for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
 					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition);
+						.Where(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition)
+						.OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 				messages[(type, name)] = m;
 				return m;
 			}
@@ -55,7 +56,8 @@ namespace UnityEngine
 		{
 			MethodInfo m = FindMessage(mb.GetType(), name);
 			if (m == null) return null;
-			object[] a = m.GetParameters().Length == 0 ? null : (args.Length > 0 ? args : new object[] { null });
+			ParameterInfo[] ps = m.GetParameters();
+			object[] a = ps.Length == 0 ? null : new object[] { args.Length > 0 ? args[0] : (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
 			try
 			{
 				object r = m.Invoke(mb, a);
@@ -63,6 +65,7 @@ namespace UnityEngine
 				return r;
 			}
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
+			catch (ArgumentException ex) { Debug.LogException(ex); }
 			return null;
 		}
 
@@ -193,7 +196,7 @@ namespace UnityEngine
 		{
 			switch (co.waitFor)
 			{
-				case WaitForSeconds _: return Time.time >= co.waitUntil;
+				case WaitForSeconds _: return Time.time + 1e-4f >= co.waitUntil;
 				case Coroutine other: return other.finished;
 				case WWW www: return www.isDone;
 				case AsyncOperation op: return op.isDone;
