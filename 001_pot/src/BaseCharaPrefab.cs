@@ -22,8 +22,8 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 
 	//条件
 	public ECond _cond = ECond.wait;
-	ECondStep _cond_step = ECondStep.wait;
-	ECondStepSkil _cond_step_skil = ECondStepSkil.wait;
+	ECondStep _cond_step = ECondStep._none_;
+	ECondStepSkil _cond_step_skil = ECondStepSkil._none_;
 	ECondMove _cond_move = ECondMove.walk;
 	//立ち位置について。左から
 	protected Rect _boundLayout = new Rect(0, 0, 1, 1);
@@ -36,10 +36,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	private ResMap res_map_data;
 
 	//移動パターン
-	enum EMovePattern{
-		normal,
-		special,
-	}
 	EMovePattern _move_pattern = EMovePattern.normal;
 
 	protected bool goal;
@@ -103,12 +99,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	bool teleport_refresh;
 
 	//PhaseHerald Effect
-	enum ePhaseHeraldEffect{
-		eHerald_Not = 0,
-		eHerald_Enter,
-		eHerald_Move,
-		eHerald_Exit,
-	};
 	private float herald_effect_delay = 1.0f;
 	private float herald_effect_timer;
 	ePhaseHeraldEffect _phase_herald_effect;
@@ -164,16 +154,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	float hovering_speed = 4.0f;
 	const float BASE_HOVERING_SPEED = 4.0f;
 	eHoveringCond _hovering_cond;
-	enum eHoveringCond{
-		none = 0,
-		range_in,
-		range_out
-	};
 	eHoveringKind _hovering_kind;
-	enum eHoveringKind{
-		REAR = 0,
-		FRONT
-	};
 	//ホバー用キャラと再会敵の位置ベクター
 	Vector3 before_hovering_pos;
 	Vector3 after_hovering_pos;
@@ -182,45 +163,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	List<BaseCharaPrefab> befoer_target;
 
 	//攻撃条件
-	public enum ECond {
-		wait,
-		pickup,
-		move,
-		move_wait,
-		attack,
-		crystalattack,
-		creaturebrast,
-		underattack,
-		skil,
-		suicide_attack,
-		dead,
-		end
-	};
-	public enum ECondStep {
-		wait,
-		attack_fly_up,
-		move,
-		attack_trigger,
-		attack,
-		wait_after_attack,
-		attack_end,
-		move_cool,
-		suicide,
-		dying_wait,
-		dead,
-		end
-	};
-	public enum ECondStepSkil {
-		wait,
-		use_skill,
-		effect_wait,
-		skill_end,
-	};
-
-	enum eAttackMode {
-		Proximity,
-		Far
-	}
 	eAttackMode _attack_mode;
 
 	private float attack_delay = 3.0f;
@@ -252,10 +194,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	protected bool battleAreaExistence  = true;
 
 	// 攻撃間隔の種別
-	enum AttackIntervalKind {
-		time,	// 時間
-		square	// マス
-	}
 	AttackIntervalKind _attack_interval_kind = AttackIntervalKind.time;
 	/// <summary>
 	/// Used when _attack_interval_kind is square. The attack timing is then counted in moved map
@@ -290,7 +228,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	public MainBattleChara.AttackSearchEvent onAttackSearch;
 	public MainBattleChara.SkillSearchEvent onSkillSearch;
 	public MainBattleChara.ContactSearchEvent onContactSearch;
-	public delegate List<BaseCharaPrefab> SkillAttackSearchEvent(BaseCharaPrefab _prefab,Point2 point,int range,bool is_ignore_for_area);
 	public SkillAttackSearchEvent onSkillAttackSearch;
 
 	public MainBattleChara.RangeAttackSearch onRangeAttackSearch;
@@ -881,10 +818,6 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 		}
 		return damage;
 	}
-
-	protected enum EAnimSet {
-		stand = 0, astand, walk, attack, damage, pickup , a_new, b_new, c_new
-	};
 
 	/// <summary>
 	/// Every table has 8 entries indexed by Direction. The left/right tables repeat L for the first

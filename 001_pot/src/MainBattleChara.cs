@@ -1443,7 +1443,7 @@ public class MainBattleChara : MonoBehaviour {
 
     //===エフェクト=================
     
-    public delegate GameObject BattleEffectCreator(GameObject underObj, int effect_id, CharaAttributeKind attribute, Vector3 pos , bool cameraParent);
+    public delegate GameObject BattleEffectCreator(GameObject underObj, int effect_id, CharaAttributeKind attribute, Vector3 pos , bool cameraParent = false);
     /// <summary>
     /// 各種エフェクトの生成を行う。　攻撃時はスキル属性からエフェクトを選出する。
     /// </summary>

@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using Calrivio.peripheral;
 using TowerBattle;
-using MapConst;
+using static MapConst;
 using pot;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Calrivio;
-using Anim;
+using static Anim;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using Anim;
+using static Anim;
 
 public class ResUnitSprite_e_n_0001
 {

@@ -366,7 +366,7 @@ public class RuntimeData
         return null;
     }
 
-    public static void			unloadBundle (string bundleName, bool unloadResouece)
+    public static void			unloadBundle (string bundleName, bool unloadResouece = false)
     {
         if (libraryBundles.ContainsKey(bundleName)) {
             libraryBundles[bundleName].Unload(unloadResouece);
@@ -393,7 +393,7 @@ public class RuntimeData
         return null;
     }
     
-    public static void	requestLoadBundle (string bundleName, RuntimeData.Event callback)
+    public static void	requestLoadBundle (string bundleName, RuntimeData.Event callback = null)
     {
         if (libraryBundles.ContainsKey(bundleName)) {
             return;
@@ -407,7 +407,7 @@ public class RuntimeData
         }
     }
 
-    public static void	requestLoadUnit (pot.MstUnitData mst_unit, RuntimeData.Event callback)
+    public static void	requestLoadUnit (pot.MstUnitData mst_unit, RuntimeData.Event callback = null)
     {
         // Keyed by resource id to match GetUnitSprite, so units sharing art also share one cache
         // entry.
@@ -422,7 +422,7 @@ public class RuntimeData
         }
     }
 
-    public static void	requestLoadCard (pot.MstUnitData mst_unit, RuntimeData.Event callback)
+    public static void	requestLoadCard (pot.MstUnitData mst_unit, RuntimeData.Event callback = null)
     {
         // Both card bundles are queued ahead of the card request, and the queue is FIFO, so they
         // are loaded by the time it runs.
@@ -457,7 +457,7 @@ public class RuntimeData
         }
     }
 
-    public static void	requestLoadDoll (pot.MstUnitData mst_unit, RuntimeData.Event callback)
+    public static void	requestLoadDoll (pot.MstUnitData mst_unit, RuntimeData.Event callback = null)
     {
         if (libraryUnitSpriteDoll.ContainsKey(mst_unit.Id)) {
             return;

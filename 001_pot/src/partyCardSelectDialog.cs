@@ -34,6 +34,8 @@ public class partyCardSelectDialog : Control
 		single, //単体選択モード
 	}
 
+	enum eAnimState { hide, show }	// Animator "state"
+
 	//単体選択モード用
 	[SerializeField]
 	private GameObject unitselectDialogObject;

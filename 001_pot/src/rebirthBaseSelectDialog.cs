@@ -29,6 +29,8 @@ public class rebirthBaseSelectDialog : Control
 		single, //単体選択モード
 	}
 
+	enum eAnimState { hide, show }	// Animator "state"
+
 	/// <summary>
 	/// Returns false to refuse the tapped card; the tap then changes nothing.
 	/// </summary>

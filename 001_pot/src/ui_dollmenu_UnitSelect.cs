@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using pot;
 
 public class ui_dollmenu_UnitSelect : ui_template
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using pot;
-using ApiService;
+using static ApiService;
 
 /// <summary>
 /// Cost confirmation screen: it picks one payment type by priority, caps the draw at ten, and sends

@@ -1,6 +1,6 @@
 using UnityEngine;
 using pot;
-using ApiService;
+using static ApiService;
 
 /// <summary>
 /// Rare summon confirmation screen; it uses tickets when there are enough and otherwise stones, and

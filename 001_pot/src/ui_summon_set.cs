@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using pot;
 using GameMainRestAPI;
-using Json;
 
 /// <summary>
 /// Screen before the result list: shows one puppet per summoned unit by rarity, waits for a tap,

@@ -92,6 +92,7 @@ public class unitBox : Control
 	public const int ClassChangeBaseLineCards = 7;	// クラスチェンジ対象
 	public const int DollBoxLineCards = 7;				// void召喚
 	public const int DollSaleLineCards = 7;				// 召喚球売却
+	public enum CardStatus { base_datekama = PartyLineCards, rebirth = RebirthBaseUnitLineCards }	// showBox の列数
 	/// <summary>
 	/// Horizontal and vertical spacing between card slots; the layout loops below also hard-code
 	/// 9.0f, so change both together.
@@ -183,7 +184,7 @@ public class unitBox : Control
 		tutorial_list = list;
 		showBox(line, box, eSort);
 	}
-	public void showBox(int line, int box, SortDialog.eResult eSort)
+	public void showBox(int line, int box, SortDialog.eResult eSort = SortDialog.eResult._none_)
 	{
 		line_cards = line;
 		coordinateY = 0;
@@ -541,7 +542,7 @@ public class unitBox : Control
 	private int cmp_number(unitBoxCard a, unitBoxCard b){return a.UnitData.MstUnitData.Number - b.UnitData.MstUnitData.Number;}
 	private int cmp_index(unitBoxCard a, unitBoxCard b){return a.lastIndex - b.lastIndex;}
 
-	private SortDialog.eResult lastSort = SortDialog.eResult.none;
+	private SortDialog.eResult lastSort = SortDialog.eResult._none_;
 
 	public void sortFunc(SortDialog.eResult eSort)
 	{

@@ -114,7 +114,7 @@ namespace pot
             updateAbility();
 		}
 
-        public UsrUnitData(CharaParameter cp, int level, int exp)
+        public UsrUnitData(CharaParameter cp, int level, int exp = 0)
         {
             // This value is overwritten two lines below by the level argument. The result is that
             // the stored level comes from the argument, not from cp.
@@ -624,7 +624,7 @@ namespace pot
 		 * ここから詳細
 		 ***********************************************************/
         // これより上はここからは違うユニークID
-        public static UsrUnitData createStandalone(int mst_id, int exp)
+        public static UsrUnitData createStandalone(int mst_id, int exp = 0)
         {
             UsrUnitData unit = new UsrUnitData(UsrData.Status.PlayerID, mst_id, exp); ;
 

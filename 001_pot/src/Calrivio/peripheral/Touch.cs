@@ -69,7 +69,7 @@ namespace Calrivio.peripheral {
 		/// </summary>
 		/// <returns>指定IDの位置</returns>
 		/// <param name="Id">ID</param>
-		public virtual Vector2 getPosition(int Id) {
+		public virtual Vector2 getPosition(int Id = 0) {
 			return Vector2.zero;
 		}
 
@@ -122,7 +122,7 @@ namespace Calrivio.peripheral {
 		/// </summary>
 		/// <returns>指定IDのボタンを押す動作</returns>
 		/// <param name="Id">ID</param>
-		public virtual bool isPressed(int Id) {
+		public virtual bool isPressed(int Id = 0) {
 			return false;
 		}
 
@@ -131,7 +131,7 @@ namespace Calrivio.peripheral {
 		/// </summary>
 		/// <returns>指定IDのボタンを離す動作</returns>
 		/// <param name="Id">ID</param>
-		public virtual bool isReleased(int Id) {
+		public virtual bool isReleased(int Id = 0) {
 			return false;
 		}
 
@@ -140,7 +140,7 @@ namespace Calrivio.peripheral {
 		/// </summary>
 		/// <returns>指定IDのタッチ位置が移動しているか</returns>
 		/// <param name="Id">ID</param>
-		public virtual bool isMoved(int Id) {
+		public virtual bool isMoved(int Id = 0) {
 			return false;
 		}
 
