@@ -55,13 +55,13 @@ public class AcquireCard : MonoBehaviour {
 	}
 	pot.UsrUnitData unit_data;
 
-	public static AcquireCard show( GameObject prefab, pot.UsrItemContainer item, Control.controlTouchEvent move_event ){
+	public static AcquireCard show( GameObject prefab, pot.UsrItemContainer item = null, Control.controlTouchEvent move_event = null ){
 		GameObject obj = Instantiate( prefab ) as GameObject;
 		AcquireCard instance = obj.GetComponent< AcquireCard >();
 		instance.Init ( item, move_event );
 		return instance;
 	}
-	public static AcquireCard showUnit( GameObject prefab, pot.UsrUnitData unit, Control.controlTouchEvent move_event ){
+	public static AcquireCard showUnit( GameObject prefab, pot.UsrUnitData unit, Control.controlTouchEvent move_event = null ){
 		GameObject obj = Instantiate( prefab ) as GameObject;
 		AcquireCard instance = obj.GetComponent< AcquireCard >();
 		instance.Init ( unit, move_event );

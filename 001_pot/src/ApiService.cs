@@ -386,7 +386,7 @@ public class ApiService : MonoBehaviour {
 	/// <param name="param">リクエストメッセージ</param>
 	/// <param name="_event">レスポンス通知用コールバック</param>
 	/// <param name="usr_data">任意オブジェクト</param>
-	public static void HTTP_POST(string api, Dictionary<string, object> param, API_EVENT _event, object usr_data ){
+	public static void HTTP_POST(string api, Dictionary<string, object> param, API_EVENT _event = null, object usr_data = null ){
         if (instance != null) {
 		    instance._requests.Enqueue( Request.HTTP_POST(api, param, _event, usr_data ));
 		}
@@ -895,6 +895,8 @@ public class ApiService : MonoBehaviour {
 
     //---------------------------------------------------------------- PUBLIC DELEGATE
 	public delegate void API_EVENT(int status, object result, object usr_data);
+	public const int API_EVENT_SUCCESS = 1;	// API_EVENT の status: 成功
+	public static class API_STATUS { public const int OK = API_EVENT_SUCCESS; }
 
 
     public class API_DOWNLOAD_FILE {

@@ -729,7 +729,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
         }
         this.status_effect = this.onBattleEffectCreator(this.gameObject, (int)bse.ActiveEffectId, this.disposition, this.EffectPos, false);
 
-        this.onUnderAttackSE ((int)bse.ActiveSeId);
+        this.onUnderAttackSE (bse.ActiveSeId);
 
         // 攻撃を受けた時の処理
         charaSprite.shake  = true;

@@ -111,7 +111,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
     /// Subtracts damage and clamps Hp into 0..MaxHp; a negative damage heals, and healing past
     /// MaxHp is cut back to MaxHp. Returns true only when this hit destroyed the unit.
     /// </summary>
-    private bool BattleHpCalculation(int damage, pot.CharaAttributeKind last_under_attack, pot.MstDollTypeData doll_type, long last_serial = -1L) {
+    private bool BattleHpCalculation(int damage, pot.CharaAttributeKind last_under_attack, pot.MstDollTypeData doll_type = null, long last_serial = -1L) {
         baseData.charaParameter.Hp -= damage;	    // ダメージ反映
         if (baseData.charaParameter.Hp <= 0)				// 破壊
         {

@@ -55,7 +55,7 @@ public class CommandoLog {
 	public long player_id = 0;			//プレイヤーID
 	public int player_number = 0;		//プレイヤー番号
 	public int unit_number = 0;
-	public ItemKind item = ItemKind.NONE;
+	public ItemKind item = ItemKind._none_;
 	public long serial_id = 0;
 	public Vector3 pos = Vector3.zero;
 	private List<float> pos_array = new List<float>();

@@ -305,7 +305,7 @@ public class ControlMap : MonoBehaviour
 		if (cmpk_PLACE_forward && place == MapConst.PlaceKind.Floot) {
 			put_ok = true;
 		}
-		if (cmpk_PLACE_backward && place == MapConst.PlaceKind.none) {
+		if (cmpk_PLACE_backward && place == MapConst.PlaceKind.SetTower) {
 			put_ok = true;
 		}
 		if (cmpk_PLACE_soul_crystal && place == MapConst.PlaceKind.Treasure) {
@@ -657,7 +657,7 @@ public class ControlMap : MonoBehaviour
 		
 		switch( cp.usrUnit.MstUnitData.PlacePattern )
         {
-        case PlacePattern.One:
+        case PlacePattern.Normal:
         default:
 			layout.width	= 1;
 			layout.height	= 1;

@@ -382,7 +382,7 @@ public class DollEnhance_old : ui_template {
                 mate += 1;
                 // Any material of rarity SR or higher routes the compose through the confirmation
                 // dialog.
-                if (unit.MstUnitData.Rarity >= MstUnitData.RarityKind.SR)rare = true;
+                if (unit.MstUnitData.Rarity >= RarityKind.SR)rare = true;
             }
         }
         // With only empty slots nothing happens, even when the coin check passed.

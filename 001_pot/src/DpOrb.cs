@@ -9,7 +9,7 @@ public class DpOrb : MonoBehaviour {
 		[SerializeField] private Sprite[] resSprite = null;
 		[SerializeField] private SpriteRenderer orb = null;
 		[SerializeField] private SpriteRenderer empty_orb = null;
-		private     pot.CharaAttributeKind         attribute = pot.CharaAttributeKind.None;
+		private     pot.CharaAttributeKind         attribute = pot.CharaAttributeKind._none_;
 		public		pot.CharaAttributeKind			Attribute	{get{return attribute;}}
 
 		/// <summary>

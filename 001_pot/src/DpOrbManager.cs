@@ -71,7 +71,7 @@ public class DpOrbManager : MonoBehaviour {
 		/// None never gets an orb; any other attribute is accepted.
 		/// </summary>
 		public bool CanOrbAdd(pot.CharaAttributeKind zokusei) {
-				if(zokusei == pot.CharaAttributeKind.None) {
+				if(zokusei == pot.CharaAttributeKind._none_) {
 					return false;
 				}
 				return true;

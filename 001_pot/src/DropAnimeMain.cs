@@ -24,7 +24,7 @@ public class DropAnimeMain : MonoBehaviour {
 			prefab.transform.parent = this.transform;
 			DropPrefab com = prefab.GetComponent<DropPrefab>();
 			// Drops of kind None get no container and no end callback.
-			if(type != pot.ContainerKind.None) {
+			if(type != pot.ContainerKind._none_) {
 				com.Container = type;
 				com.onEndEvent = this.onEndEvent;
 			}

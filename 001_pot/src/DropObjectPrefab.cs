@@ -12,7 +12,7 @@ public class DropObjectPrefab : MonoBehaviour {
 						return chip_item;
 				}
 		}
-		private	pot.CharaAttributeKind	attribute = pot.CharaAttributeKind.None;
+		private	pot.CharaAttributeKind	attribute = pot.CharaAttributeKind._none_;
 		public pot.CharaAttributeKind Attribute{
 				get {
 						return attribute;
@@ -36,7 +36,7 @@ public class DropObjectPrefab : MonoBehaviour {
 				attribute = zoksuei;
 				switch(chip_item.itemKind) {
 				case pot.ItemKind.orb:
-						if(attribute == pot.CharaAttributeKind.None) {
+						if(attribute == pot.CharaAttributeKind._none_) {
 								// With no attribute given, one roll of 0 to 99 steps the attribute
 								// up once per 20: 0 stays None, 1 to 20 gives one step, and 81 to
 								// 99 gives five.

@@ -50,6 +50,7 @@ public class FriendSearchDialog : MonoBehaviour {
 		_none_,
 		search,
 		textBox,
+		cansel,
 	}
 	eResult _result;
 

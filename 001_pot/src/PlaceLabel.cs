@@ -37,7 +37,7 @@ public class PlaceLabel : MonoBehaviour
 
         switch (type_data.PutPosition)
         {
-            case pot.PutPosition.any:
+            case pot.PutPosition._none_:
                 break;
             case pot.PutPosition.forward:
                 position++;

@@ -147,7 +147,7 @@ public class SkillOrbManager : MonoBehaviour {
 	/// </summary>
 	public bool CanOrbAdd( pot.CharaAttributeKind zokusei ){
         // 属性がNoneだったら追加できないぞ( 配られたデッキにバグがある可能性 )
-		if ( zokusei == pot.CharaAttributeKind.None ){
+		if ( zokusei == pot.CharaAttributeKind._none_ ){
 			return false;
 		}
 		return true;

@@ -71,7 +71,7 @@ public class doll_party_0 : Control
 	/// deckNum selects a deck from deckdata, or from the player's own decks when deckdata is null.
 	/// In the tutorial, deck 0 is replaced by a generated deck.
 	/// </summary>
-	public void init (int deckNum, bool change, UsrLibraryDeckData deckdata = null)//デッキ情報初期化。
+	public void init (int deckNum, bool change = true, UsrLibraryDeckData deckdata = null)//デッキ情報初期化。
 	{
         if (ui_root.instance.checkIsTutorial == true && deckNum == 0)
         {

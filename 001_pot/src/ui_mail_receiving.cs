@@ -55,7 +55,7 @@ public class ui_mail_receiving : ui_template
 		}
 	}
 
-	private CommonDialog.eResult dialog_result = CommonDialog.eResult.none;
+	private CommonDialog.eResult dialog_result = CommonDialog.eResult._none_;
 
 	private	int receivingId = 0;
 

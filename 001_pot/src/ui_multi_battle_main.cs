@@ -1140,8 +1140,8 @@ public class ui_multi_battle_main : SceneBase
         this.sortie_max = 99;
         gameStatusPane.SetSorite(sortie_max);
 
-        achievementFlag[(int)MainUpdate.AchievementFlag.allGuard] = 1;
-        achievementFlag[(int)MainUpdate.AchievementFlag.allDefenseLine] = 1;
+        achievementFlag[(int)MainUpdate.AchievementFlag.notDeath] = 1;
+        achievementFlag[(int)MainUpdate.AchievementFlag.mapClear] = 1;
         achievementFlag[(int)MainUpdate.AchievementFlag.allCrushing] = 1;
         this.mainHold.CharaScale = this.mapCameraScript.holdCharaScale(ui_root.instance.controlCamera);
         this.InitialEnemyPut();
@@ -3764,7 +3764,7 @@ public class ui_multi_battle_main : SceneBase
     {
         if (commando == null) return;
 
-        MapRect mapRect = new Calrivio.MapRect();
+        MapRect mapRect = new MapRect();
         foreach (int number in commando.map_number)
         { mapRect.mapPre.Add(mainMap.contorlMap.getMapPrefab(number)); }
         mapRect.rect = new Rect(0f, 0f, 1f, 1f);
@@ -4292,7 +4292,7 @@ public class ui_multi_battle_main : SceneBase
             case ItemKind.spirit_SR:
             case ItemKind.spirit_SP:
             {
-                Calrivio.WaveManager.EnemyCreateParameter p = EnemyWaveManager.getEnemyCreateParamter((int)serial_id);
+                WaveManager.EnemyCreateParameter p = EnemyWaveManager.getEnemyCreateParamter((int)serial_id);
                 if (p == null) { break; }
                 this.gameStatusPane.BattleJarManager.spilitAdd(pos, RuntimeData.GetUnitSprite(p.chara_parameter.mstUnit.Id).Sprites[0], d);
                 break;

@@ -50,7 +50,7 @@ namespace pot {
 		public string this[int mapId, CharaAttributeKind attribute]{
 			get{
 				// None is treated as Fire so an attribute-less character still gets a label.
-				if (attribute == CharaAttributeKind.None)
+				if (attribute == CharaAttributeKind._none_)
 					attribute = CharaAttributeKind.Fire;
 
 				MstQuestExplainData itsData = this.Get(mapId);

@@ -114,7 +114,7 @@ namespace pot
             sb.Append("-");
             // None falls back to Fire's labels, so a player without an attribute still gets
             // tutorial text.
-            if (attribute == CharaAttributeKind.None)
+            if (attribute == CharaAttributeKind._none_)
             {
                 attribute = CharaAttributeKind.Fire;
             }

@@ -553,7 +553,7 @@ public class UsrData {
 		},calling);
 	}
 	
-	public static  void serialcodeInput(string code,ApiService.API_EVENT callback,object usr_data){
+	public static  void serialcodeInput(string code,ApiService.API_EVENT callback,object usr_data = null){
 		API_USER calling = new API_USER(callback,usr_data);
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
@@ -1313,7 +1313,7 @@ public class UsrData {
 	
 	
 	
-	public static void unitClassChange ( long puppet_id,ApiService.API_EVENT callback,object usr_data){
+	public static void unitClassChange ( long puppet_id,ApiService.API_EVENT callback,object usr_data = null){
 		// The old unit is copied before the request because removeUnit drops it from the cache on
 		// success.
 		UsrUnitData beforeUnit = new UsrUnitData(UsrData.GetUnit(puppet_id));
@@ -1396,7 +1396,7 @@ public class UsrData {
 
 	// --------------------------------------------
 	//* ガチャ
-	public static  void gacha(int gacha_id,int type, ApiService.API_EVENT callback,object usr_data){
+	public static  void gacha(int gacha_id,int type, ApiService.API_EVENT callback,object usr_data = null){
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
 		data.Add("session_id",Env.SessionID);
@@ -1622,7 +1622,7 @@ public class UsrData {
 	
 	// --------------------------------------------
 	//* フレンド要求（リクエストと承認）
-	public static  void friendRequest(long friend_id,int type, ApiService.API_EVENT callback,object usr_data){
+	public static  void friendRequest(long friend_id,int type, ApiService.API_EVENT callback,object usr_data = null){
 		API_USER calling = new API_USER(callback,usr_data);
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
@@ -1951,7 +1951,7 @@ public class UsrData {
 
 	}
 
-	public static  void gameHelper(ApiService.API_EVENT callback,object usr_data){
+	public static  void gameHelper(ApiService.API_EVENT callback,object usr_data = null){
 		API_USER calling = new API_USER(callback,usr_data);
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
@@ -2011,7 +2011,7 @@ public class UsrData {
 		},new API_USER(callback,usr_data));
 	}
 	
-	public static void gameMulti(UsrGameRequest req,ApiService.API_EVENT callback,object usr_data){
+	public static void gameMulti(UsrGameRequest req,ApiService.API_EVENT callback,object usr_data = null){
 		
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
@@ -2039,7 +2039,7 @@ public class UsrData {
 		},new API_USER(callback,usr_data));
 	}
 	
-	public static void gameMultiSettings(long game_id, ApiService.API_EVENT callback,object usr_data)
+	public static void gameMultiSettings(long game_id, ApiService.API_EVENT callback,object usr_data = null)
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -2281,7 +2281,7 @@ public class UsrData {
 	/// <param name="partyID">Party I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void CreateMultiRoom( long gameID, string pin, int rank, int condition, int partyID, ApiService.API_EVENT callback, object userData )
+	public static void CreateMultiRoom( long gameID, string pin, int rank, int condition, int partyID, ApiService.API_EVENT callback, object userData = null )
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -2363,7 +2363,7 @@ public class UsrData {
 	/// <param name="roomID">Room I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void ResetMultiRoomMember( long roomID, ApiService.API_EVENT callback, object userData )
+	public static void ResetMultiRoomMember( long roomID, ApiService.API_EVENT callback, object userData = null )
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -2386,7 +2386,7 @@ public class UsrData {
 	/// <param name="roomID">Room I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void DeleteMultiRoom( long roomID, ApiService.API_EVENT callback, object userData )
+	public static void DeleteMultiRoom( long roomID, ApiService.API_EVENT callback, object userData = null )
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -2408,7 +2408,7 @@ public class UsrData {
 	/// <param name="roomID">Room I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void StartMultiBattle(long roomID, ApiService.API_EVENT callback, object userData)
+	public static void StartMultiBattle(long roomID, ApiService.API_EVENT callback, object userData = null)
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -2474,7 +2474,7 @@ public class UsrData {
 	/// <param name="roomID">Room I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void GetMultiRoomData( long roomID, ApiService.API_EVENT callback, object userData )
+	public static void GetMultiRoomData( long roomID, ApiService.API_EVENT callback, object userData = null )
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 
@@ -2497,7 +2497,7 @@ public class UsrData {
 	/// <param name="roomID">Room I.</param>
 	/// <param name="callback">Callback.</param>
 	/// <param name="userData">User data.</param>
-	public static void MultiRoomWatchdog( long roomID, ApiService.API_EVENT callback, object userData )
+	public static void MultiRoomWatchdog( long roomID, ApiService.API_EVENT callback, object userData = null )
 	{
 		Dictionary<string,object>	data	= new Dictionary<string, object>();
 		
@@ -3006,6 +3006,7 @@ public class UsrData {
 		UsrData.unit.Data.Remove(unit_data);
 	}
 	/// unit.
+	public static class eUnitBoxType { public const int Deck = 0; }	// GetUnitBox の box_id (UsrUnitData.Box)
 	public static List<UsrUnitData> GetUnitBox(int box_id){
 		// Returns a new list each call; an unknown box gives an empty list.
 		List<UsrUnitData> list = new List<UsrUnitData>();

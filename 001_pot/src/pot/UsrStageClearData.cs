@@ -155,12 +155,12 @@ namespace pot {
 			//==============================================
 			if(this.achievements == EAchievement.ACHEVEMENT_ALL)	return;
 			// A result with a collectible replaces the stored achievements outright.
-			if((achievements & (EAchievement.COL_01 | EAchievement.COL_02)) != 0){
+			if((achievements & (EAchievement.ACHEVEMENT_2 | EAchievement.ACHEVEMENT_3)) != 0){
 				this.achievements = achievements;
 			}
 			// A result without collectibles replaces the stored value only when no collectible has
 			// been earned yet, so a plain clear never erases one.
-			if((this.achievements & (EAchievement.COL_01 | EAchievement.COL_02)) == 0){
+			if((this.achievements & (EAchievement.ACHEVEMENT_2 | EAchievement.ACHEVEMENT_3)) == 0){
 				this.achievements = achievements;
 			}
 		}

@@ -21,7 +21,7 @@ namespace pot{
 		/// Slots left null in the deck keep UnitID 0. Add throws if the friend's UnitID is already
 		/// a deck unit's key.
 		/// </summary>
-		public UsrVsDefenceData(int map_id, UsrDeckData deck, UsrUnitData friend_unit){
+		public UsrVsDefenceData(int map_id, UsrDeckData deck, UsrUnitData friend_unit = null){
 			this.map_id = map_id;
 			unit_data = new Dictionary<long, UsrUnitData>();
 			for (int i=0; i<deck.Units.Length; i++) {
