@@ -358,4 +358,13 @@ public class JsonValue
     }
 }
 
+/// <summary>
+/// json.get(name, value) as JsonValue.get(json, name, value) (CommandoLog); "…".F(args) as string.Format.
+/// </summary>
+public static class JsonValueExtension
+{
+    public static T get<T>(this Dictionary<string,object> json,string name,T value) { return JsonValue.get<T>(json, name, value); }
+    public static string F(this string format, params object[] args) { return string.Format(format, args); }
+}
+
 }
