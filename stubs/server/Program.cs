@@ -1,5 +1,7 @@
 // Stand-in for the game server: plain HTTP on 127.0.0.1 (see README.md).
+// dotnet run --project stubs/server -- --port N [--state FILE] [--data DIR]
 using System;
+using System.Threading;
 
 namespace PotServer
 {
@@ -7,7 +9,19 @@ namespace PotServer
     {
         public static int Main(string[] args)
         {
-            Console.WriteLine("potserver: not written yet");
+            int port = 8080;
+            string state = null, data = null;
+            for (int i = 0; i + 1 < args.Length; i++) {
+                if (args[i] == "--port") port = int.Parse(args[++i]);
+                else if (args[i] == "--state") state = args[++i];
+                else if (args[i] == "--data") data = args[++i];
+            }
+            var server = GameServer.Start(port, state, data);
+            Console.WriteLine("potserver: " + server.Url);
+            var done = new ManualResetEvent(false);
+            Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
+            done.WaitOne();
+            server.Stop();
             return 0;
         }
     }

@@ -1,0 +1,590 @@
+// Stand-in for the game server's API: each endpoint the client calls, answered from the request, the
+// player's state and the master data, in the types of the client's parsers (integers only, dates as
+// "yyyy-MM-dd HH:mm:ss" in JST, the client's clock).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+using static PotServer.Json;
+
+namespace PotServer
+{
+    class Api
+    {
+        readonly MasterData master;
+        readonly PlayerStore players;
+        readonly Random random = new Random();
+        readonly Dictionary<string, Func<Request, JsonObject, JsonObject>> routes;
+
+        /// <summary>Status -1 (an app-level error) with an error code.</summary>
+        class Refused : Exception { public int Code; public JsonObject Reply; public Refused(int code, JsonObject data = null) { Code = code; Reply = data; } }
+
+        public static DateTime Now => DateTime.UtcNow.AddHours(9);
+        public static string Date(DateTime t) => t.ToString("yyyy-MM-dd HH:mm:ss");
+
+        public Api(MasterData master, PlayerStore players)
+        {
+            this.master = master;
+            this.players = players;
+            routes = new Dictionary<string, Func<Request, JsonObject, JsonObject>> {
+                // boot and account
+                ["player/getAccessDomain"] = (r, p) => new JsonObject { ["domain"] = r.Base },
+                ["resource/contents"] = (r, p) => master.Contents(r.Int("div_no"), r.Str("platform"), r.Base),
+                ["player/create"] = (r, p) => new JsonObject { ["player"] = StatusOf(players.Create(r.Str("device_id"), Now)) },
+                ["player/login"] = Login,
+                ["player/suspend"] = (r, p) => new JsonObject(),
+                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
+                ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
+                ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
+                ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
+                ["tutorial/save"] = (r, p) => { Need(p)["tutorial"] = new JsonObject { ["step"] = r.Int("step"), ["substep"] = r.Int("substep"), ["endflag"] = r.Int("endflag") }; return new JsonObject(); },
+                ["tutorial/progress"] = (r, p) => (JsonObject)Need(p)["tutorial"].DeepClone(),
+                ["info/list"] = (r, p) => new JsonObject { ["info"] = master.Settings["info"].DeepClone() },
+                ["stage/management"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_stage_management_data").DeepClone() },
+                ["payment/list"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_store_info").DeepClone() },
+                ["multi/start_mapid"] = (r, p) => new JsonObject { ["mapid"] = I(master.Settings["multi_start_mapid"]) },
+                ["multi/active"] = (r, p) => new JsonObject { ["active"] = I(master.Settings["multi_active"]) },
+                ["collection/list"] = (r, p) => new JsonObject { ["inherit_percent"] = I(master.Settings["inherit_percent"]), ["player_collection"] = new JsonArray(((JsonObject)Need(p)["collection"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
+                // units and parties
+                ["puppetbox/list"] = (r, p) => new JsonObject { ["list"] = Need(p)["units"].DeepClone() },
+                ["puppetbox/material"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["materials"]).Select(kv => (JsonNode)new JsonObject { ["material_id"] = int.Parse(kv.Key), ["num"] = I(kv.Value), ["date_insert"] = Date(Now) }).ToArray()) },
+                ["puppetbox/favorite"] = Favorite,
+                ["party/list"] = (r, p) => new JsonObject { ["party"] = Need(p)["parties"].DeepClone() },
+                ["party/select"] = (r, p) => { Status(Need(p))["party_id"] = r.Int("party_id"); return new JsonObject(); },
+                ["party/registry"] = PartyRegistry,
+                ["enhance/result"] = Enhance,
+                ["sale/result"] = Sale,
+                ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
+                ["summon/result"] = Summon,
+                // quests
+                ["game/achievement"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["clears"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
+                ["game/helper"] = (r, p) => new JsonObject { ["list"] = new JsonArray(Friends(Need(p), 1).Concat(Strangers(p)).ToArray()) },
+                ["game/start"] = GameStart,
+                ["game/continue"] = GameContinue,
+                ["game/end"] = GameEnd,
+                // friends
+                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1).ToArray()) },
+                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2, 3).ToArray()) },
+                ["friend/search"] = FriendSearch,
+                ["friend/request"] = FriendRequest,
+                ["friend/approval"] = FriendApproval,
+                ["friend/delete"] = (r, p) => { Unlink(Need(p), r.Long("friend_id")); return new JsonObject(); },
+                ["friend/favorite"] = FriendFavorite,
+                // mail and login bonus
+                ["mail/unread_num"] = (r, p) => new JsonObject { ["num"] = Mails(Need(p)).Count(m => I(m["already_read"]) == 0) },
+                ["mail/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(Mails(Need(p)).Select(m => m.DeepClone()).ToArray()) },
+                ["mail/message"] = (r, p) => MailOpen(Need(p), Mails(p).Where(m => L(m["mail_id"]) == r.Long("mail_id")).ToList()),
+                ["mail/accept"] = (r, p) => MailOpen(Need(p), Mails(p).Where(m => I(m["already_read"]) == 0).ToList()),
+                ["mail/delete"] = MailDelete,
+                ["mail/protect"] = (r, p) => { foreach (var m in Mails(Need(p)).Where(m => L(m["mail_id"]) == r.Long("mail_id"))) m["protect"] = r.Int("type"); return new JsonObject(); },
+                ["player/loginbonus"] = LoginBonus,
+            };
+        }
+
+        public JsonObject Call(string name, Request r)
+        {
+            var p = players.Get(r.Long("player_id"));
+            int status = 1, code = 0;
+            JsonObject data;
+            if (routes.TryGetValue(name, out var route)) {
+                try { data = route(r, p); }
+                catch (Refused e) { status = -1; code = e.Code; data = e.Reply ?? new JsonObject(); }
+            } else {
+                Console.Error.WriteLine("[server] not served: " + name);
+                status = -1; code = 404; data = new JsonObject();
+            }
+            return new JsonObject {
+                ["header"] = new JsonObject { ["status"] = status, ["status_param"] = 0, ["error_code"] = code },
+                ["data"] = data,
+            };
+        }
+
+        static JsonObject Need(JsonObject p) => p ?? throw new Refused(100);
+        static JsonObject Status(JsonObject p) => (JsonObject)p["status"];
+        static IEnumerable<JsonObject> Units(JsonObject p) => ((JsonArray)p["units"]).OfType<JsonObject>();
+        static IEnumerable<JsonObject> Mails(JsonObject p) => ((JsonArray)p["mail"]).OfType<JsonObject>();
+        static int Get(JsonNode n, string key) => n[key] == null ? 0 : I(n[key]);
+
+        // ---- status ------------------------------------------------------------------------------
+
+        /// <summary>The status as sent: stamina recovered for the time passed, rank and limits from the rank table.</summary>
+        JsonObject StatusOf(JsonObject p)
+        {
+            var s = Status(p);
+            var ranks = master.Rows("mst_rankup_data").OfType<JsonObject>().ToList();
+            int rank = 1;
+            for (int i = 0; i < ranks.Count; i++) if (I(s["exp"]) >= I(ranks[i]["total_exp"])) rank = I(ranks[i]["rank"]);
+            var row = ranks.FirstOrDefault(x => I(x["rank"]) == rank);
+            if (row != null && rank != I(s["rank"])) {
+                // A rank up fills the stamina to the new maximum.
+                s["stamina_max"] = I(row["stamina"]);
+                s["friend_max"] = I(row["friend"]);
+                s["stamina"] = I(row["stamina"]);
+                s["stamina_date"] = Date(Now);
+            }
+            s["rank"] = rank;
+            int max = I(s["stamina_max"]), stamina = I(s["stamina"]);
+            int every = I(master.Settings["stamina_recover_seconds"]);
+            var since = DateTime.Parse((string)s["stamina_date"]);
+            int gained = (int)((Now - since).TotalSeconds / every);
+            if (stamina >= max) s["stamina_date"] = Date(Now);
+            else if (gained > 0) {
+                s["stamina"] = Math.Min(max, stamina + gained);
+                s["stamina_date"] = Date(since.AddSeconds(gained * every));
+            }
+            s["holystone"] = I(s["free_holystone"]) + I(s["pay_holystone"]);
+            return (JsonObject)s.DeepClone();
+        }
+
+        /// <summary>Takes stones, free ones first.</summary>
+        static bool PayStone(JsonObject s, int n)
+        {
+            int free = I(s["free_holystone"]), pay = I(s["pay_holystone"]);
+            if (free + pay < n) return false;
+            int fromFree = Math.Min(free, n);
+            s["free_holystone"] = free - fromFree;
+            s["pay_holystone"] = pay - (n - fromFree);
+            s["holystone"] = free + pay - n;
+            return true;
+        }
+
+        JsonObject Login(Request r, JsonObject p)
+        {
+            // A known player logs in from the device it was made on; anything else is told to start over.
+            bool ok = p != null && (string)p["device_id"] == r.Str("device_id");
+            var reply = new JsonObject { ["result"] = ok };
+            if (ok) {
+                p["session_id"] = Guid.NewGuid().ToString("N");
+                p["last_login"] = Date(Now);
+                reply["session_id"] = (string)p["session_id"];
+            }
+            return reply;
+        }
+
+        // ---- units -------------------------------------------------------------------------------
+
+        JsonObject Unit(JsonObject p, long id) => Units(p).FirstOrDefault(u => L(u["id"]) == id);
+
+        JsonObject Favorite(Request r, JsonObject p)
+        {
+            foreach (var id in r.Ids("register_id_list")) { var u = Unit(Need(p), id); if (u != null) u["favorite"] = 1; }
+            foreach (var id in r.Ids("unregister_id_list")) { var u = Unit(Need(p), id); if (u != null) u["favorite"] = 0; }
+            return new JsonObject();
+        }
+
+        JsonObject PartyRegistry(Request r, JsonObject p)
+        {
+            var ids = r.Ids("puppet_id_list");
+            var party = ((JsonArray)Need(p)["parties"]).OfType<JsonObject>().FirstOrDefault(x => I(x["party_id"]) == r.Int("party_id")) ?? throw new Refused(201);
+            if (ids.Any(id => id != 0 && Unit(p, id) == null)) throw new Refused(202);
+            var list = new JsonArray();
+            for (int i = 0; i < 10; i++) list.Add(i < ids.Count ? ids[i] : 0L);
+            party["puppet_id_list"] = list;
+            return new JsonObject();
+        }
+
+        bool InParty(JsonObject p, long id) => ((JsonArray)p["parties"]).Any(x => ((JsonArray)x["puppet_id_list"]).Any(v => L(v) == id));
+
+        List<JsonObject> Rarity(string table, int rarity) => master.Rows(table).OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).OrderBy(x => I(x["level"])).ToList();
+
+        int MaxLevel(JsonObject unit, JsonObject mst)
+        {
+            var row = master.Rows("mst_enhance_rarity").OfType<JsonObject>().FirstOrDefault(x => I(x["rarity"]) == I(mst["rarity"]));
+            return (row == null ? 1 : I(row["max_level"])) + Get(unit, "limitover") * 10;
+        }
+
+        /// <summary>
+        /// enhance/result: the materials' exp (the unit's enhance_exp, or the rarity/level table when it is negative;
+        /// half again for the same attribute; doubled or tripled on a great or super success) is added to the base,
+        /// which levels up along the level-up table to its cap; coin = rarity rate × exp × base coin. The materials go.
+        /// </summary>
+        JsonObject Enhance(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var baseUnit = Unit(p, r.Long("base_id")) ?? throw new Refused(301);
+            var mats = r.Ids("mix_id_list").Select(id => Unit(p, id) ?? throw new Refused(302)).ToList();
+            if (mats.Count == 0 || mats.Contains(baseUnit)) throw new Refused(303);
+            var mst = master.Unit(I(baseUnit["puppet_id"]));
+            int exp = 0;
+            foreach (var m in mats) {
+                var mm = master.Unit(I(m["puppet_id"]));
+                int e = I(mm["enhance_exp"]);
+                if (e < 0) {
+                    var rows = Rarity("mst_enhance_exp", I(mm["rarity"]));
+                    var row = rows.FirstOrDefault(x => I(x["level"]) == I(m["level"])) ?? rows.LastOrDefault();
+                    e = row == null ? 0 : I(row["exp"]);
+                }
+                if (I(mm["zokusei"]) == I(mst["zokusei"])) e = (int)(e * 1.5f);
+                exp += e;
+            }
+            var chance = master.Rows("mst_enhance_success").OfType<JsonObject>().LastOrDefault(x => I(x["unit_count"]) <= mats.Count);
+            int success = 0;
+            if (chance != null) {
+                int roll = random.Next(100);
+                if (roll < I(chance["rate_super"])) success = 2;
+                else if (roll < I(chance["rate_super"]) + I(chance["rate_great"])) success = 1;
+            }
+            exp *= success + 1;
+            float rate = master.Rows("mst_enhance_rarity").OfType<JsonObject>().Where(x => I(x["rarity"]) == I(mst["rarity"])).Select(x => Get(x, "rate_coin") / 100f).FirstOrDefault();
+            float baseCoin = master.Rows("mst_enhance_coin_coefficient").OfType<JsonObject>().Where(x => I(x["kind"]) == 1).Select(x => Get(x, "base_coin") / 100f).DefaultIfEmpty(0.1f).First();
+            int coin = (int)(rate * exp * baseCoin);
+            if (I(s["coin"]) < coin) throw new Refused(304);
+            s["coin"] = I(s["coin"]) - coin;
+            // Level up along the level-up table (exp is the exp inside the current level).
+            var levels = Rarity("mst_enhance_levelup_exp", I(mst["rarity"]));
+            int max = MaxLevel(baseUnit, mst), level = I(baseUnit["level"]), have = I(baseUnit["exp"]) + exp;
+            while (level < max) {
+                var row = levels.FirstOrDefault(x => I(x["level"]) == level) ?? levels.LastOrDefault();
+                if (row == null || have < I(row["exp"])) break;
+                have -= I(row["exp"]);
+                level++;
+            }
+            baseUnit["level"] = level;
+            baseUnit["exp"] = level >= max ? 0 : have;
+            baseUnit["date_update"] = Date(Now);
+            foreach (var m in mats) { ((JsonArray)p["units"]).Remove(m); RemoveFromParties(p, L(m["id"])); }
+            return new JsonObject { ["enhance_result"] = baseUnit.DeepClone(), ["success"] = success, ["consumed_coin"] = coin };
+        }
+
+        void RemoveFromParties(JsonObject p, long id)
+        {
+            foreach (JsonObject party in (JsonArray)p["parties"]) {
+                var list = (JsonArray)party["puppet_id_list"];
+                for (int i = 0; i < list.Count; i++) if (L(list[i]) == id) list[i] = 0L;
+            }
+        }
+
+        /// <summary>sale/result: each unit sells for base_coin + level_gain_coin × (level - 1) of its rarity; units in a party stay.</summary>
+        JsonObject Sale(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            int coin = 0;
+            var sold = new JsonArray();
+            foreach (var id in r.Ids("puppet_id_list")) {
+                var u = Unit(p, id);
+                if (u == null || InParty(p, id) || Get(u, "favorite") != 0) continue;
+                var mst = master.Unit(I(u["puppet_id"]));
+                var row = master.Rows("mst_sale_coin_data").OfType<JsonObject>().FirstOrDefault(x => I(x["rarity"]) == I(mst["rarity"]));
+                if (row != null) coin += I(row["base_coin"]) + I(row["level_gain_coin"]) * (I(u["level"]) - 1);
+                ((JsonArray)p["units"]).Remove(u);
+                sold.Add(id);
+            }
+            s["coin"] = Math.Min(I(s["coin"]) + coin, LimitOf(4));
+            return new JsonObject { ["coin"] = coin, ["sale_puppet"] = sold };
+        }
+
+        int LimitOf(int type) => master.Rows("mst_limit_data").OfType<JsonObject>().Where(x => I(x["type"]) == type).Select(x => I(x["limit_value"])).DefaultIfEmpty(int.MaxValue).First();
+
+        // ---- summon ------------------------------------------------------------------------------
+
+        static JsonObject SummonItem(JsonObject s)
+        {
+            var item = (JsonObject)s.DeepClone();
+            item.Remove("rates");
+            item.Remove("pool");
+            return item;
+        }
+
+        /// <summary>
+        /// summon/result: type 1 draws one unit, type 2 the item's multi_count; paid with tickets when the item takes
+        /// them and the player has enough, else gacha points, else stones. Each unit: a rarity by the item's rates,
+        /// then a unit of that rarity from its pool (or from every unit of that rarity).
+        /// </summary>
+        JsonObject Summon(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var item = ((JsonArray)master.Settings["summon"]).OfType<JsonObject>().FirstOrDefault(x => I(x["summon_id"]) == r.Int("summon_id")) ?? throw new Refused(401);
+            int count = r.Int("type") == 2 ? I(item["multi_count"]) : 1;
+            int times = r.Int("type") == 2 ? I(item["multi_cost_times"]) : 1;
+            if (Units(p).Count() + count > I(s["box_size"])) throw new Refused(402);
+            int ticket = Get(item, "ticket") * times, point = Get(item, "gachapoint") * times, stone = Get(item, "stone") * times;
+            if (ticket > 0 && I(s["rareticket"]) >= ticket) s["rareticket"] = I(s["rareticket"]) - ticket;
+            else if (point > 0 && I(s["gachapoint"]) >= point) s["gachapoint"] = I(s["gachapoint"]) - point;
+            else if (stone <= 0 || !PayStone(s, stone)) throw new Refused(403);
+            var units = new JsonArray();
+            var rates = (JsonObject)item["rates"];
+            for (int i = 0; i < count; i++) {
+                int roll = random.Next(rates.Sum(kv => I(kv.Value))), rarity = 0;
+                foreach (var kv in rates) { roll -= I(kv.Value); if (roll < 0) { rarity = int.Parse(kv.Key); break; } }
+                var pool = item["pool"] is JsonArray ids && ids.Count > 0
+                    ? ids.Select(x => master.Unit(I(x))).Where(u => u != null && I(u["rarity"]) == rarity).ToList()
+                    : master.Rows("mst_unit_data").OfType<JsonObject>().Where(u => I(u["rarity"]) == rarity && I(u["number"]) > 0).ToList();
+                if (pool.Count == 0) throw new Refused(404);
+                units.Add(players.AddUnit(p, I(pool[random.Next(pool.Count)]["mst_id"]), 1, Now).DeepClone());
+            }
+            return new JsonObject { ["puppet"] = units, ["player"] = StatusOf(p) };
+        }
+
+        // ---- quests ------------------------------------------------------------------------------
+
+        JsonObject Map(int mapId)
+        {
+            var maps = master.Table("mst_stage_data")["maps"] as JsonArray;
+            return maps?.OfType<JsonObject>().FirstOrDefault(m => I(m["map_id"]) == mapId);
+        }
+
+        /// <summary>
+        /// game/start: the map's stamina is taken (-1 with data.stamina when short); the encounters are the map's
+        /// encounter rows; the drops are drawn from the map's chest table by ratio, kept until game/end.
+        /// </summary>
+        JsonObject GameStart(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var map = Map(r.Int("map_id")) ?? throw new Refused(501);
+            var cur = StatusOf(p);
+            int stamina = Get(map, "stamina");
+            if (I(cur["stamina"]) < stamina) throw new Refused(502, new JsonObject { ["stamina"] = I(cur["stamina"]) });
+            if (I(cur["stamina"]) >= I(cur["stamina_max"])) s["stamina_date"] = Date(Now);
+            s["stamina"] = I(cur["stamina"]) - stamina;
+            long gameId = L(p["player_id"]) * 1000000 + ((JsonObject)p["games"]).Count + 1;
+            var drops = new JsonArray();
+            int serial = 1;
+            var chest = master.Rows("mst_drop_chest_data").OfType<JsonObject>().Where(x => I(x["table_number"]) == Get(map, "chest_number")).ToList();
+            for (int i = 0; i < Get(map, "encount_num") && chest.Count > 0; i++) {
+                int total = chest.Sum(x => I(x["ratio"])), roll = random.Next(Math.Max(total, 1));
+                var row = chest.FirstOrDefault(x => (roll -= I(x["ratio"])) < 0);
+                if (row == null) continue;
+                var drop = new JsonObject { ["serial_id"] = serial++, ["item_kind"] = Get(row, "item_kind"), ["item_sub"] = Get(row, "box_kind") != 0 ? Get(row, "box_kind") : Get(row, "cc_material"), ["amount"] = Get(row, "amount") };
+                if (Get(row, "item_kind") == 1) drop["puppet"] = new JsonObject { ["id"] = 0, ["puppet_id"] = Get(row, "unit_id"), ["level"] = 1 };
+                drops.Add(drop);
+            }
+            var settings = new JsonObject {
+                ["game_id"] = gameId, ["game_type"] = r.Int("game_type"), ["r_map_id"] = r.Int("r_map_id"),
+                ["stage_id"] = r.Int("stage_id"), ["map_id"] = r.Int("map_id"), ["party_id"] = r.Int("party_id"), ["friend_id"] = r.Long("friend_id"),
+                ["encounts"] = map["encount"].DeepClone(), ["drop_items"] = drops,
+            };
+            var friend = players.Get(r.Long("friend_id"));
+            if (friend != null) settings["friend_status"] = FriendOf(p, friend);
+            ((JsonObject)p["games"])[gameId.ToString()] = settings.DeepClone();
+            return new JsonObject { ["game_settings"] = settings, ["player_status"] = StatusOf(p) };
+        }
+
+        JsonObject GameContinue(Request r, JsonObject p)
+        {
+            if (p?["games"]?[r.Str("game_id")] == null) throw new Refused(503);
+            var cost = master.Rows("mst_use_stone_data").OfType<JsonObject>().Where(x => I(x["use_type"]) == 2).Select(x => I(x["spend_value"])).FirstOrDefault();
+            if (!PayStone(Status(p), cost)) throw new Refused(504);
+            return new JsonObject();
+        }
+
+        /// <summary>
+        /// game/end: the player gets the map's exp and coin, the drops picked up (by serial id) from those drawn at
+        /// start, and the map is recorded as cleared with the achievements sent; the next map of the stage opens.
+        /// </summary>
+        JsonObject GameEnd(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var game = p["games"][r.Str("game_id")] as JsonObject ?? throw new Refused(503);
+            ((JsonObject)p["games"]).Remove(r.Str("game_id"));
+            var old = StatusOf(p);
+            var map = Map(I(game["map_id"]));
+            s["exp"] = I(s["exp"]) + Get(map, "map_exp");
+            s["coin"] = Math.Min(I(s["coin"]) + Get(map, "reward_coin"), LimitOf(4));
+            var picked = r.Ids("drop_id_list");
+            var got = new JsonArray();
+            foreach (JsonObject d in (JsonArray)game["drop_items"]) {
+                if (!picked.Contains(I(d["serial_id"]))) continue;
+                var drop = (JsonObject)d.DeepClone();
+                switch (I(d["item_kind"])) {
+                case 1: drop["puppet"] = players.AddUnit(p, I(d["puppet"]["puppet_id"]), 1, Now).DeepClone(); break;
+                case 7: s["free_holystone"] = I(s["free_holystone"]) + I(d["amount"]); break;
+                case 8: s["coin"] = Math.Min(I(s["coin"]) + I(d["amount"]), LimitOf(4)); break;
+                case 9: s["rareticket"] = I(s["rareticket"]) + I(d["amount"]); break;
+                case 14: s["gachapoint"] = I(s["gachapoint"]) + I(d["amount"]); break;
+                case 24: var mats = (JsonObject)p["materials"]; string k = d["item_sub"].ToString(); mats[k] = Get(mats, k) + I(d["amount"]); break;
+                }
+                got.Add(drop);
+            }
+            var ach = r.Ids("achievement");
+            int bits = 0;
+            for (int i = 0; i < ach.Count && i < 3; i++) if (ach[i] != 0) bits |= 1 << i;
+            var clears = (JsonObject)p["clears"];
+            string key = game["r_map_id"].ToString();
+            var clear = clears[key] as JsonObject ?? new JsonObject { ["map_id"] = I(game["r_map_id"]), ["achievement"] = 0, ["date_open"] = Date(Now) };
+            clear["achievement"] = Get(clear, "achievement") | bits;
+            clear["date_clear"] = Date(Now);
+            clears[key] = clear;
+            int next = I(game["r_map_id"]) + 1;
+            if (master.Rows("mst_stage_management_data").Any(x => Get(x, "sheet_id") * 1000000 + Get(x, "reference_stage_number") * 100 + Get(x, "map_reference_number") == next) && clears[next.ToString()] == null)
+                clears[next.ToString()] = new JsonObject { ["map_id"] = next, ["achievement"] = 0, ["date_open"] = Date(Now), ["date_clear"] = "" };
+            var result = new JsonObject {
+                ["game_id"] = L(game["game_id"]), ["r_map_id"] = I(game["r_map_id"]), ["map_id"] = I(game["map_id"]), ["stage_id"] = I(game["stage_id"]),
+                ["player_exp"] = Get(map, "map_exp"), ["achievement"] = new JsonArray(Enumerable.Range(0, 3).Select(i => (JsonNode)((bits >> i) & 1)).ToArray()),
+                ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
+            };
+            return new JsonObject { ["game_result"] = result };
+        }
+
+        // ---- friends -----------------------------------------------------------------------------
+
+        /// <summary>
+        /// A player as a friend entry: name, attribute, rank, the leader of the current party. A request (status 2)
+        /// names its sender in player_id and its receiver in friend_id.
+        /// </summary>
+        JsonObject FriendOf(JsonObject me, JsonObject other)
+        {
+            var os = StatusOf(other);
+            var link = ((JsonArray)me["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]));
+            int status = link == null ? 0 : I(link["status"]);
+            var party = ((JsonArray)other["parties"]).OfType<JsonObject>().FirstOrDefault(x => I(x["party_id"]) == I(os["party_id"]));
+            long leader = party == null ? 0 : ((JsonArray)party["puppet_id_list"]).Select(v => L(v)).FirstOrDefault(v => v != 0);
+            var f = new JsonObject {
+                ["player_id"] = status == 3 ? L(me["player_id"]) : L(other["player_id"]), ["name"] = (string)os["name"], ["zokusei"] = I(os["zokusei"]), ["rank"] = I(os["rank"]),
+                ["favorite"] = link == null ? 0 : Get(link, "favorite"), ["status"] = status == 3 ? 2 : status,
+                ["last_login"] = (string)other["last_login"],
+                ["friend_id"] = status == 2 ? L(me["player_id"]) : status == 3 ? L(other["player_id"]) : 0L,
+            };
+            var unit = Unit(other, leader);
+            if (unit != null) f["puppet"] = unit.DeepClone();
+            return f;
+        }
+
+        /// <summary>Links of the given statuses (1 friend, 2 a request to me, 3 my request) as friend entries.</summary>
+        IEnumerable<JsonNode> Friends(JsonObject p, params int[] status) =>
+            ((JsonArray)p["friends"]).OfType<JsonObject>().Where(f => status.Contains(I(f["status"])))
+                .Select(f => players.Get(L(f["player_id"]))).Where(o => o != null).Select(o => (JsonNode)FriendOf(p, o));
+
+        /// <summary>Other recent players (not friends) offered as helpers.</summary>
+        IEnumerable<JsonNode> Strangers(JsonObject p) =>
+            players.Each().Where(o => L(o["player_id"]) != L(p["player_id"]) && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == L(o["player_id"])))
+                .OrderByDescending(o => (string)o["last_login"]).Take(5).Select(o => (JsonNode)FriendOf(p, o));
+
+        JsonObject FriendSearch(Request r, JsonObject p)
+        {
+            var other = players.Get(r.Long("search_player_id"));
+            if (other == null || other == Need(p)) return new JsonObject { ["search_result"] = new JsonObject { ["player_id"] = 0 } };
+            return new JsonObject { ["search_result"] = FriendOf(p, other) };
+        }
+
+        static void Link(JsonObject p, long other, int status)
+        {
+            var list = (JsonArray)p["friends"];
+            var link = list.OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == other);
+            if (link == null) list.Add(new JsonObject { ["player_id"] = other, ["status"] = status, ["favorite"] = 0 });
+            else link["status"] = status;
+        }
+
+        void Unlink(JsonObject p, long other)
+        {
+            foreach (var (a, b) in new[] { (p, other), (players.Get(other), L(p["player_id"])) }) {
+                if (a == null) continue;
+                var list = (JsonArray)a["friends"];
+                foreach (var f in list.OfType<JsonObject>().Where(f => L(f["player_id"]) == b).ToList()) list.Remove(f);
+            }
+        }
+
+        int FriendCount(JsonObject p) => ((JsonArray)p["friends"]).Count(f => I(f["status"]) == 1);
+
+        JsonObject FriendRequest(Request r, JsonObject p)
+        {
+            var other = players.Get(r.Long("friend_id"));
+            if (other == null || other == Need(p)) throw new Refused(601);
+            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
+            var mine = ((JsonArray)p["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]));
+            if (mine != null && I(mine["status"]) == 2) { Link(p, L(other["player_id"]), 1); Link(other, L(p["player_id"]), 1); }
+            else if (mine == null) { Link(p, L(other["player_id"]), 3); Link(other, L(p["player_id"]), 2); }
+            return new JsonObject();
+        }
+
+        JsonObject FriendApproval(Request r, JsonObject p)
+        {
+            var other = players.Get(r.Long("friend_id"));
+            var mine = other == null ? null : ((JsonArray)Need(p)["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]) && I(f["status"]) == 2);
+            if (mine == null) throw new Refused(603);
+            // type 1 approves; any other type refuses the request.
+            if (r.Int("type") == 1) {
+                if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
+                Link(p, L(other["player_id"]), 1); Link(other, L(p["player_id"]), 1);
+            } else Unlink(p, L(other["player_id"]));
+            return new JsonObject();
+        }
+
+        JsonObject FriendFavorite(Request r, JsonObject p)
+        {
+            foreach (var f in ((JsonArray)Need(p)["friends"]).OfType<JsonObject>()) {
+                if (r.Ids("register_id_list").Contains(L(f["player_id"]))) f["favorite"] = 1;
+                if (r.Ids("unregister_id_list").Contains(L(f["player_id"]))) f["favorite"] = 0;
+            }
+            return new JsonObject();
+        }
+
+        // ---- mail and login bonus ----------------------------------------------------------------
+
+        /// <summary>Puts a mail (subject, sentence, present) into a player's box.</summary>
+        public static void SendMail(JsonObject p, JsonObject mail, DateTime now)
+        {
+            long id = L(p["next_mail_id"]);
+            p["next_mail_id"] = id + 1;
+            mail["mail_id"] = id;
+            mail["already_read"] = 0;
+            mail["protect"] = 0;
+            mail["date_insert"] = Date(now);
+            ((JsonArray)p["mail"]).Add(mail);
+        }
+
+        /// <summary>Opens mails: each unread one's present is given (units made into the box) and it is marked read.</summary>
+        JsonObject MailOpen(JsonObject p, List<JsonObject> mails)
+        {
+            var s = Status(p);
+            var present = new JsonObject();
+            var units = new JsonArray();
+            var mats = new JsonObject();
+            int num = 0;
+            foreach (var m in mails) {
+                if (I(m["already_read"]) != 0) continue;
+                m["already_read"] = 1;
+                num++;
+                if (m["present"] is not JsonObject pr) continue;
+                foreach (var kv in pr) {
+                    switch (kv.Key) {
+                    case "puppet": foreach (var id in (JsonArray)kv.Value) units.Add(players.AddUnit(p, I(id), 1, Now).DeepClone()); break;
+                    case "material": foreach (var mk in (JsonObject)kv.Value) { mats[mk.Key] = Get(mats, mk.Key) + I(mk.Value); var have = (JsonObject)p["materials"]; have[mk.Key] = Get(have, mk.Key) + I(mk.Value); } break;
+                    default:
+                        present[kv.Key] = Get(present, kv.Key) + I(kv.Value);
+                        string field = kv.Key == "holystone" ? "free_holystone" : kv.Key;
+                        s[field] = I(s[field]) + I(kv.Value);
+                        break;
+                    }
+                }
+            }
+            if (units.Count > 0) present["puppet"] = units;
+            if (mats.Count > 0) present["material"] = mats;
+            return new JsonObject { ["mail_num"] = num, ["present"] = present };
+        }
+
+        JsonObject MailDelete(Request r, JsonObject p)
+        {
+            var list = (JsonArray)Need(p)["mail"];
+            bool one = r.Values.ContainsKey("mail_id");
+            // Without a mail_id every read mail that is not protected goes.
+            foreach (var m in Mails(p).Where(m => one ? L(m["mail_id"]) == r.Long("mail_id") : I(m["already_read"]) != 0 && I(m["protect"]) == 0).ToList())
+                list.Remove(m);
+            return new JsonObject();
+        }
+
+        /// <summary>
+        /// player/loginbonus: once a day (JST), the day's bonus from the login-bonus table (by total days, cycling)
+        /// goes to the mail box; "result" is null when it was already given today.
+        /// </summary>
+        JsonObject LoginBonus(Request r, JsonObject p)
+        {
+            var lb = (JsonObject)Need(p)["login_bonus"];
+            string today = Now.ToString("yyyy-MM-dd");
+            if ((string)lb["date"] == today) return new JsonObject { ["result"] = null };
+            bool continued = (string)lb["date"] == Now.AddDays(-1).ToString("yyyy-MM-dd");
+            lb["continuity"] = continued ? I(lb["continuity"]) + 1 : 1;
+            lb["total"] = I(lb["total"]) + 1;
+            lb["date"] = today;
+            var table = (JsonArray)master.Settings["login_bonus"];
+            int day = (I(lb["total"]) - 1) % table.Count;
+            var bonus = (JsonObject)table[day].DeepClone();
+            SendMail(p, new JsonObject { ["subject"] = (string)bonus["subject"], ["sentence"] = (string)bonus["sentence"], ["present"] = bonus["present"].DeepClone() }, Now);
+            return new JsonObject { ["result"] = new JsonObject {
+                ["total_bonus"] = I(lb["total"]), ["continuity_bonus"] = I(lb["continuity"]), ["special_bonus"] = 0, ["vip_bonus"] = 0,
+                ["total_point"] = I(lb["total"]), ["friend_num"] = FriendCount(p), ["other_num"] = 0, ["special_table_num"] = day + 1,
+                ["present"] = bonus["present"].DeepClone(),
+            } };
+        }
+    }
+}
