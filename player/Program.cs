@@ -1,14 +1,171 @@
-// The start: does the Unity player's part (see README.md).
+// The start: does the Unity player's part (see README.md). Points the game at the server, loads a
+// scene, runs frames at 30 a second and feeds it the commands read from standard input:
+//   wait SECONDS | tap NAME | type TEXT | look | quit
+// dotnet run --project player -- [scene] [--server URL] [--data DIR] [--limit SECONDS]
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
 
 namespace PotPlayer
 {
     public static class Program
     {
+        const double FrameSec = 1.0 / 30;
+        static readonly Stopwatch clock = Stopwatch.StartNew();
+        static double nextFrame;
+
         public static int Main(string[] args)
         {
-            Console.WriteLine("player: not written yet");
+            string scene = null, server = null;
+            string dataDir = Path.Combine(Path.GetTempPath(), "pot-player");
+            double limit = 60;
+            for (int i = 0; i < args.Length; i++) {
+                if (args[i] == "--server" && i + 1 < args.Length) server = args[++i];
+                else if (args[i] == "--data" && i + 1 < args.Length) dataDir = args[++i];
+                else if (args[i] == "--limit" && i + 1 < args.Length) limit = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+                else scene = args[i];
+            }
+            dataDir = Path.GetFullPath(dataDir);
+
+            PotServer.GameServer own = null;
+            if (server == null) {
+                PotServer.GameServer.Quiet = true;
+                own = PotServer.GameServer.Start(0, Path.Combine(dataDir, "server", "players.json"));
+                server = own.Url;
+            }
+            EngineHost.Init(dataDir);
+            pot.Env.ApiEndpointUrl = ApiUrl(server);
+            Console.WriteLine("player: data {0}, server {1}", dataDir, server);
+            EngineHost.SceneLoaded += name => Console.WriteLine("scene: " + name);
+            EngineHost.LoadScene(scene);
+
+            // Commands are read on their own thread, so frames keep running while none is typed.
+            var commands = new BlockingCollection<string>();
+            new Thread(() => {
+                string line;
+                while ((line = Console.In.ReadLine()) != null) commands.Add(line);
+                commands.CompleteAdding();
+            }) { IsBackground = true }.Start();
+
+            nextFrame = clock.Elapsed.TotalSeconds;
+            while (!EngineHost.QuitRequested) {
+                if (commands.TryTake(out var line)) {
+                    if (!Run(line.Trim())) break;
+                } else if (commands.IsCompleted) {
+                    // End of input: run until the game quits or the time limit.
+                    RunFor(limit);
+                    break;
+                } else {
+                    Frame();
+                }
+            }
+            if (EngineHost.QuitRequested) Console.WriteLine("quit: Application.Quit");
+            own?.Stop();
             return 0;
+        }
+
+        /// <summary>The API base the game calls: the server's address with the "/pot/api" path its routes sit under.</summary>
+        public static string ApiUrl(string server)
+        {
+            server = server.TrimEnd('/');
+            return server.Contains("/api") ? server : server + "/pot/api";
+        }
+
+        /// <summary>One frame, then a sleep to keep 30 frames a second.</summary>
+        static void Frame()
+        {
+            EngineHost.Frame();
+            nextFrame += FrameSec;
+            double ahead = nextFrame - clock.Elapsed.TotalSeconds;
+            if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
+            else if (ahead < -1) nextFrame = clock.Elapsed.TotalSeconds;
+        }
+
+        static void RunFor(double seconds)
+        {
+            int frames = (int)Math.Round(seconds / FrameSec);
+            for (int i = 0; i < frames && !EngineHost.QuitRequested; i++) Frame();
+        }
+
+        static bool Run(string line)
+        {
+            if (line.Length == 0 || line.StartsWith("#")) return true;
+            int sp = line.IndexOf(' ');
+            string cmd = sp < 0 ? line : line.Substring(0, sp);
+            string arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+            switch (cmd) {
+            case "wait":
+                RunFor(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                break;
+            case "tap":
+                Tap(arg);
+                break;
+            case "type":
+                EngineHost.SetKeyboardText(arg);
+                Frame();
+                break;
+            case "look":
+                Look();
+                break;
+            case "quit":
+                return false;
+            default:
+                Console.WriteLine("unknown command: " + line);
+                break;
+            }
+            return true;
+        }
+
+        static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+        static IEnumerable<GameObject> Active()
+        {
+            var stack = new Stack<Transform>(EngineHost.Roots.Where(g => g != null && g.activeSelf).Select(g => g.transform).Reverse());
+            while (stack.Count > 0) {
+                var t = stack.Pop();
+                yield return t.gameObject;
+                for (int i = t.childCount - 1; i >= 0; i--) {
+                    var c = t.GetChild(i);
+                    if (c != null && c.gameObject.activeSelf) stack.Push(c);
+                }
+            }
+        }
+
+        /// <summary>The active scene, then each active object's path with its TextMesh text.</summary>
+        static void Look()
+        {
+            Console.WriteLine("active scene: " + EngineHost.ActiveScene);
+            foreach (var g in Active()) {
+                var text = g.GetComponent<TextMesh>();
+                Console.WriteLine(text != null && !string.IsNullOrEmpty(text.text)
+                    ? "  " + PathOf(g.transform) + "  \"" + text.text.Replace("\n", "\\n") + "\""
+                    : "  " + PathOf(g.transform));
+            }
+        }
+
+        /// <summary>
+        /// A press and a release at the centre of the named object's 2D collider, turned into a screen point by the
+        /// camera the game reads touches through; the game's own touch handling does the rest.
+        /// </summary>
+        static void Tap(string name)
+        {
+            var target = Active().FirstOrDefault(g => g.name == name || PathOf(g.transform) == name || PathOf(g.transform).EndsWith("/" + name));
+            if (target == null) { Console.WriteLine("tap: no active object " + name); return; }
+            var collider = target.GetComponent<Collider2D>();
+            if (collider == null) { Console.WriteLine("tap: " + name + " has no 2D collider"); return; }
+            Camera camera = ui_root.instance != null && ui_root.instance.controlCamera != null ? ui_root.instance.controlCamera : Camera.main;
+            if (camera == null) { Console.WriteLine("tap: no camera"); return; }
+            Vector3 screen = camera.WorldToScreenPoint(collider.bounds.center);
+            var point = new Vector2(screen.x, screen.y);
+            EngineHost.SetPointer(point, true);
+            Frame(); Frame();
+            EngineHost.SetPointer(point, false);
+            Frame(); Frame();
         }
     }
 }
