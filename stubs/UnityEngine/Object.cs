@@ -107,7 +107,8 @@ namespace UnityEngine
 				else
 				{
 					copy = (Component)Activator.CreateInstance(c.GetType(), true);
-					foreach (FieldInfo f in SerializedFields(c.GetType())) f.SetValue(copy, f.GetValue(c));
+					foreach (FieldInfo f in SerializedFields(c.GetType()))
+						if (TryCopy(f.GetValue(c), out object v)) f.SetValue(copy, v);
 				}
 				copy.gameObject = g;
 				g.components.Add(copy);
@@ -116,6 +117,20 @@ namespace UnityEngine
 			foreach (Transform child in src.transform.children.ToArray())
 				if (!child.gameObject.destroyed) CopyTree(child.gameObject, g.transform, map);
 			return g;
+		}
+
+		static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		// A field value as Unity's serialization copies it; values it does not serialize are not copied.
+		static bool TryCopy(object v, out object copy)
+		{
+			copy = v;
+			if (v == null || v is Object || v is string || v.GetType().IsValueType) return true;
+			if (v is Array a) { copy = a.Clone(); return true; }
+			Type t = v.GetType();
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) { copy = Activator.CreateInstance(t, v); return true; }
+			if (t.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate) && !(v is IEnumerable)) { copy = memberwiseClone.Invoke(v, null); return true; }
+			return false;
 		}
 
 		static void Remap(Component c, Dictionary<object, object> map)

@@ -150,7 +150,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) => keysDown.Contains(name);
 
 		internal static void SetPointer(Vector2 pos, bool down) { pointer = pos; pointerDown = down; }
-		internal static void BeginFrame() { }
 		internal static void Reset() { pointer = Vector2.zero; pointerDown = false; keysDown.Clear(); simulateMouseWithTouches = false; }
 	}
 

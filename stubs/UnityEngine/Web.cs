@@ -29,6 +29,18 @@ namespace UnityEngine
 		{
 			this.url = url;
 			task = Task.Run(() => Fetch(form));
+			lock (inFlight) inFlight.Add(task);
+		}
+
+		static readonly List<Task> inFlight = new List<Task>();
+
+		// Frames run faster than the clock; while requests are out, a frame waits for them up to
+		// one frame of real time, so game-time timeouts measure real waiting.
+		internal static void AwaitInFlight()
+		{
+			Task[] tasks;
+			lock (inFlight) { inFlight.RemoveAll(t => t.IsCompleted); tasks = inFlight.ToArray(); }
+			if (tasks.Length > 0) Task.WaitAll(tasks, TimeSpan.FromSeconds(Time.Step));
 		}
 
 		public string url { get; }

@@ -133,7 +133,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			Time.Advance();
-			Input.BeginFrame();
+			WWW.AwaitInFlight();
 			ProcessLoads();
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (!mb.started && Live(mb)) { mb.started = true; Send(mb, "Start"); }
