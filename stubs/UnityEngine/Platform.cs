@@ -139,18 +139,18 @@ namespace UnityEngine
 	{
 		static Vector2 pointer;
 		static bool pointerDown;
-		static readonly HashSet<string> keysDown = new HashSet<string>();
 
 		public static bool simulateMouseWithTouches { get; set; }
 		public static int touchCount => pointerDown ? 1 : 0;
 		public static Touch[] touches => pointerDown ? new[] { new Touch { fingerId = 0, position = pointer } } : new Touch[0];
 		public static Vector3 mousePosition => pointer;
 		public static bool GetMouseButton(int button) => button == 0 && pointerDown && simulateMouseWithTouches;
-		public static bool GetKey(KeyCode key) => keysDown.Contains(key.ToString());
-		public static bool GetKeyDown(string name) => keysDown.Contains(name);
+		// The device has no keys the start can press.
+		public static bool GetKey(KeyCode key) => false;
+		public static bool GetKeyDown(string name) => false;
 
 		internal static void SetPointer(Vector2 pos, bool down) { pointer = pos; pointerDown = down; }
-		internal static void Reset() { pointer = Vector2.zero; pointerDown = false; keysDown.Clear(); simulateMouseWithTouches = false; }
+		internal static void Reset() { pointer = Vector2.zero; pointerDown = false; simulateMouseWithTouches = false; }
 	}
 
 	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumberPad = 4 }

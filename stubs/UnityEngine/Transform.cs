@@ -102,7 +102,5 @@ namespace UnityEngine
 		public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-
-		internal override void ResetEngineState() { base.ResetEngineState(); }
 	}
 }

@@ -51,7 +51,7 @@ namespace UnityEngine
 		public string text { get { task.Wait(); return Encoding.UTF8.GetString(_bytes); } }
 		public Dictionary<string, string> responseHeaders { get { task.Wait(); return _headers; } }
 
-		// The downloaded file is the bundle's main asset, kept as a text asset named after the file.
+		// The downloaded file is the bundle's main asset, named after the file: an image (PNG/JPEG) or else a text asset.
 		public AssetBundle assetBundle
 		{
 			get
@@ -59,7 +59,10 @@ namespace UnityEngine
 				task.Wait();
 				if (_error != null) return null;
 				string name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath);
-				return new AssetBundle { name = name, main = new TextAsset { bytes = _bytes, name = name } };
+				Texture2D image = new Texture2D(0, 0, TextureFormat.RGBA32, false);
+				Object main = image.LoadImage(_bytes) ? image : new TextAsset { bytes = _bytes };
+				main.name = name;
+				return new AssetBundle { name = name, main = main };
 			}
 		}
 
