@@ -29,6 +29,18 @@ namespace UnityEngine
 		{
 			this.url = url;
 			task = Task.Run(() => Fetch(form));
+			lock (inFlight) inFlight.Add(task);
+		}
+
+		static readonly List<Task> inFlight = new List<Task>();
+
+		// Frames run faster than the clock; while requests are out, a frame waits for them up to
+		// one frame of real time, so game-time timeouts measure real waiting.
+		internal static void AwaitInFlight()
+		{
+			Task[] tasks;
+			lock (inFlight) { inFlight.RemoveAll(t => t.IsCompleted); tasks = inFlight.ToArray(); }
+			if (tasks.Length > 0) Task.WaitAll(tasks, TimeSpan.FromSeconds(Time.Step));
 		}
 
 		public string url { get; }
@@ -39,7 +51,7 @@ namespace UnityEngine
 		public string text { get { task.Wait(); return Encoding.UTF8.GetString(_bytes); } }
 		public Dictionary<string, string> responseHeaders { get { task.Wait(); return _headers; } }
 
-		// The downloaded file is the bundle's main asset, kept as a text asset named after the file.
+		// The downloaded file is the bundle's main asset, named after the file: an image (PNG/JPEG) or else a text asset.
 		public AssetBundle assetBundle
 		{
 			get
@@ -47,7 +59,10 @@ namespace UnityEngine
 				task.Wait();
 				if (_error != null) return null;
 				string name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath);
-				return new AssetBundle { name = name, main = new TextAsset { bytes = _bytes, name = name } };
+				Texture2D image = new Texture2D(0, 0, TextureFormat.RGBA32, false);
+				Object main = image.LoadImage(_bytes) ? image : new TextAsset { bytes = _bytes };
+				main.name = name;
+				return new AssetBundle { name = name, main = main };
 			}
 		}
 
