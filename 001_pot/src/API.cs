@@ -1,0 +1,7 @@
+/// <summary>
+/// Status values the API callbacks receive (ApiService: 1 is success).
+/// </summary>
+public static class API
+{
+	public const int SUCCESS = 1;
+}
