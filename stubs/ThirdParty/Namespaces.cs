@@ -19,3 +19,5 @@ namespace sound { internal static class NamespaceMarker { } }
 namespace sportsmasterDefine { internal static class NamespaceMarker { } }
 namespace storepopup { internal static class NamespaceMarker { } }
 namespace welrovio { internal static class NamespaceMarker { } }
+namespace GameGlobalConst { internal static class NamespaceMarker { } }
+namespace Network { internal static class NamespaceMarker { } }
