@@ -897,6 +897,8 @@ public class ApiService : MonoBehaviour {
 	public delegate void API_EVENT(int status, object result, object usr_data);
 	public const int API_EVENT_SUCCESS = 1;	// API_EVENT の status: 成功
 	public static class API_STATUS { public const int OK = API_EVENT_SUCCESS; }
+	// contentsDownload の status: 1 開始 (API_DOWNLOAD_FILE), 2 ダウンロード中 (bytes), 3 完了
+	public static class Contents { public const int STATUS_DOWNLOAD_START = 1; public const int STATUS_DOWNLOADING = 2; public const int STATUS_DOWNLOADED = 3; }
 
 
     public class API_DOWNLOAD_FILE {
