@@ -41,7 +41,7 @@ namespace Pot.Tests
         public void SupportCharaIsLookedUpByAttribute()
         {
             var lib = new MstLibrarySupportCharaData(Json(
-                "{\"items\":[{\"zokusei\":1,\"mst_id\":11000100},{\"zokusei\":\"Water\",\"mst_id\":21000200}]}"));
+                "{\"items\":[{\"zokusei\":1,\"id\":11000100},{\"zokusei\":\"Water\",\"id\":21000200}]}"));
 
             Assert.Equal(11000100, lib.Get(CharaAttributeKind.Fire).Id);
             Assert.Equal(21000200, lib.Get(CharaAttributeKind.Water).Id);

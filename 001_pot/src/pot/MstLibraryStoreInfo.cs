@@ -33,7 +33,7 @@ namespace pot {
 
 		////////////////////////////////////////////////////////////
 		public void loadJson(Dictionary<string, object> json) {
-			List<object> list = json["items"] as List<object>;
+			List<object> list = json["data"] as List<object>;
 			foreach (object item in list) {
 				this.data.Add(new MstStoreInfo(item as Dictionary<string, object>));
 			}

@@ -33,7 +33,7 @@ namespace pot {
 		////////////////////////////////////////////////////////////	
 		public void loadJson(Dictionary<string, object> json) {
 			this.zokusei = JsonValue.get<CharaAttributeKind>(json, "zokusei", this.zokusei);
-			this.mst_id = JsonValue.get<int>(json, "mst_id", this.mst_id);
+			this.mst_id = JsonValue.get<int>(json, "id", this.mst_id);
 		}
 
 		////////////////////////////////////////////////////////////		
@@ -42,7 +42,7 @@ namespace pot {
 			sb.Append("{");
 			sb.Append(JsonValue.encode("zokusei", (int)this.zokusei));
 			sb.Append(",");
-			sb.Append(JsonValue.encode("mst_id", this.mst_id));
+			sb.Append(JsonValue.encode("id", this.mst_id));
 			sb.Append("}");
 			return sb.ToString();
 		}

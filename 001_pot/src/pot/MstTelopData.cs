@@ -32,8 +32,8 @@ namespace pot {
 		public string Sentence { get { return this.sentence; } }
 		////////////////////////////////////////////////////////////	
 		public void loadJson(Dictionary<string, object> json) {
-			// The scene is an enum: its number or its member name.
-			this.scene = JsonValue.get<MstLibraryTelopData.SecenKind>(json, "scene", this.scene);
+			// The scene is a SecenKind: its member name or its number.
+			this.scene = JsonValue.get<MstLibraryTelopData.SecenKind>(json, "kind", this.scene);
 			this.sentence = JsonValue.get<string>(json, "sentence", this.sentence);
 		}
 
@@ -41,7 +41,7 @@ namespace pot {
 		public string toJson() {
 			StringBuilder sb = new StringBuilder();
 			sb.Append("{");
-			sb.Append(JsonValue.encode("scene", (int)this.scene));
+			sb.Append(JsonValue.encode("kind", this.scene.ToString()));
 			sb.Append(",");
 			sb.Append(JsonValue.encode("sentence", this.sentence));
 			sb.Append("}");

@@ -41,7 +41,7 @@ namespace pot
 			sender_chara_id = JsonValue.get<long>(json, "sender_chara_id", sender_chara_id);
 			subject = JsonValue.get<string>(json, "subject", subject);
 			sentence = JsonValue.get<string>(json, "sentence", sentence);
-			transmit_date = JsonValue.get<DateTime>(json, "transmit_date", transmit_date);
+			transmit_date = JsonValue.get<DateTime>(json, "date_insert", transmit_date);
 			already_read = JsonValue.get<bool>(json, "already_read", already_read);
 			protect = JsonValue.get<bool>(json, "protect", protect);
 		}

@@ -83,16 +83,17 @@ namespace pot
 			ticket = JsonValue.get<int>(json, "ticket", ticket);
 			gacha_point = JsonValue.get<int>(json, "gachapoint", gacha_point);
 			free_count = JsonValue.get<int>(json, "free_count", free_count);
-			start_time = JsonValue.get<DateTime>(json, "start_date", start_time);
-			end_time = JsonValue.get<DateTime>(json, "end_date", end_time);
+			start_time = JsonValue.get<DateTime>(json, "start_time", start_time);
+			end_time = JsonValue.get<DateTime>(json, "end_time", end_time);
 			pay_limit_stone_up = JsonValue.get<int>(json, "pay_limit_stone_up", pay_limit_stone_up);
 			pay_limit_stone_down = JsonValue.get<int>(json, "pay_limit_stone_down", pay_limit_stone_down);
 			pay_limit_up_flag = JsonValue.get<bool>(json, "pay_limit_up_flag", pay_limit_up_flag);
 			pay_limit_down_flag = JsonValue.get<bool>(json, "pay_limit_down_flag", pay_limit_down_flag);
-			if (json.ContainsKey("chara_intro") && json["chara_intro"] != null)
+			List<object> intro = json.ContainsKey("chara_intro") ? json["chara_intro"] as List<object> : null;
+			if (intro != null)
 			{
 				chara_intro = new List<UsrSummonCharaInfo>();
-				foreach (Dictionary<string, object> obj in (List<object>)json["chara_intro"])
+				foreach (Dictionary<string, object> obj in intro)
 				{
 					chara_intro.Add(new UsrSummonCharaInfo(obj));
 				}
