@@ -32,13 +32,14 @@ namespace pot
 
 		public void loadJson(Dictionary<string, object> json)
 		{
-			continuety_bonus = bonus(json, "continuity");
-			total_bonus = bonus(json, "total");
-			vip_bonus = bonus(json, "vip");
-			if (json.ContainsKey("special") && json["special"] != null)
+			continuety_bonus = bonus(json, "continuity_bonus");
+			total_bonus = bonus(json, "total_bonus");
+			vip_bonus = bonus(json, "vip_bonus");
+			List<object> special = json.ContainsKey("special_bonus") ? json["special_bonus"] as List<object> : null;
+			if (special != null)
 			{
 				special_bonus = new List<UsrLoginBonusData>();
-				foreach (Dictionary<string, object> obj in (List<object>)json["special"])
+				foreach (Dictionary<string, object> obj in special)
 				{
 					special_bonus.Add(new UsrLoginBonusData(obj));
 				}
