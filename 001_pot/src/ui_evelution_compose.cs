@@ -33,7 +33,7 @@ public class ui_evelution_compose : MonoBehaviour
 	{
 		before_doll.sprite = RuntimeData.GetDollSprite(before_id).Sprite;
 		after_doll.sprite = RuntimeData.GetDollSprite(after_id).Sprite;
-		before_doll.color = Color.white;
+		before_doll.color = new Color(1f, 1f, 1f, 1f);
 		after_doll.color = new Color(1f, 1f, 1f, 0f);
 		timer = 0f;
 		busy = true;
