@@ -14,13 +14,13 @@ namespace Pot.Tests
     /// </summary>
     public class ScreensTests
     {
-        static Component Controller(string scene, string type)
+        static Type Game(string type) => System.Reflection.Assembly.Load("pot").GetType(type);
+
+        static MonoBehaviour Controller(string scene, string type)
         {
             GameObject root = EngineHost.Roots.FirstOrDefault(r => r.name == scene);
             if (root == null) return null;
-            Type t = typeof(pot.Env).Assembly.GetType(type);
-            Assert.NotNull(t);
-            return root.GetComponent(t);
+            return root.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == type);
         }
 
         [Fact]
@@ -30,7 +30,7 @@ namespace Pot.Tests
             try
             {
                 EngineHost.Init(Path.Combine(Path.GetTempPath(), "pot-screens-home"));
-                pot.Env.ApiEndpointUrl = server.Url;
+                Game("pot.Env").GetProperty("ApiEndpointUrl").SetValue(null, server.Url);
                 // Started directly, the scene loads ui_root itself (startMode 1: user data too),
                 // then asks for the login bonus and the unread mail count.
                 EngineHost.LoadScene("ui_home");
@@ -38,7 +38,7 @@ namespace Pot.Tests
 
                 Assert.Equal("ui_home", EngineHost.ActiveScene);
                 Assert.NotNull(Controller("ui_home", "home"));
-                Assert.NotNull(pot.UsrData.Deck);
+                Assert.NotNull(Game("pot.UsrData").GetProperty("Deck").GetValue(null));
             }
             finally
             {
