@@ -516,10 +516,10 @@ public class bookBox : Control
     //パーテイ編成のときぼかししたいので、いじる
     public void PartyComplete(bool flag){
         foreach(bookBoxCard card  in this.cardList){
-            if (card.Cond == bookBoxCard.CardPhase.Normal){
+            if (card.Cond == global::bookBoxCard.CardPhase.Normal){
                 card.GrayedChange(flag);
             }
-            if (card.Cond == bookBoxCard.CardPhase.Selected){
+            if (card.Cond == global::bookBoxCard.CardPhase.Selected){
                 card.GrayedChange(!flag);
             }
 

@@ -1591,7 +1591,7 @@ public class UsrData {
 	
 	// --------------------------------------------
 	//* フレンド・検索（id）
-	public static  void friendSearch(long frined_id, ApiService.API_EVENT callback,object usr_data){
+	public static  void friendSearch(long frined_id, ApiService.API_EVENT callback,object usr_data = null){
 		API_USER calling = new API_USER(callback,usr_data);
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data.Add("player_id",Env.PlayerID);
