@@ -13,6 +13,7 @@ public class ShortcutBar : MonoBehaviour {
 		puppet,
 		battle,
 		summon,
+		friends,
 		shop,
 		menu,
 	}
@@ -26,6 +27,7 @@ public class ShortcutBar : MonoBehaviour {
 		"ui_topmenu_puppet",
 		"ui_topmenu_battle",
 		"ui_summon",
+		"ui_topmenu_friends",
 		"ui_topmenu_shop",
 		"ui_topmenu_menu",
 	};
@@ -34,6 +36,7 @@ public class ShortcutBar : MonoBehaviour {
 	[SerializeField] private CtrlButton puppet_button;
 	[SerializeField] private CtrlButton battle_button;
 	[SerializeField] private CtrlButton summon_button;
+	[SerializeField] private CtrlButton friends_button;
 	[SerializeField] private CtrlButton shop_button;
 	[SerializeField] private CtrlButton menu_button;
 
@@ -58,7 +61,7 @@ public class ShortcutBar : MonoBehaviour {
 	}
 
 	CtrlButton[] Buttons() {
-		return new CtrlButton[] { home_button, puppet_button, battle_button, summon_button, shop_button, menu_button };
+		return new CtrlButton[] { home_button, puppet_button, battle_button, summon_button, friends_button, shop_button, menu_button };
 	}
 
 	void Awake() {
