@@ -63,7 +63,7 @@ namespace Pot.Tests
             Assert.Equal("quit?", box.text_label.text);
             Assert.False(box.isEnd);
 
-            Tap(box.transform.Find("button1").gameObject);
+            Tap(box.transform.FindChild("button1").gameObject);
             Assert.Equal(1, box.result);
             Assert.Equal(CommonDialog.eStatus.close_out, box.AnimeState);
 
