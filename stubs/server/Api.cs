@@ -42,7 +42,7 @@ namespace PotServer
                 ["tutorial/progress"] = (r, p) => (JsonObject)Need(p)["tutorial"].DeepClone(),
                 ["info/list"] = (r, p) => new JsonObject { ["info"] = master.Settings["info"].DeepClone() },
                 ["stage/management"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_stage_management_data").DeepClone() },
-                ["payment/list"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_store_info").DeepClone() },
+                ["payment/list"] = (r, p) => new JsonObject { ["items"] = master.Rows("mst_store_info").DeepClone() },
                 ["multi/start_mapid"] = (r, p) => new JsonObject { ["mapid"] = I(master.Settings["multi_start_mapid"]) },
                 ["multi/active"] = (r, p) => new JsonObject { ["active"] = I(master.Settings["multi_active"]) },
                 ["collection/list"] = (r, p) => new JsonObject { ["inherit_percent"] = I(master.Settings["inherit_percent"]), ["player_collection"] = new JsonArray(((JsonObject)Need(p)["collection"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
@@ -313,7 +313,7 @@ namespace PotServer
                 if (pool.Count == 0) throw new Refused(404);
                 units.Add(players.AddUnit(p, I(pool[random.Next(pool.Count)]["mst_id"]), 1, Now).DeepClone());
             }
-            return new JsonObject { ["puppet"] = units, ["player"] = StatusOf(p) };
+            return new JsonObject { ["gacha_kind"] = I(item["summon_id"]) / 1000000 == 1 ? 0 : 1, ["puppet"] = units, ["player"] = StatusOf(p) };
         }
 
         // ---- quests ------------------------------------------------------------------------------
@@ -517,9 +517,11 @@ namespace PotServer
             long id = L(p["next_mail_id"]);
             p["next_mail_id"] = id + 1;
             mail["mail_id"] = id;
+            mail["sender_id"] = 0;
+            mail["sender_name"] = "";
             mail["already_read"] = 0;
             mail["protect"] = 0;
-            mail["date_insert"] = Date(now);
+            mail["transmit_date"] = Date(now);
             ((JsonArray)p["mail"]).Add(mail);
         }
 
@@ -564,8 +566,8 @@ namespace PotServer
         }
 
         /// <summary>
-        /// player/loginbonus: once a day (JST), the day's bonus from the login-bonus table (by total days, cycling)
-        /// goes to the mail box; "result" is null when it was already given today.
+        /// player/loginbonus: once a day (JST) the day's row of the login-bonus table (by days logged in, cycling)
+        /// goes to the mail box as a present; "result" is null when it was already given today.
         /// </summary>
         JsonObject LoginBonus(Request r, JsonObject p)
         {
@@ -576,14 +578,21 @@ namespace PotServer
             lb["continuity"] = continued ? I(lb["continuity"]) + 1 : 1;
             lb["total"] = I(lb["total"]) + 1;
             lb["date"] = today;
-            var table = (JsonArray)master.Settings["login_bonus"];
-            int day = (I(lb["total"]) - 1) % table.Count;
-            var bonus = (JsonObject)table[day].DeepClone();
-            SendMail(p, new JsonObject { ["subject"] = (string)bonus["subject"], ["sentence"] = (string)bonus["sentence"], ["present"] = bonus["present"].DeepClone() }, Now);
+            var set = (JsonObject)master.Settings["login_bonus"];
+            var table = (JsonArray)set["table"];
+            int day = (I(lb["total"]) - 1) % table.Count + 1;
+            var row = (JsonObject)table[day - 1];
+            var present = new JsonObject();
+            string key = I(row["item_kind"]) switch { 7 => "holystone", 8 => "coin", 9 => "rareticket", 14 => "gachapoint", _ => null };
+            if (key != null) present[key] = I(row["amount"]);
+            SendMail(p, new JsonObject { ["subject"] = string.Format((string)set["subject"], I(lb["total"])), ["sentence"] = (string)set["sentence"], ["present"] = present }, Now);
+            var stamp = new JsonObject {
+                ["name"] = (string)set["name"], ["day"] = day, ["begin_day"] = Now.AddDays(1 - day).ToString("yyyy-MM-dd"),
+                ["end_day"] = Now.AddDays(table.Count - day).ToString("yyyy-MM-dd"),
+                ["title_plate_img"] = (string)set["title_plate_img"], ["stamp_bg_img"] = (string)set["stamp_bg_img"], ["table"] = table.DeepClone(),
+            };
             return new JsonObject { ["result"] = new JsonObject {
-                ["total_bonus"] = I(lb["total"]), ["continuity_bonus"] = I(lb["continuity"]), ["special_bonus"] = 0, ["vip_bonus"] = 0,
-                ["total_point"] = I(lb["total"]), ["friend_num"] = FriendCount(p), ["other_num"] = 0, ["special_table_num"] = day + 1,
-                ["present"] = bonus["present"].DeepClone(),
+                ["total"] = stamp, ["friend_num"] = FriendCount(p), ["other_num"] = 0, ["total_point"] = I(lb["total"]),
             } };
         }
     }
