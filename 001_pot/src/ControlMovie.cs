@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// デバッグメニューの動画再生枠(参照のみ)。
+/// </summary>
+public class ControlMovie : MonoBehaviour {
+}
