@@ -16,7 +16,7 @@ public class BarGage : MonoBehaviour {
 	public float value {
 		get { return _value; }
 		set {
-			_value = Mathf.Clamp01( value );
+			_value = Mathf.Clamp( value, 0f, 1f );
 			if( bar == null ) {
 				return;
 			}

@@ -35,7 +35,7 @@ public class InstallationItemPrefab : MonoBehaviour
 
 	protected Rect _boundLayout = new Rect( 0, 0, 1, 1 );
 	
-	protected calrivio.math.Circle2D _hitBound = null;
+	protected calrivio.math.Circle2D _hitBound;
 	
 	private ECond _cond = ECond.none;
 

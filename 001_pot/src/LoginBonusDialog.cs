@@ -53,7 +53,7 @@ public class LoginBonusDialog : CommonDialog {
 	int TableDay( int day ) {
 		int last = 0;
 		foreach( LoginBonusCard card in cards ) {
-			last = Mathf.Max( last, card.Day );
+			last = System.Math.Max( last, card.Day );
 		}
 		if( last > 0 && day > last ) {
 			return ( day - 1 ) % last + 1;

@@ -14,6 +14,13 @@ public class SortieMark : MonoBehaviour {
 		retry,
 	}
 
+	public enum eArrowDir {
+		TOP,
+		BOTTOM,
+		LEFT,
+		RIGHT,
+	}
+
 	public enum eStatus {
 		_none = 0,
 		open_in,		// 表示(アニメ先頭)

@@ -16,6 +16,7 @@ public class stageIcon : Control {
 	[SerializeField] private Sprite clear_sprite;
 	[SerializeField] private Sprite locked_sprite;
 	[SerializeField] private TextMesh stage_text;
+	[SerializeField] private GameObject new_mark;
 
 	private eState _state = eState.open;
 
@@ -25,6 +26,12 @@ public class stageIcon : Control {
 			Id = value;
 			stage_text.text = value.ToString();
 		}
+	}
+
+	// The mark on the stage now in progress.
+	public bool NewShow {
+		get { return new_mark.activeSelf; }
+		set { new_mark.SetActive( value ); }
 	}
 
 	public eState state {

@@ -23,12 +23,17 @@ namespace UnityEngine
 		string _error;
 		Dictionary<string, string> _headers = new Dictionary<string, string>();
 
-		public WWW(string url) : this(url, null) { }
+		public WWW(string url) : this(url, (HttpContent)null) { }
 
-		public WWW(string url, WWWForm form)
+		public WWW(string url, WWWForm form) : this(url, form == null ? null : new FormUrlEncodedContent(form.fields)) { }
+
+		// Raw bytes are posted as they are, as Unity does.
+		public WWW(string url, byte[] postData) : this(url, postData == null ? null : new ByteArrayContent(postData)) { }
+
+		WWW(string url, HttpContent content)
 		{
 			this.url = url;
-			task = Task.Run(() => Fetch(form));
+			task = Task.Run(() => Fetch(content));
 			lock (inFlight) inFlight.Add(task);
 		}
 
@@ -70,7 +75,7 @@ namespace UnityEngine
 
 		public void Dispose() { }
 
-		async Task Fetch(WWWForm form)
+		async Task Fetch(HttpContent content)
 		{
 			try
 			{
@@ -81,9 +86,9 @@ namespace UnityEngine
 					else _error = "Couldn't open file " + path;
 					return;
 				}
-				HttpResponseMessage resp = form == null
+				HttpResponseMessage resp = content == null
 					? await client.GetAsync(url)
-					: await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+					: await client.PostAsync(url, content);
 				var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 				headers["STATUS"] = string.Format("HTTP/{0} {1} {2}", resp.Version, (int)resp.StatusCode, resp.ReasonPhrase);
 				foreach (var h in resp.Headers.Concat(resp.Content.Headers))
