@@ -53,9 +53,6 @@ namespace Pot.Tests
         }
     }
 
-// The boot test runs the game's own boot files (Env, MstData, UsrData, ApiService, ui_root, SceneBase,
-// ui_logo, ui_opening_text): drop this #if once they are in pot.csproj's build.
-#if POT_BOOT_FILES
     /// <summary>The boot from scene 0 to the title, through the game's code, against the server stand-in.</summary>
     public class BootTests : IDisposable
     {
@@ -109,5 +106,4 @@ namespace Pot.Tests
             Assert.Equal(first, pot.Env.PlayerID);
         }
     }
-#endif
 }
