@@ -29,8 +29,6 @@ public class SortieMark : MonoBehaviour {
 		end,			// 終了
 	}
 
-	public enum eArrowDir { TOP, BOTTOM, LEFT, RIGHT }	// 矢印の向き
-
 	eStatus status;
 	public Animator animator;
 	
