@@ -56,6 +56,9 @@ namespace UnityEngine
 		{
 			type = Placeholders.Concrete(type);
 			if (type == null) return null;
+			// As Unity does: the components a [RequireComponent] names are added first, unless already there.
+			foreach (RequireComponentAttribute r in type.GetCustomAttributes(typeof(RequireComponentAttribute), true))
+				if (r.type != null && !components.Exists(x => !x.destroyed && r.type.IsInstanceOfType(x))) AddComponent(r.type);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);

@@ -184,9 +184,10 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeFieldAttribute : Attribute { }
 
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponentAttribute : Attribute
 	{
-		public RequireComponentAttribute(Type requiredComponent) { }
+		internal readonly Type type;
+		public RequireComponentAttribute(Type requiredComponent) { type = requiredComponent; }
 	}
 }

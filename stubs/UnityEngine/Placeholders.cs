@@ -48,6 +48,13 @@ namespace UnityEngine
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
+			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
+			// named like the field: the child is made, the field is left to the code.
+			for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (f.FieldType == typeof(GameObject) && !f.IsDefined(typeof(SerializeFieldAttribute), true) && f.GetValue(c) == null
+						&& g.transform.FindPath(new[] { f.Name }, 0, false) == null)
+						MakeChild(g, f.Name);
 		}
 	}
 }

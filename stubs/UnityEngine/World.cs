@@ -316,8 +316,12 @@ namespace UnityEngine
 			}
 			GameObject root = new GameObject(name);
 			root.placeholder = true;
-			Type type = FindType(line.Length > 1 ? line[1] : name);
-			if (type != null && typeof(Component).IsAssignableFrom(type)) root.AddComponent(type);
+			// The controller, then any further components the scene holds (its services), in line order.
+			foreach (string component in line.Length > 1 ? line.Skip(1) : new[] { name })
+			{
+				Type type = FindType(component);
+				if (type != null && typeof(Component).IsAssignableFrom(type)) root.AddComponent(type);
+			}
 			SceneLoaded?.Invoke(name);
 		}
 
