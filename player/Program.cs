@@ -34,7 +34,7 @@ namespace PotPlayer
 
             PotServer.GameServer own = null;
             if (server == null) {
-                PotServer.GameServer.Quiet = true;
+                PotServer.GameServer.Quiet = Environment.GetEnvironmentVariable("POT_SERVER_LOG") == null;
                 own = PotServer.GameServer.Start(0, Path.Combine(dataDir, "server", "players.json"));
                 server = own.Url;
             }

@@ -18,6 +18,12 @@ namespace UnityEngine
 			return t;
 		}
 
+		static bool KindOf(Type t, HashSet<Type> kinds)
+		{
+			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
+			return false;
+		}
+
 		internal static GameObject MakeChild(GameObject parent, string name)
 		{
 			GameObject g = new GameObject(name);
@@ -34,8 +40,17 @@ namespace UnityEngine
 			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
 			if (depth >= MaxDepth) return;
 			HashSet<Type> path = new HashSet<Type>();
+			Transform top = g.transform;
 			for (Transform t = g.transform; t != null; t = t.parentT)
+			{
 				foreach (Component pc in t.gameObject.components) path.Add(pc.GetType());
+				top = t;
+			}
+			// The kinds of the root's own components (their game base classes too, e.g. a scene controller's base):
+			// a field of such a kind points at a root like it, not at content inside this one.
+			HashSet<Type> rootKinds = new HashSet<Type>();
+			foreach (Component rc in top.gameObject.components)
+				for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
@@ -43,6 +58,7 @@ namespace UnityEngine
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
 				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
+				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);

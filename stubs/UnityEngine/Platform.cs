@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static void RunFrames(int n) { for (int i = 0; i < n; i++) World.Frame(); }
 		public static void RunSeconds(float s) => RunFrames((int)Math.Ceiling(s / Time.Step - 1e-4));
 		public static bool QuitRequested => World.quitRequested;
-		public static string ActiveScene => World.activeScene;
+		public static string ActiveScene => World.ShownScene();
 		public static IEnumerable<GameObject> Roots => World.roots.ToArray();
 		public static event Action<string> SceneLoaded { add => World.SceneLoaded += value; remove => World.SceneLoaded -= value; }
 		public static void SetPointer(Vector2 screenPos, bool down) => Input.SetPointer(screenPos, down);

@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly List<(string name, bool additive, AsyncOperation op)> pendingLoads = new List<(string, bool, AsyncOperation)>();
 		internal static int frameCount;
 		internal static string activeScene;
+		static readonly List<(string name, GameObject root)> loaded = new List<(string, GameObject)>();
 		internal static event Action<string> SceneLoaded;
 		internal static bool quitRequested;
 
@@ -28,6 +29,7 @@ namespace UnityEngine
 			pendingLoads.Clear();
 			frameCount = 0;
 			activeScene = null;
+			loaded.Clear();
 			quitRequested = false;
 			scenes = null;
 			Time.ResetClock();
@@ -283,6 +285,16 @@ namespace UnityEngine
 			}
 		}
 
+		// The scene on show: the last loaded one still there and active besides scene 0 (the root scene the others are
+		// loaded beside), else scene 0, else the last one loaded alone.
+		internal static string ShownScene()
+		{
+			loaded.RemoveAll(l => l.root == null);
+			for (int i = loaded.Count - 1; i >= 0; i--)
+				if (loaded[i].name != SceneName(0) && loaded[i].root.activeSelf) return loaded[i].name;
+			return loaded.Count > 0 ? loaded[loaded.Count - 1].name : activeScene;
+		}
+
 		internal static string SceneName(int index) => index >= 0 && index < Scenes.Count ? Scenes[index][0] : null;
 
 		internal static void RequestLoad(string name, bool additive, AsyncOperation op)
@@ -316,6 +328,7 @@ namespace UnityEngine
 			}
 			GameObject root = new GameObject(name);
 			root.placeholder = true;
+			loaded.Add((name, root));
 			// The controller, then any further components the scene holds (its services), in line order.
 			foreach (string component in line.Length > 1 ? line.Skip(1) : new[] { name })
 			{

@@ -42,7 +42,7 @@ namespace PotServer
                 ["tutorial/progress"] = (r, p) => (JsonObject)Need(p)["tutorial"].DeepClone(),
                 ["info/list"] = (r, p) => new JsonObject { ["info"] = master.Settings["info"].DeepClone() },
                 ["stage/management"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_stage_management_data").DeepClone() },
-                ["payment/list"] = (r, p) => new JsonObject { ["items"] = master.Rows("mst_store_info").DeepClone() },
+                ["payment/list"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_store_info").DeepClone() },
                 ["multi/start_mapid"] = (r, p) => new JsonObject { ["mapid"] = I(master.Settings["multi_start_mapid"]) },
                 ["multi/active"] = (r, p) => new JsonObject { ["active"] = I(master.Settings["multi_active"]) },
                 ["collection/list"] = (r, p) => new JsonObject { ["inherit_percent"] = I(master.Settings["inherit_percent"]), ["player_collection"] = new JsonArray(((JsonObject)Need(p)["collection"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
