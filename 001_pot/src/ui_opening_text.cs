@@ -32,6 +32,12 @@ public class ui_opening_text : SceneBase
     {
         return true;
     }
+    protected override bool onRequesting()
+    {
+        // The logo lets the master data go on loading after the units; the texts shown here and
+        // the user data (its items) read the other tables, so both wait for all of them.
+        return pot.MstData.IsAllReady;
+    }
     protected override bool onLoad()
     {
         // The normal boot loads no user data before the title; it is loaded here while the text
@@ -72,7 +78,7 @@ public class ui_opening_text : SceneBase
                 }
                 break;
             case OpeningPhase.wait:
-                if (usrdataLoaded && pot.MstData.IsAllReady)
+                if (usrdataLoaded)
                 {
                     fadeToEnd("ui_title");
                     openingPhase = OpeningPhase.end;

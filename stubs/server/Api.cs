@@ -407,7 +407,7 @@ namespace PotServer
             clears[key] = clear;
             int next = I(game["r_map_id"]) + 1;
             if (master.Rows("mst_stage_management_data").Any(x => Get(x, "sheet_id") * 1000000 + Get(x, "reference_stage_number") * 100 + Get(x, "map_reference_number") == next) && clears[next.ToString()] == null)
-                clears[next.ToString()] = new JsonObject { ["map_id"] = next, ["achievement"] = 0, ["date_open"] = Date(Now), ["date_clear"] = "" };
+                clears[next.ToString()] = new JsonObject { ["map_id"] = next, ["achievement"] = 0, ["date_open"] = Date(Now), ["date_clear"] = null };
             var result = new JsonObject {
                 ["game_id"] = L(game["game_id"]), ["r_map_id"] = I(game["r_map_id"]), ["map_id"] = I(game["map_id"]), ["stage_id"] = I(game["stage_id"]),
                 ["player_exp"] = Get(map, "map_exp"), ["achievement"] = new JsonArray(Enumerable.Range(0, 3).Select(i => (JsonNode)((bits >> i) & 1)).ToArray()),
@@ -519,9 +519,10 @@ namespace PotServer
             mail["mail_id"] = id;
             mail["sender_id"] = 0;
             mail["sender_name"] = "";
+            mail["sender_chara_id"] = 0;
             mail["already_read"] = 0;
             mail["protect"] = 0;
-            mail["transmit_date"] = Date(now);
+            mail["date_insert"] = Date(now);
             ((JsonArray)p["mail"]).Add(mail);
         }
 
@@ -586,13 +587,21 @@ namespace PotServer
             string key = I(row["item_kind"]) switch { 7 => "holystone", 8 => "coin", 9 => "rareticket", 14 => "gachapoint", _ => null };
             if (key != null) present[key] = I(row["amount"]);
             SendMail(p, new JsonObject { ["subject"] = string.Format((string)set["subject"], I(lb["total"])), ["sentence"] = (string)set["sentence"], ["present"] = present }, Now);
-            var stamp = new JsonObject {
-                ["name"] = (string)set["name"], ["day"] = day, ["begin_day"] = Now.AddDays(1 - day).ToString("yyyy-MM-dd"),
-                ["end_day"] = Now.AddDays(table.Count - day).ToString("yyyy-MM-dd"),
-                ["title_plate_img"] = (string)set["title_plate_img"], ["stamp_bg_img"] = (string)set["stamp_bg_img"], ["table"] = table.DeepClone(),
-            };
+            // A stamp card: the table, the day reached on it and that day's row (the bonus given).
+            JsonObject Stamp(int reached)
+            {
+                int at = (reached - 1) % table.Count + 1;
+                return new JsonObject {
+                    ["name"] = (string)set["name"], ["day"] = at, ["begin_day"] = Now.AddDays(1 - at).ToString("yyyy-MM-dd"),
+                    ["end_day"] = Now.AddDays(table.Count - at).ToString("yyyy-MM-dd"),
+                    ["title_plate_img"] = (string)set["title_plate_img"], ["stamp_bg_img"] = (string)set["stamp_bg_img"],
+                    ["table"] = table.DeepClone(), ["bonus"] = table[at - 1].DeepClone(),
+                };
+            }
             return new JsonObject { ["result"] = new JsonObject {
-                ["total"] = stamp, ["friend_num"] = FriendCount(p), ["other_num"] = 0, ["total_point"] = I(lb["total"]),
+                ["continuity_bonus"] = Stamp(I(lb["continuity"])), ["total_bonus"] = Stamp(I(lb["total"])),
+                ["special_bonus"] = new JsonArray(), ["special_table_num"] = 0,
+                ["friend_num"] = FriendCount(p), ["other_num"] = 0, ["total_point"] = I(lb["total"]),
             } };
         }
     }
