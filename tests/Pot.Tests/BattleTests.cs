@@ -1,4 +1,9 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
 using System.Xml;
+using pot;
 using Calrivio;
 using calrivio.math;
 using UnityEngine;
@@ -6,7 +11,7 @@ using Xunit;
 
 namespace Pot.Tests
 {
-    public class BattleTests
+    public class BattleTests : System.IDisposable
     {
         // Positions in a unit table (ResUnitSprite.EAnim): 1 STAND_R_ANIM, 9 ATACK_F_ANIM.
         const int STAND_R_ANIM = 1, ATACK_F_ANIM = 9;
@@ -55,6 +60,99 @@ namespace Pot.Tests
             Circle2D moved = a;
             moved.point = new Vector2(10f, 0f);
             Assert.Equal(Vector2.zero, a.point);
+        }
+
+        static Dictionary<string, object> Json(string text)
+        {
+            return MiniJSON.Json.Deserialize(text) as Dictionary<string, object>;
+        }
+
+        // Master tables and settings the game keeps in statics; put back after the test.
+        readonly List<(FieldInfo, object)> saved = new List<(FieldInfo, object)>();
+
+        void SetField(System.Type type, string field, object value)
+        {
+            FieldInfo f = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static);
+            saved.Add((f, f.GetValue(null)));
+            f.SetValue(null, value);
+        }
+
+        public void Dispose()
+        {
+            foreach (var (f, old) in saved) f.SetValue(null, old);
+        }
+
+        // A map package as ResMap(byte[]) reads it: content.xml in a zip, a 4×3 grid, one ground route.
+        static ResMap MapPackage()
+        {
+            var bytes = new MemoryStream();
+            using (var zip = new ZipArchive(bytes, ZipArchiveMode.Create, true))
+            using (var w = new StreamWriter(zip.CreateEntry("map/content.xml").Open()))
+            {
+                w.Write("<map version=\"1.1\"><crystal value=\"3,1\"/>"
+                      + "<map-attribute location=\"0,0\" size=\"256,192\" grid-size=\"64\" attribute-width=\"4\" attribute-height=\"3\">"
+                      + "0 0 0 0  0x804 0x801 0x801 2  0 0 0 0</map-attribute>"
+                      + "<route_ground><route><point value=\"0,1\"/><point value=\"1,1\"/><point value=\"2,1\"/><point value=\"3,1\"/></route></route_ground></map>");
+            }
+            return new ResMap(bytes.ToArray());
+        }
+
+        [Fact]
+        public void WaveManagerSchedulesEncountGroupsAsWaves()
+        {
+            string unit = "{\"mst_id\":11000100,\"type\":1,\"rarity\":1,\"zokusei\":1,\"hp\":450,\"hp_curve\":\"flat\",\"atk_ground\":90,\"atk_curve\":\"flat\","
+                        + "\"atk_speed\":1,\"atk_speed_curve\":\"flat\",\"defence\":40,\"defence_curve\":\"flat\",\"magic_defence\":30,"
+                        + "\"magic_defence_curve\":\"flat\",\"move_speed\":1,\"move_speed_curve\":\"flat\",\"hit_radius\":30}";
+            SetField(typeof(MstData), "unit_data", new MstLibraryUnitData(Json("{\"items\":[" + unit + "]}")));
+            SetField(typeof(MstData), "doll_type_data", new MstLibraryDollTypeData(Json("{\"items\":[{\"type\":1,\"move_type\":1}]}")));
+            SetField(typeof(MstData), "move_speed_data", new MstLibraryMoveSpeedData(Json("{\"items\":[{\"type\":1,\"speed\":500}]}")));
+            SetField(typeof(MstData), "battle_levelup_status_data", new MstLibraryBattleLevelSparationData(
+                Json("{\"items\":[{\"identifier\":\"flat\",\"value\":[\"100\",\"100\"],\"level\":[1,90]}]}")));
+            SetField(typeof(MstData), "attack_data", new MstLibraryAttackData(Json("{\"data\":[{\"attack_id\":1,\"attack_type\":1}]}")));
+            SetField(typeof(MstData), "attack_interval_data", new MstLibraryAttackIntervalData(Json("{\"items\":[{\"type\":1,\"wait_time_ms\":1500}]}")));
+            SetField(typeof(MstData), "stage_data", new MstLibraryStageData(Json("{\"stages\":[{\"stage_id\":1,\"title\":\"\"}],\"maps\":[{\"stage_id\":1,\"map_id\":101,\"encount\":[],\"summon_encount\":[]}]}")));
+            SetField(typeof(MstData), "drop_chip_data", new MstDropData(Json("{\"items\":[]}")));
+
+            // game/start's game_settings: two waves (3 s, then 5 s) and one initial unit placed at (2,0).
+            string cell = "{{\"group\":{0},\"group_type\":{1},\"mst_id\":11000100,\"min\":1,\"max\":1,\"rate_hp\":100,\"rate_atk\":100,\"rate_def\":100,"
+                        + "\"rate_wt\":100,\"wait_time\":{2},\"distance\":50,\"entrance_number\":1,\"initial_x\":2,\"initial_y\":0}}";
+            string encounts = string.Join(",", string.Format(cell, 1, 0, 3000), string.Format(cell, 1, 0, 3000),
+                                          string.Format(cell, 2, 0, 5000), string.Format(cell, 3, (int)EncountGroupTypes.initial, 0));
+            SetField(typeof(UsrData), "gameSettings", new UsrGameSettings(Json(
+                "{\"game_id\":1,\"stage_id\":1,\"map_id\":101,\"encounts\":[" + encounts + "],\"drop_items\":[]}")));
+
+            var waves = new WaveManager(MstData.LibraryQuestStage.getMap(101));
+            waves.Init(MapPackage(), new int[0]);
+
+            // The initial unit takes serial 0 and stands at its own place; the waves count on from 1.
+            Assert.Single(waves.InitEnemyData);
+            Assert.Equal(new Point2(2, 0), waves.InitEnemyData[0].sortiePos);
+            Assert.Equal(new[] { 1, 2, 3 }, waves.EnemyCharaParameters.ConvertAll(p => p.enemyId));
+            Assert.Equal(2, waves.getWaveMax());
+            Assert.Equal(4, waves.AllWaveEnemys);
+            Assert.Equal(1, waves.CreateSerial);
+            Assert.Equal(new Point2(0, 1), waves.getEnemyCreateParamter(2).SortiePoint);
+            Assert.Equal(1.052374f / 0.5f, waves.getParameter(2).aperRate, 4);
+
+            // A wave waits its interval before its first unit only; the last of a wave ends it.
+            Assert.Equal(3f, waves.getWaveIntervalTime(1));
+            Assert.Equal(0f, waves.getWaveIntervalTime(2));
+            Assert.Equal(5f, waves.getWaveIntervalTime(3));
+            Assert.False(waves.WaveLastCheck(1));
+            Assert.True(waves.WaveLastCheck(2));
+            Assert.Equal(1, waves.SerialWavePresent(3));
+            Assert.False(waves.LastEnemyCheck(2));
+            Assert.True(waves.LastEnemyCheck(3));
+
+            // The sortie fires once the wave's interval has run, then waits for the next serial.
+            EngineHost.Init(Path.Combine(Path.GetTempPath(), "pot-battle-waves"));
+            int frames = 0;
+            while (!waves.MultiBattleMain() && frames < 200) { EngineHost.Frame(); frames++; }
+            Assert.InRange(frames * Time.deltaTime, 2.9f, 3.1f);
+            EngineHost.Frame();
+            Assert.False(waves.MultiBattleMain());
+            waves.SerialIdSet(waves.getNextSortieEnemySerialId(1));
+            Assert.True(waves.MultiBattleMain());
         }
     }
 }
