@@ -154,5 +154,32 @@ namespace Pot.Tests
             waves.SerialIdSet(waves.getNextSortieEnemySerialId(1));
             Assert.True(waves.MultiBattleMain());
         }
+
+        [Fact]
+        public void AttackTriggerFiresOnceAnAttackAndNotAgainOnATurn()
+        {
+            EngineHost.Init(Path.Combine(Path.GetTempPath(), "pot-battle-sprite"));
+            var chara = new GameObject("chara").AddComponent<SpriteRenderer>().gameObject.AddComponent<CharaSprite>();
+            chara.ResSprite = new ResUnitSprite(new MstUnitData(Json("{\"res_name\":\"a_n_0001\",\"type\":1}")), new AssetBundle());
+
+            // Frames of 1/30 s over the attack (trigger key at 0.154 s); turning keeps the time, as
+            // BaseCharaPrefab does when the target moves round the unit mid-attack.
+            chara.setAnim(ResUnitSprite.EAnim.ATACK_F_ANIM, 0f);
+            var fired = new List<int>();
+            for (int frame = 1; frame <= 9; frame++)
+            {
+                if (frame == 3) chara.setAnim(ResUnitSprite.EAnim.ATACK_L_ANIM, chara.Time);
+                if (frame == 7) chara.setAnim(ResUnitSprite.EAnim.ATACK_R_ANIM, chara.Time);
+                chara.doUpdateSprite(1f / 30f);
+                if (chara.AttackTrigger) fired.Add(frame);
+            }
+            Assert.Equal(new[] { 5 }, fired);
+            Assert.True(chara.isEnd);
+
+            // The next attack starts over and fires again.
+            chara.setAnim(ResUnitSprite.EAnim.ATACK_F_ANIM, 0f);
+            chara.doUpdateSprite(0.2f);
+            Assert.True(chara.AttackTrigger);
+        }
     }
 }
