@@ -333,7 +333,9 @@ public class ui_root : MonoBehaviour
 		
 		// Boot order matters. Base assets are installed before master data loads, the second asset
 		// set and the full json reload follow, and login comes last before the ready flag.
-		MstData.LoadWaitProc = true;
+		// The master data load pauses after the units until ui_logo lifts it; a scene started
+		// directly (startMode 1) shows no logo, so it loads straight through.
+		MstData.LoadWaitProc = ( startMode == 0 );
 		flowQue.Enqueue( new FlowReq( eFlow.access_domain ) );
 		flowQue.Enqueue( new FlowReq( eFlow.contents_version ) );
 		flowQue.Enqueue( new FlowReq( eFlow.contents_download ) );
