@@ -65,19 +65,88 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
+	// There are no clips (they are art, not in the repo). Their end events come from the table
+	// animation-events.txt shipped with the game: "Type parameter value Method". A set that changes a
+	// parameter to a listed value starts that clip; a frame later (a blank clip's length, while the
+	// animator runs) the Method is sent to the listed Type's behaviours on the animator's object or,
+	// where a placeholder put a field's animator on a child, to the behaviour holding that field.
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, int> ints = new Dictionary<string, int>();
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public float speed { get; set; } = 1f;
-		public void SetInteger(string name, int value) => ints[name] = value;
+		public void SetInteger(string name, int value) { if (GetInteger(name) != value) StartClip(name, value.ToString()); ints[name] = value; }
 		public int GetInteger(string name) => ints.TryGetValue(name, out int v) ? v : 0;
-		public void SetBool(string name, bool value) => bools[name] = value;
+		public void SetBool(string name, bool value) { if ((bools.TryGetValue(name, out bool v) && v) != value) StartClip(name, value ? "true" : "false"); bools[name] = value; }
 		public void Play(string stateName) { }
 		public void ForceStateNormalizedTime(float normalizedTime) { }
 		// There are no clips: every state has played to its end at once.
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
 		public AnimationInfo[] GetCurrentAnimationClipState(int layerIndex) => new AnimationInfo[0];
+
+		internal override void ResetEngineState()
+		{
+			base.ResetEngineState();
+			ints = new Dictionary<string, int>(ints);
+			bools = new Dictionary<string, bool>(bools);
+		}
+
+		static List<string[]> table;
+		static readonly List<(Animator animator, string parameter, string value, int due)> playing = new List<(Animator, string, string, int)>();
+
+		static List<string[]> Table
+		{
+			get
+			{
+				if (table != null) return table;
+				table = new List<string[]>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "animation-events.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 4 && !parts[0].StartsWith("#")) table.Add(parts);
+					}
+				return table;
+			}
+		}
+
+		void StartClip(string parameter, string value)
+		{
+			playing.RemoveAll(p => p.animator == this && p.parameter == parameter);
+			if (Table.Any(l => l[1] == parameter && l[2] == value)) playing.Add((this, parameter, value, World.frameCount + 1));
+		}
+
+		internal static void ResetEvents() { table = null; playing.Clear(); }
+
+		internal static void FireEvents()
+		{
+			foreach (var p in playing.ToArray())
+			{
+				Animator a = p.animator;
+				if (a.destroyed || a.gameObject == null || a.gameObject.destroyed) { playing.Remove(p); continue; }
+				if (p.due > World.frameCount || !a.enabled || a.speed == 0 || !a.gameObject.activeInHierarchy) continue;
+				playing.Remove(p);
+				foreach (MonoBehaviour mb in a.Receivers())
+					foreach (string[] l in Table)
+						if (l[1] == p.parameter && l[2] == p.value && !mb.destroyed && IsA(mb.GetType(), l[0])) World.Send(mb, l[3]);
+			}
+		}
+
+		static bool IsA(Type t, string name)
+		{
+			for (; t != null; t = t.BaseType) if (t.Name == name) return true;
+			return false;
+		}
+
+		List<MonoBehaviour> Receivers()
+		{
+			List<MonoBehaviour> list = gameObject.components.OfType<MonoBehaviour>().ToList();
+			for (Transform t = transform.parentT; t != null; t = t.parentT)
+				foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>())
+					if (Cloner.SerializedFields(mb.GetType()).Any(f => f.GetValue(mb) == (object)this)) list.Add(mb);
+			return list;
+		}
 	}
 
 	public class AudioSource : Behaviour

@@ -33,6 +33,7 @@ namespace UnityEngine
 			Time.ResetClock();
 			Input.Reset();
 			TouchScreenKeyboard.Reset();
+			Animator.ResetEvents();
 		}
 
 		// ---- messages ----
@@ -140,6 +141,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "Update");
 			StepCoroutines();
+			Animator.FireEvents();
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "LateUpdate");
 			ProcessDestroys();

@@ -61,14 +61,10 @@ namespace Pot.Tests
             box.transform.position = new Vector3(0, 0, -50);
             EngineHost.RunFrames(2);
             Assert.Equal("quit?", box.text_label.text);
-            Assert.False(box.isEnd);
+            Assert.True(box.isStay);
 
             Tap(box.transform.FindChild("button1").gameObject);
             Assert.Equal(1, box.result);
-            Assert.Equal(CommonDialog.eStatus.close_out, box.AnimeState);
-
-            // The close clip's end event; the stand-in's animator has no clips to send it.
-            box.CloseEnd();
             Assert.True(box.isEnd);
             box.destroy();
             EngineHost.Frame();
