@@ -37,6 +37,7 @@ namespace pot
 		private int special_quest_map = 0;	// 特殊クエストを表示するステージ番号の上限
 
 		private UsrItemData usr_item_data = new UsrItemData();
+		private Dictionary<string, object> item_json;
 		private UsrQuestAdvanceData quest_advance = new UsrQuestAdvanceData();
 
 		public UsrPlayerStatusData() { }
@@ -68,7 +69,16 @@ namespace pot
 		public string InviteCode { get { return invite_code; } }
 		public int vipLevel { get { return vip_level; } }
 		public int checkSprcialQuestMap { get { return special_quest_map; } }
-		public UsrItemData UsrItemData { get { return usr_item_data; } }
+		/// <summary>
+		/// Built on first read after a load, once this status is UsrData.Status, whose stones and
+		/// tickets head the list.
+		/// </summary>
+		public UsrItemData UsrItemData {
+			get {
+				if (item_json != null) { usr_item_data = new UsrItemData(item_json); item_json = null; }
+				return usr_item_data;
+			}
+		}
 		/// <summary>
 		/// Filled on the client from the stage clears (UsrData.StageClearInit), not from JSON.
 		/// </summary>
@@ -81,8 +91,7 @@ namespace pot
 
 		#region JSON
 		/// <summary>
-		/// Every key keeps the current value when absent. The item list is rebuilt last, after
-		/// the stones and tickets, which UsrItemData reads from UsrData.Status.
+		/// Every key keeps the current value when absent. The item list is rebuilt when next read.
 		/// </summary>
 		public void loadJson(Dictionary<string, object> json)
 		{
@@ -98,7 +107,7 @@ namespace pot
 			mainbox_size = JsonValue.get<int>(json, "box_size", mainbox_size);
 			special_quest_map = JsonValue.get<int>(json, "special_quest_map", special_quest_map);
 			loadNewStatus(json);
-			usr_item_data = new UsrItemData(json);
+			item_json = json;
 		}
 
 		/// <summary>
