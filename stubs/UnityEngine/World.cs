@@ -33,6 +33,7 @@ namespace UnityEngine
 			Time.ResetClock();
 			Input.Reset();
 			TouchScreenKeyboard.Reset();
+			Animator.ResetEvents();
 		}
 
 		// ---- messages ----
@@ -140,6 +141,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "Update");
 			StepCoroutines();
+			Animator.FireEvents();
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "LateUpdate");
 			ProcessDestroys();
@@ -316,8 +318,12 @@ namespace UnityEngine
 			}
 			GameObject root = new GameObject(name);
 			root.placeholder = true;
-			Type type = FindType(line.Length > 1 ? line[1] : name);
-			if (type != null && typeof(Component).IsAssignableFrom(type)) root.AddComponent(type);
+			// The controller, then any further components the scene holds (its services), in line order.
+			foreach (string component in line.Length > 1 ? line.Skip(1) : new[] { name })
+			{
+				Type type = FindType(component);
+				if (type != null && typeof(Component).IsAssignableFrom(type)) root.AddComponent(type);
+			}
 			SceneLoaded?.Invoke(name);
 		}
 
