@@ -155,11 +155,11 @@ public class home : ui_template
 
 	#region チュートリアル
 
-	public newtutorial_3_1 tutorial_scene_3_1 = null;
-	public newtutorial_3_7 tutorial_scene_3_7 = null;
-	public newtutorial_4_1 tutorial_scene_4_1 = null;
-	public newtutorial_6_1 tutorial_scene_6_1 = null;
-	public newtutorial_7_1 tutorial_scene_7_1 = null;
+	public static newtutorial_3_1 tutorial_scene_3_1 = null;
+	public static newtutorial_3_7 tutorial_scene_3_7 = null;
+	public static newtutorial_4_1 tutorial_scene_4_1 = null;
+	public static newtutorial_6_1 tutorial_scene_6_1 = null;
+	public static newtutorial_7_1 tutorial_scene_7_1 = null;
 
 	/// <summary>
 	/// Opens the overlay of the chapter the player is in. Chapter 3 has two: the home walkthrough
@@ -197,8 +197,8 @@ public class home : ui_template
 	}
 
 	/// <summary>
-	/// Polls the open overlay. Steps that wait on a tap of the HUD (shortcut or top menu) advance
-	/// when ui_root reports the expected tap through isTutorialTap.
+	/// Polls the open overlay. The 3_1 steps the overlay leaves without a handler (24, 25, 28, 29)
+	/// advance when ui_root reports the expected tap through isTutorialTap.
 	/// </summary>
 	private void TutorialUpdate()
 	{
@@ -207,8 +207,6 @@ public class home : ui_template
 			tutorial_scene_3_1.doUpdate();
 			switch (tutorial_scene_3_1.Phase)
 			{
-				case newtutorial_3_1.TutorialPhase.step21:
-				case newtutorial_3_1.TutorialPhase.step23:
 				case newtutorial_3_1.TutorialPhase.step24:
 				case newtutorial_3_1.TutorialPhase.step25:
 				case newtutorial_3_1.TutorialPhase.step28:
@@ -258,11 +256,7 @@ public class home : ui_template
 			case newtutorial_3_1.TutorialPhase.step25:	t.Step25Init();	break;
 			case newtutorial_3_1.TutorialPhase.step26:	t.Step26Init();	break;
 			case newtutorial_3_1.TutorialPhase.step27:	t.Step27Init();	break;
-			case newtutorial_3_1.TutorialPhase.step28:
-				// ドールメニューからパーティ編成だけ通す（TopMenuPuppet）
-				t.Step28Init();
-				UsrData.LocalSettings.TutorialSubStep = 11;
-				break;
+			case newtutorial_3_1.TutorialPhase.step28:	t.Step28Init();	break;
 			case newtutorial_3_1.TutorialPhase.step29:	t.Step29Init();	break;
 			case newtutorial_3_1.TutorialPhase.step30:
 				// 終了：以降はホームのメニューから進む
@@ -305,11 +299,9 @@ public class home : ui_template
 			case newtutorial_4_1.TutorialPhase.step8:	t.Step8Init();	break;
 			case newtutorial_4_1.TutorialPhase.step9:	t.Step9Init();	break;
 			case newtutorial_4_1.TutorialPhase.step10:
-				// 難易度選択へ
 				t.Step10Init();
 				t.SelfDestroy();
 				tutorial_scene_4_1 = null;
-				fadeToEnd("ui_quest_difficulty_select");
 				break;
 		}
 	}
@@ -349,11 +341,9 @@ public class home : ui_template
 			case newtutorial_7_1.TutorialPhase.step8:	t.Step8Init();	break;
 			case newtutorial_7_1.TutorialPhase.step9:	t.Step9Init();	break;
 			case newtutorial_7_1.TutorialPhase.step10:
-				// 名前登録まで終わればチュートリアル終了
 				t.Step10Init();
 				t.SelfDestroy();
 				tutorial_scene_7_1 = null;
-				UsrData.tutolialStep(8, 0);
 				break;
 		}
 	}

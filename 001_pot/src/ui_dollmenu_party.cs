@@ -10,7 +10,7 @@ using pot;
 /// </summary>
 public class ui_dollmenu_party : DebugSetParty
 {
-	public newtutorial_3_2 tutorial_scene_3_2 = null;
+	public static newtutorial_3_2 tutorial_scene_3_2 = null;
 	public static newtutorial_3_4 tutorial_scene_3_4 = null;
 
 	/// <summary>

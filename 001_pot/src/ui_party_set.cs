@@ -124,7 +124,7 @@ public class ui_party_set : ui_template
 
 	#region チュートリアル
 
-	public newtutorial_3_3 tutorial_scene_3_3 = null;
+	public static newtutorial_3_3 tutorial_scene_3_3 = null;
 
 	public void Tutorial3_FunctionChangeStep(newtutorial_3_3.TutorialPhase step)
 	{

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using PotServer;
 using UnityEngine;
 using Xunit;
@@ -8,43 +10,120 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// The screens written for issue 10, loaded by scene name against the server stand-in. The
-    /// controllers are looked up by name so that this file builds while they are still left out of
-    /// pot.csproj; until they join, these tests fail.
+    /// The screens of issue 10 (home, party slot, enhance), each loaded by its scene name as the editor starts a scene
+    /// (the scene loads ui_root itself, which boots, logs in and loads the user data), against the server stand-in.
     /// </summary>
-    public class ScreensTests
+    public class ScreensTests : IDisposable
     {
-        static Type Game(string type) => System.Reflection.Assembly.Load("pot").GetType(type);
+        readonly string dir = Path.Combine(Path.GetTempPath(), "pot-screens-" + Guid.NewGuid().ToString("N"));
+        readonly GameServer server;
 
-        static MonoBehaviour Controller(string scene, string type)
+        public ScreensTests()
         {
-            GameObject root = EngineHost.Roots.FirstOrDefault(r => r.name == scene);
-            if (root == null) return null;
-            return root.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == type);
+            GameServer.Quiet = true;
+            server = GameServer.Start(0, Path.Combine(dir, "players.json"));
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            EngineHost.Reset();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>Frames until the condition holds, paced a little so the game clock does not outrun the HTTP replies.</summary>
+        static bool RunUntil(Func<bool> done, double seconds = 90)
+        {
+            var until = DateTime.UtcNow.AddSeconds(seconds);
+            while (!done()) {
+                if (DateTime.UtcNow > until) return false;
+                EngineHost.Frame();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        void Open(string scene)
+        {
+            EngineHost.Init(dir);
+            pot.Env.ApiEndpointUrl = server.Url + "pot/api";
+            EngineHost.LoadScene(scene);
+        }
+
+        static T Find<T>() where T : Component =>
+            EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<T>()).FirstOrDefault(c => c != null);
+
+        /// <summary>Asks the server again through the game's loaders, as the game does after a day change.</summary>
+        static void Reload(Action<ApiService.API_EVENT> load)
+        {
+            bool back = false;
+            load((status, result, usr) => back = true);
+            Assert.True(RunUntil(() => back, 30));
         }
 
         [Fact]
-        public void HomeLoadsFromItsSceneAfterBootingTheRoot()
+        public void HomeShowsTheLoggedInPlayersPartyAndUnreadMail()
         {
-            GameServer server = GameServer.Start(0);
-            try
-            {
-                EngineHost.Init(Path.Combine(Path.GetTempPath(), "pot-screens-home"));
-                Game("pot.Env").GetProperty("ApiEndpointUrl").SetValue(null, server.Url);
-                // Started directly, the scene loads ui_root itself (startMode 1: user data too),
-                // then asks for the login bonus and the unread mail count.
-                EngineHost.LoadScene("ui_home");
-                EngineHost.RunSeconds(60f);
+            Open("ui_home");
+            ctrlMailIcom mail = null;
+            Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value > 0 && Find<home>() != null
+                && Find<HomePartyFreeRanManager>().FreeRanUnit.Any(u => u != null && u.gameObject.activeSelf)));
 
-                Assert.Equal("ui_home", EngineHost.ActiveScene);
-                Assert.NotNull(Controller("ui_home", "home"));
-                Assert.NotNull(Game("pot.UsrData").GetProperty("Deck").GetValue(null));
-            }
-            finally
-            {
-                server.Stop();
-                EngineHost.Reset();
-            }
+            Assert.Equal("ui_home", EngineHost.ActiveScene);
+            Assert.NotEqual(0, pot.UsrData.Status.PlayerID);
+            // The party running about is the current deck's units; the badge counts the welcome mail.
+            var deck = pot.UsrData.Deck[pot.UsrData.Status.DeckID].Units.Where(u => u != null).Select(u => u.MstUnitData.ResName).ToList();
+            Assert.NotEmpty(deck);
+            var shown = Find<HomePartyFreeRanManager>().FreeRanUnit.Where(u => u != null && u.gameObject.activeSelf).Select(u => u.ResName).ToList();
+            Assert.Equal(deck, shown);
+            Assert.Equal(1, mail.Value);
+        }
+
+        [Fact]
+        public void PartySlotSetInUiPartySetIsRegisteredOnTheServer()
+        {
+            // As card_0 does for a tapped slot: the leader of the empty second party.
+            ui_party_set._edit_party = 2;
+            ui_party_set.card_Id = 0;
+            ui_party_set.partySetSceneName = "ui_dollmenu_party";
+            Open("ui_party_set");
+            partyCardSelectDialog dialog = null;
+            Assert.True(RunUntil(() => (dialog = Find<partyCardSelectDialog>()) != null && dialog.UnitBox.CardList.Count > 0));
+            unitBoxCard card = dialog.UnitBox.CardList.First(c => c != null && c.UnitData != null);
+            long chosen = card.UnitData.UnitID;
+
+            dialog.onSelectCardEvent(chosen, card);
+            Assert.Equal(chosen, pot.UsrData.Deck[2].Units[0].UnitID);
+            // Leaving the screen sends the edited deck (party/registry).
+            Assert.True(RunUntil(() => EngineHost.ActiveScene != "ui_party_set"));
+            RunUntil(() => false, 3);
+
+            pot.UsrData.Deck[2].setUnit(0, null);
+            Reload(cb => pot.UsrData.loadPlayerDeck(cb, null));
+            Assert.Equal(chosen, pot.UsrData.Deck[2].Units[0].UnitID);
+        }
+
+        [Fact]
+        public void EnhanceFeedsTheMaterialsToTheBaseUnit()
+        {
+            Open("ui_dollmenu_enhance");
+            Assert.True(RunUntil(() => Find<enhanceBaseSelectDialog>() != null));
+            var enhance = Find<ui_dollmenu_enhance>();
+            List<pot.UsrUnitData> box = pot.UsrData.Unit.Data.Where(u => u != null).ToList();
+            pot.UsrUnitData baseUnit = box[0], material = box[box.Count - 1];
+            int totalBefore = baseUnit.TotalExp;
+
+            enhance.onOkButtonTapedEvent(baseUnit);
+            Assert.True(RunUntil(() => Find<enhanceMaterialSelectDialog>() != null));
+            enhance.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_enhance_result"));
+
+            Assert.True(pot.UsrData.EnhanceResult.GetExp > 0);
+            Assert.Equal(new[] { material.UnitID }, pot.UsrData.EnhanceResult.MateUnitID);
+            // The server's box: the base has gained the exp, the material is gone.
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, false));
+            Assert.True(pot.UsrData.GetUnit(baseUnit.UnitID).TotalExp > totalBefore);
+            Assert.Null(pot.UsrData.GetUnit(material.UnitID));
         }
     }
 }
