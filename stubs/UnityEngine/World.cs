@@ -35,6 +35,7 @@ namespace UnityEngine
 			Time.ResetClock();
 			Input.Reset();
 			TouchScreenKeyboard.Reset();
+			Animator.ResetEvents();
 		}
 
 		// ---- messages ----
@@ -142,6 +143,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "Update");
 			StepCoroutines();
+			Animator.FireEvents();
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.started && Live(mb)) Send(mb, "LateUpdate");
 			ProcessDestroys();
