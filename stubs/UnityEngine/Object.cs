@@ -75,6 +75,7 @@ namespace UnityEngine
 			t.localRotation = src.transform.localRotation;
 			t.localScale = src.transform.localScale;
 			if (pos.HasValue) t.position = pos.Value;
+			else if (src.placeholder) Placeholders.Place(t);
 			if (rot.HasValue) t.rotation = rot.Value;
 			foreach (var pair in map)
 				if (pair.Value is Component c && !(c is Transform)) Remap(c, map);

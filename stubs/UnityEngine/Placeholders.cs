@@ -1,4 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
+// - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
+//   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -29,7 +32,17 @@ namespace UnityEngine
 			GameObject g = new GameObject(name);
 			g.placeholder = true;
 			g.transform.SetParentRaw(parent.transform);
+			Place(g.transform);
 			return g;
+		}
+
+		// Each placeholder child and each clone of a placeholder gets a world spot of its own, 2 units apart on a
+		// grid, as laid-out content would: colliders don't overlap, so a tap on one reaches that one.
+		internal static int spots;
+		internal static void Place(Transform t)
+		{
+			int n = ++spots;
+			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.

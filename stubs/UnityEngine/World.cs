@@ -36,6 +36,7 @@ namespace UnityEngine
 			Input.Reset();
 			TouchScreenKeyboard.Reset();
 			Animator.ResetEvents();
+			Placeholders.spots = 0;
 		}
 
 		// ---- messages ----
