@@ -2,6 +2,9 @@
 // Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
 // - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
 //   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
+// - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
+//   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
+//   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -19,6 +22,27 @@ namespace UnityEngine
 			if (t == typeof(Renderer)) return typeof(SpriteRenderer);
 			if (t == typeof(Transform) || t.IsAbstract || t.IsInterface || !typeof(Component).IsAssignableFrom(t)) return null;
 			return t;
+		}
+
+		// The game's MonoBehaviour whose class is named like a field (exact case first, else the only one in any case).
+		static Dictionary<string, List<Type>> behaviours;
+		static Type Named(string field)
+		{
+			if (behaviours == null)
+			{
+				behaviours = new Dictionary<string, List<Type>>(StringComparer.OrdinalIgnoreCase);
+				Assembly game = null;
+				try { game = Assembly.Load("pot"); } catch (Exception) { }
+				if (game != null)
+					foreach (Type t in game.GetTypes())
+						if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+						{
+							if (!behaviours.TryGetValue(t.Name, out List<Type> list)) behaviours[t.Name] = list = new List<Type>();
+							list.Add(t);
+						}
+			}
+			if (!behaviours.TryGetValue(field, out List<Type> found)) return null;
+			return found.Find(t => t.Name == field) ?? (found.Count == 1 ? found[0] : null);
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
@@ -74,6 +98,9 @@ namespace UnityEngine
 				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				Type named = Named(f.Name);
+				if (named != null && (isGo || ft.IsAssignableFrom(named)) && !path.Contains(named) && cg.GetComponent(named) == null)
+					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
