@@ -5,6 +5,9 @@
 // - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
+// - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
+//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit;
+//   null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -43,6 +46,34 @@ namespace UnityEngine
 			}
 			if (!behaviours.TryGetValue(field, out List<Type> found)) return null;
 			return found.Find(t => t.Name == field) ?? (found.Count == 1 ? found[0] : null);
+		}
+
+		// A serialized array is never null in Unity: a null or empty array of assets or objects gets elements (enough for the
+		// indices the game reads: digits and signs, sprite sheets up to 41), and each null element a blank asset or a
+		// placeholder child named after the field and its index.
+		const int AssetElements = 64, ObjectElements = 12;
+		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
+		{
+			Type e = f.FieldType.GetElementType();
+			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
+			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1) return;
+			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
+			if (!(f.GetValue(c) is Array a) || a.Length == 0)
+				f.SetValue(c, a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements));
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a.GetValue(i) is Object o && o) continue;
+				object v;
+				if (!isGo && !isComp) v = Assets.Blank(e, f.Name + i);
+				else
+				{
+					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
+					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
+					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+				}
+				if (v == null) return;
+				a.SetValue(v, i);
+			}
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
@@ -91,6 +122,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
+				if (ft.IsArray) { FillArray(c, f, path, rootKinds); continue; }
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
