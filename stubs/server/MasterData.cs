@@ -1,6 +1,6 @@
 // Stand-in for the game server's master data and content delivery: reads the plain JSON tables in
-// data/master/, and packs them with their catalogues (and blank placeholders for the asset bundles the
-// catalogue names) into the content ZIP that resource/contents announces.
+// data/master/, and packs them with their catalogues (and, for the asset bundles the catalogue names, the
+// map text in data/bundles/ or a blank placeholder) into the content ZIP that resource/contents announces.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,7 +101,10 @@ namespace PotServer
                     Add(CatalogueDiv2, catalogue);
                     Add(CatalogueAll, catalogue);
                     foreach (var t in tables) Add(PathOf(t.Key), t.Value);
-                    foreach (var b in BundleNames()) Add(PathOf(b), "");
+                    foreach (var b in BundleNames()) {
+                        string file = Path.Combine(DataDirOf, "bundles", b + ".xml");
+                        Add(PathOf(b), File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "");
+                    }
                 }
                 byte[] all = ms.ToArray();
                 parts = new List<byte[]>();
