@@ -77,11 +77,13 @@ namespace Pot.Tests
             UnityEngine.EngineHost.Init(dir);
             pot.Env.ApiEndpointUrl = server.Url + "pot/api";
             UnityEngine.EngineHost.LoadScene(null);
-            // Paced a little, so the game clock does not outrun the HTTP replies (ApiService times out on game time).
-            var until = DateTime.UtcNow.AddSeconds(90);
+            // Paced, so the game clock runs at most three times as fast as the real one: ApiService times out on game
+            // time (10 s), and a reply slowed by a busy machine must not read as a stall.
+            var start = DateTime.UtcNow;
+            var until = start.AddSeconds(90);
             while (UnityEngine.EngineHost.ActiveScene != "ui_title" && DateTime.UtcNow < until) {
                 UnityEngine.EngineHost.Frame();
-                Thread.Sleep(5);
+                Thread.Sleep(Math.Max(1, (int)(UnityEngine.Time.time * 1000 / 3 - (DateTime.UtcNow - start).TotalMilliseconds)));
             }
         }
 
