@@ -1,4 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
+// - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
+//   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
+// - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
+//   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
+//   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,6 +24,27 @@ namespace UnityEngine
 			return t;
 		}
 
+		// The game's MonoBehaviour whose class is named like a field (exact case first, else the only one in any case).
+		static Dictionary<string, List<Type>> behaviours;
+		static Type Named(string field)
+		{
+			if (behaviours == null)
+			{
+				behaviours = new Dictionary<string, List<Type>>(StringComparer.OrdinalIgnoreCase);
+				Assembly game = null;
+				try { game = Assembly.Load("pot"); } catch (Exception) { }
+				if (game != null)
+					foreach (Type t in game.GetTypes())
+						if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+						{
+							if (!behaviours.TryGetValue(t.Name, out List<Type> list)) behaviours[t.Name] = list = new List<Type>();
+							list.Add(t);
+						}
+			}
+			if (!behaviours.TryGetValue(field, out List<Type> found)) return null;
+			return found.Find(t => t.Name == field) ?? (found.Count == 1 ? found[0] : null);
+		}
+
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
@@ -29,7 +56,17 @@ namespace UnityEngine
 			GameObject g = new GameObject(name);
 			g.placeholder = true;
 			g.transform.SetParentRaw(parent.transform);
+			Place(g.transform);
 			return g;
+		}
+
+		// Each placeholder child and each clone of a placeholder gets a world spot of its own, 2 units apart on a
+		// grid, as laid-out content would: colliders don't overlap, so a tap on one reaches that one.
+		internal static int spots;
+		internal static void Place(Transform t)
+		{
+			int n = ++spots;
+			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
@@ -61,6 +98,9 @@ namespace UnityEngine
 				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				Type named = Named(f.Name);
+				if (named != null && (isGo || ft.IsAssignableFrom(named)) && !path.Contains(named) && cg.GetComponent(named) == null)
+					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
