@@ -7,8 +7,13 @@
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
 //   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit;
-//   null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
+//   null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
+// - Lists: a serialized List of GameObjects or Components is filled like an array (a dialog's `buttons`); Lists of
+//   anything else keep what the code gives.
+// - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
+//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -54,15 +59,20 @@ namespace UnityEngine
 		const int AssetElements = 64, ObjectElements = 12;
 		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
 		{
-			Type e = f.FieldType.GetElementType();
+			bool isList = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+			Type e = isList ? f.FieldType.GetGenericArguments()[0] : f.FieldType.GetElementType();
 			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
-			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1) return;
+			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (isList && !isGo && !isComp)) return;
 			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
-			if (!(f.GetValue(c) is Array a) || a.Length == 0)
-				f.SetValue(c, a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements));
-			for (int i = 0; i < a.Length; i++)
+			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
-				if (a.GetValue(i) is Object o && o) continue;
+				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < ObjectElements; ) a.Add(null);
+				f.SetValue(c, a);
+			}
+			for (int i = 0; i < a.Count; i++)
+			{
+				if (a[i] is Object o && o) continue;
 				object v;
 				if (!isGo && !isComp) v = Assets.Blank(e, f.Name + i);
 				else
@@ -70,9 +80,11 @@ namespace UnityEngine
 					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
 					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+					foreach (Component pc in cg.components)
+						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0) id.SetValue(pc, i + 1);
 				}
 				if (v == null) return;
-				a.SetValue(v, i);
+				a[i] = v;
 			}
 		}
 
@@ -122,7 +134,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray) { FillArray(c, f, path, rootKinds); continue; }
+				if (ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) { FillArray(c, f, path, rootKinds); continue; }
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
