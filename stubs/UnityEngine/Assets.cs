@@ -84,7 +84,13 @@ namespace UnityEngine
 		// A blank asset of the asked type under the asked name; a GameObject is a placeholder prefab.
 		public Object Load(string name, Type type) => Assets.Blank(type, name);
 		public Object Load(string name) => Assets.Blank(typeof(Object), name);
-		public Object[] LoadAll(Type type) => new Object[0];
+		// The bundle's sub-assets of a type (a sprite sheet's sprites) are blank art: as many as a placeholder array of assets.
+		public Object[] LoadAll(Type type)
+		{
+			Object[] all = new Object[64];
+			for (int i = 0; i < all.Length; i++) all[i] = Assets.Blank(type, name + "_" + i);
+			return all;
+		}
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 

@@ -124,7 +124,7 @@ namespace UnityEngine
 					if (g != null) return g;
 				}
 			}
-			return null;
+			return parts.Length == 1 && !rooted ? World.SceneObject(name) : null;
 		}
 
 		static GameObject FindActive(GameObject g, string name)
