@@ -46,11 +46,12 @@ namespace UnityEngine
 				foreach (Component pc in t.gameObject.components) path.Add(pc.GetType());
 				top = t;
 			}
-			// The kinds of the root's own components (their game base classes too, e.g. a scene controller's base):
-			// a field of such a kind points at a root like it, not at content inside this one.
+			// Under a scene's root, the kinds of its controller (its game base classes too): a field of such a kind points
+			// at another scene's controller, not at content inside this scene.
 			HashSet<Type> rootKinds = new HashSet<Type>();
-			foreach (Component rc in top.gameObject.components)
-				for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
+			if (World.IsSceneRoot(top.gameObject))
+				foreach (Component rc in top.gameObject.components)
+					for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;

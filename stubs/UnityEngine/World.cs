@@ -289,6 +289,8 @@ namespace UnityEngine
 
 		// The scene on show: the last loaded one still there and active besides scene 0 (the root scene the others are
 		// loaded beside), else scene 0, else the last one loaded alone.
+		internal static bool IsSceneRoot(GameObject g) => loaded.Exists(l => ReferenceEquals(l.root, g));
+
 		internal static string ShownScene()
 		{
 			loaded.RemoveAll(l => l.root == null);

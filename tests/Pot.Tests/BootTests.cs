@@ -75,6 +75,7 @@ namespace Pot.Tests
         void Boot()
         {
             UnityEngine.EngineHost.Init(dir);
+            ui_root.startMode = 0; // as in a new process (a scene started directly before leaves it 1)
             pot.Env.ApiEndpointUrl = server.Url + "pot/api";
             UnityEngine.EngineHost.LoadScene(null);
             // Paced, so the game clock runs at most three times as fast as the real one: ApiService times out on game
