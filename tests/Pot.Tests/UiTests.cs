@@ -29,6 +29,7 @@ namespace Pot.Tests
         void BootToTitle()
         {
             EngineHost.Init(dir);
+            ui_root.startMode = 0; // as in a new process
             pot.Env.ApiEndpointUrl = server.Url + "pot/api";
             EngineHost.LoadScene(null);
             var until = DateTime.UtcNow.AddSeconds(90);
