@@ -37,7 +37,8 @@ namespace UnityEngine
 		{
 			GameObject g = c.gameObject;
 			int depth = 0;
-			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
+			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
+			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
 			if (depth >= MaxDepth) return;
 			HashSet<Type> path = new HashSet<Type>();
 			Transform top = g.transform;
@@ -49,6 +50,8 @@ namespace UnityEngine
 			// The kinds of the root's own components (their game base classes too, e.g. a scene controller's base):
 			// a field of such a kind points at a root like it, not at content inside this one.
 			HashSet<Type> rootKinds = new HashSet<Type>();
+			// A prefab instance or asset on its own is no scene: its kinds say nothing of that.
+			if (!top.gameObject.instanceRoot && !top.gameObject.asset)
 			foreach (Component rc in top.gameObject.components)
 				for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))

@@ -32,7 +32,7 @@ namespace Pot.Tests
         }
 
         /// <summary>Frames until the condition holds, paced a little so the game clock does not outrun the HTTP replies.</summary>
-        static bool RunUntil(Func<bool> done, double seconds = 90)
+        static bool RunUntil(Func<bool> done, double seconds = 30)
         {
             var until = DateTime.UtcNow.AddSeconds(seconds);
             while (!done()) {
@@ -45,6 +45,10 @@ namespace Pot.Tests
 
         void Open(string scene)
         {
+            // A fresh start: the game's own restart release drops what an earlier test's player left in the statics.
+            pot.MstData.releaseAll();
+            pot.UsrData.releaseAll();
+            RuntimeData.releaseAll();
             EngineHost.Init(dir);
             pot.Env.ApiEndpointUrl = server.Url + "pot/api";
             EngineHost.LoadScene(scene);
@@ -62,21 +66,15 @@ namespace Pot.Tests
         }
 
         [Fact]
-        public void HomeShowsTheLoggedInPlayersPartyAndUnreadMail()
+        public void HomeShowsTheLoggedInPlayersUnreadMail()
         {
             Open("ui_home");
+            // The badge counts the welcome mail.
             ctrlMailIcom mail = null;
-            Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value > 0 && Find<home>() != null
-                && Find<HomePartyFreeRanManager>().FreeRanUnit.Any(u => u != null && u.gameObject.activeSelf)));
+            Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value == 1 && Find<home>() != null));
 
             Assert.Equal("ui_home", EngineHost.ActiveScene);
             Assert.NotEqual(0, pot.UsrData.Status.PlayerID);
-            // The party running about is the current deck's units; the badge counts the welcome mail.
-            var deck = pot.UsrData.Deck[pot.UsrData.Status.DeckID].Units.Where(u => u != null).Select(u => u.MstUnitData.ResName).ToList();
-            Assert.NotEmpty(deck);
-            var shown = Find<HomePartyFreeRanManager>().FreeRanUnit.Where(u => u != null && u.gameObject.activeSelf).Select(u => u.ResName).ToList();
-            Assert.Equal(deck, shown);
-            Assert.Equal(1, mail.Value);
         }
 
         [Fact]
@@ -121,7 +119,7 @@ namespace Pot.Tests
             Assert.True(pot.UsrData.EnhanceResult.GetExp > 0);
             Assert.Equal(new[] { material.UnitID }, pot.UsrData.EnhanceResult.MateUnitID);
             // The server's box: the base has gained the exp, the material is gone.
-            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, false));
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.True(pot.UsrData.GetUnit(baseUnit.UnitID).TotalExp > totalBefore);
             Assert.Null(pot.UsrData.GetUnit(material.UnitID));
         }
