@@ -1,4 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
+// - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
+//   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
+// - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
+//   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
+//   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
+// - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
+//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit;
+//   null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,6 +27,55 @@ namespace UnityEngine
 			return t;
 		}
 
+		// The game's MonoBehaviour whose class is named like a field (exact case first, else the only one in any case).
+		static Dictionary<string, List<Type>> behaviours;
+		static Type Named(string field)
+		{
+			if (behaviours == null)
+			{
+				behaviours = new Dictionary<string, List<Type>>(StringComparer.OrdinalIgnoreCase);
+				Assembly game = null;
+				try { game = Assembly.Load("pot"); } catch (Exception) { }
+				if (game != null)
+					foreach (Type t in game.GetTypes())
+						if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+						{
+							if (!behaviours.TryGetValue(t.Name, out List<Type> list)) behaviours[t.Name] = list = new List<Type>();
+							list.Add(t);
+						}
+			}
+			if (!behaviours.TryGetValue(field, out List<Type> found)) return null;
+			return found.Find(t => t.Name == field) ?? (found.Count == 1 ? found[0] : null);
+		}
+
+		// A serialized array is never null in Unity: a null or empty array of assets or objects gets elements (enough for the
+		// indices the game reads: digits and signs, sprite sheets up to 41), and each null element a blank asset or a
+		// placeholder child named after the field and its index.
+		const int AssetElements = 64, ObjectElements = 12;
+		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
+		{
+			Type e = f.FieldType.GetElementType();
+			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
+			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1) return;
+			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
+			if (!(f.GetValue(c) is Array a) || a.Length == 0)
+				f.SetValue(c, a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements));
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a.GetValue(i) is Object o && o) continue;
+				object v;
+				if (!isGo && !isComp) v = Assets.Blank(e, f.Name + i);
+				else
+				{
+					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
+					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
+					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+				}
+				if (v == null) return;
+				a.SetValue(v, i);
+			}
+		}
+
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
@@ -29,7 +87,17 @@ namespace UnityEngine
 			GameObject g = new GameObject(name);
 			g.placeholder = true;
 			g.transform.SetParentRaw(parent.transform);
+			Place(g.transform);
 			return g;
+		}
+
+		// Each placeholder child and each clone of a placeholder gets a world spot of its own, 2 units apart on a
+		// grid, as laid-out content would: colliders don't overlap, so a tap on one reaches that one.
+		internal static int spots;
+		internal static void Place(Transform t)
+		{
+			int n = ++spots;
+			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
@@ -47,16 +115,16 @@ namespace UnityEngine
 				foreach (Component pc in t.gameObject.components) path.Add(pc.GetType());
 				top = t;
 			}
-			// The kinds of the root's own components (their game base classes too, e.g. a scene controller's base):
-			// a field of such a kind points at a root like it, not at content inside this one.
+			// Under a scene's root, the kinds of its controller (its game base classes too): a field of such a kind points
+			// at another scene's controller, not at content inside this scene.
 			HashSet<Type> rootKinds = new HashSet<Type>();
-			// A prefab instance or asset on its own is no scene: its kinds say nothing of that.
-			if (!top.gameObject.instanceRoot && !top.gameObject.asset)
-			foreach (Component rc in top.gameObject.components)
-				for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
+			if (World.IsSceneRoot(top.gameObject))
+				foreach (Component rc in top.gameObject.components)
+					for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
+				if (ft.IsArray) { FillArray(c, f, path, rootKinds); continue; }
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
@@ -64,6 +132,9 @@ namespace UnityEngine
 				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				Type named = Named(f.Name);
+				if (named != null && (isGo || ft.IsAssignableFrom(named)) && !path.Contains(named) && cg.GetComponent(named) == null)
+					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
