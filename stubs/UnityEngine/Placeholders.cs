@@ -105,7 +105,8 @@ namespace UnityEngine
 		{
 			GameObject g = c.gameObject;
 			int depth = 0;
-			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
+			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
+			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
 			if (depth >= MaxDepth) return;
 			HashSet<Type> path = new HashSet<Type>();
 			Transform top = g.transform;
