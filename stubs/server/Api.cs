@@ -38,7 +38,12 @@ namespace PotServer
                 ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
                 ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
                 ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
-                ["tutorial/save"] = (r, p) => { Need(p)["tutorial"] = new JsonObject { ["step"] = r.Int("step"), ["substep"] = r.Int("substep"), ["endflag"] = r.Int("endflag") }; return new JsonObject(); },
+                // The first run's flag (endflag 1) ends for good once the tutorial passes its last step (7) or the client sends 0.
+                ["tutorial/save"] = (r, p) => {
+                    bool ended = r.Int("step") > 7 || r.Int("endflag") == 0 || Get((JsonObject)Need(p)["tutorial"], "endflag") == 0;
+                    p["tutorial"] = new JsonObject { ["step"] = r.Int("step"), ["substep"] = r.Int("substep"), ["endflag"] = ended ? 0 : 1 };
+                    return new JsonObject();
+                },
                 ["tutorial/progress"] = (r, p) => (JsonObject)Need(p)["tutorial"].DeepClone(),
                 ["info/list"] = (r, p) => new JsonObject { ["info"] = master.Settings["info"].DeepClone() },
                 ["stage/management"] = (r, p) => new JsonObject { ["data"] = master.Rows("mst_stage_management_data").DeepClone() },
