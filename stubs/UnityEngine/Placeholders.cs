@@ -1,13 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
-// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 5 levels here, made on the spot by Find/GetComponent):
 // - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
 //   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
 // - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
-//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit;
-//   null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
+//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
+//   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -16,7 +16,7 @@ namespace UnityEngine
 {
 	static class Placeholders
 	{
-		const int MaxDepth = 4;
+		const int MaxDepth = 5;
 
 		// The type AddComponent makes for a type asked for by a field or GetComponent.
 		internal static Type Concrete(Type t)
@@ -52,11 +52,11 @@ namespace UnityEngine
 		// indices the game reads: digits and signs, sprite sheets up to 41), and each null element a blank asset or a
 		// placeholder child named after the field and its index.
 		const int AssetElements = 64, ObjectElements = 12;
-		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
+		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds, bool deep)
 		{
 			Type e = f.FieldType.GetElementType();
 			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
-			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1) return;
+			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1 || (deep && (isGo || isComp))) return;
 			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
 			if (!(f.GetValue(c) is Array a) || a.Length == 0)
 				f.SetValue(c, a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements));
@@ -106,7 +106,8 @@ namespace UnityEngine
 			GameObject g = c.gameObject;
 			int depth = 0;
 			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
-			if (depth >= MaxDepth) return;
+			// At the depth limit only arrays of assets are still filled: blank assets make no children.
+			bool deep = depth >= MaxDepth;
 			HashSet<Type> path = new HashSet<Type>();
 			Transform top = g.transform;
 			for (Transform t = g.transform; t != null; t = t.parentT)
@@ -122,7 +123,8 @@ namespace UnityEngine
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray) { FillArray(c, f, path, rootKinds); continue; }
+				if (ft.IsArray) { FillArray(c, f, path, rootKinds, deep); continue; }
+				if (deep) continue;
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
@@ -136,6 +138,7 @@ namespace UnityEngine
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
+			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
 			// named like the field: the child is made, the field is left to the code.
 			for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
