@@ -84,7 +84,14 @@ namespace UnityEngine
 		// A blank asset of the asked type under the asked name; a GameObject is a placeholder prefab.
 		public Object Load(string name, Type type) => Assets.Blank(type, name);
 		public Object Load(string name) => Assets.Blank(typeof(Object), name);
-		public Object[] LoadAll(Type type) => new Object[0];
+		// A blank bundle holds 64 blank assets of the asked type (a sprite sheet's frames), none of other kinds.
+		public Object[] LoadAll(Type type)
+		{
+			if (type == typeof(GameObject) || Assets.Blank(type, "") == null) return new Object[0];
+			var all = new Object[64];
+			for (int i = 0; i < all.Length; i++) all[i] = Assets.Blank(type, (main != null ? main.name : "") + "_" + i);
+			return all;
+		}
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 

@@ -9,6 +9,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool placeholder;
+		internal bool instanceRoot;	// the root of a clone of a placeholder (a prefab instance)
 		internal bool asset;	// a prefab loaded as an asset: outside the scene, never active
 		internal string tagName = "Untagged";
 		internal bool activeSelfField = true;

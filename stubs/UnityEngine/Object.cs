@@ -70,6 +70,7 @@ namespace UnityEngine
 			map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject root = CopyTree(src, null, map);
 			root.name = src.name + "(Clone)";
+			root.instanceRoot = src.placeholder;
 			Transform t = root.transform;
 			t.localPosition = src.transform.localPosition;
 			t.localRotation = src.transform.localRotation;

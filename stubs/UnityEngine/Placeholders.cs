@@ -105,7 +105,8 @@ namespace UnityEngine
 		{
 			GameObject g = c.gameObject;
 			int depth = 0;
-			for (Transform t = g.transform.parentT; t != null && t.gameObject.placeholder; t = t.parentT) depth++;
+			// Levels count up to the scene root, or to the root of a prefab instance (a clone: its content is whole where it's put).
+			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
 			// At the depth limit only arrays of assets are still filled: blank assets make no children.
 			bool deep = depth >= MaxDepth;
 			HashSet<Type> path = new HashSet<Type>();
@@ -128,6 +129,9 @@ namespace UnityEngine
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
+				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
+				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
+				if (own != null) { f.SetValue(c, own); continue; }
 				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
