@@ -7,8 +7,13 @@
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
 //   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
-//   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values and Lists keep what the code gives.
+//   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
+// - Lists: a serialized List of GameObjects or Components is filled like an array (a dialog's `buttons`); Lists of
+//   anything else keep what the code gives.
+// - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
+//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -54,15 +59,21 @@ namespace UnityEngine
 		const int AssetElements = 64, ObjectElements = 12;
 		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds, bool deep)
 		{
-			Type e = f.FieldType.GetElementType();
+			bool isList = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+			Type e = isList ? f.FieldType.GetGenericArguments()[0] : f.FieldType.GetElementType();
 			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
-			if (!typeof(Object).IsAssignableFrom(e) || f.FieldType.GetArrayRank() != 1 || (deep && (isGo || isComp))) return;
+			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (isList && !isGo && !isComp)
+				|| (deep && (isGo || isComp))) return;
 			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
-			if (!(f.GetValue(c) is Array a) || a.Length == 0)
-				f.SetValue(c, a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements));
-			for (int i = 0; i < a.Length; i++)
+			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
-				if (a.GetValue(i) is Object o && o) continue;
+				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < ObjectElements; ) a.Add(null);
+				f.SetValue(c, a);
+			}
+			for (int i = 0; i < a.Count; i++)
+			{
+				if (a[i] is Object o && o) continue;
 				object v;
 				if (!isGo && !isComp) v = Assets.Blank(e, f.Name + i);
 				else
@@ -70,9 +81,11 @@ namespace UnityEngine
 					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
 					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+					foreach (Component pc in cg.components)
+						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0) id.SetValue(pc, i + 1);
 				}
 				if (v == null) return;
-				a.SetValue(v, i);
+				a[i] = v;
 			}
 		}
 
@@ -105,7 +118,7 @@ namespace UnityEngine
 		{
 			GameObject g = c.gameObject;
 			int depth = 0;
-			// Levels count up to the scene root, or to the root of a prefab instance (a clone: its content is whole where it's put).
+			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
 			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
 			// At the depth limit only arrays of assets are still filled: blank assets make no children.
 			bool deep = depth >= MaxDepth;
@@ -116,15 +129,16 @@ namespace UnityEngine
 				foreach (Component pc in t.gameObject.components) path.Add(pc.GetType());
 				top = t;
 			}
-			// The kinds of the root's own components (their game base classes too, e.g. a scene controller's base):
-			// a field of such a kind points at a root like it, not at content inside this one.
+			// Under a scene's root, the kinds of its controller (its game base classes too): a field of such a kind points
+			// at another scene's controller, not at content inside this scene.
 			HashSet<Type> rootKinds = new HashSet<Type>();
-			foreach (Component rc in top.gameObject.components)
-				for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
+			if (World.IsSceneRoot(top.gameObject))
+				foreach (Component rc in top.gameObject.components)
+					for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray) { FillArray(c, f, path, rootKinds, deep); continue; }
+				if (ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) { FillArray(c, f, path, rootKinds, deep); continue; }
 				if (deep) continue;
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
