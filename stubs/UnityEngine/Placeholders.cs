@@ -1,13 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
-// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 4 levels, made on the spot by Find/GetComponent):
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 5 levels here, made on the spot by Find/GetComponent):
 // - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
 //   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
 // - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
-//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit;
-//   null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
+//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
+//   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
 // - Lists: a serialized List of GameObjects or Components is filled like an array (a dialog's `buttons`); Lists of
 //   anything else keep what the code gives.
 // - Scene content: GameObject.Find of a name no active object holds and no scene is called is made under the root of the
@@ -24,7 +24,7 @@ namespace UnityEngine
 {
 	static class Placeholders
 	{
-		const int MaxDepth = 4;
+		const int MaxDepth = 5;
 
 		// The type AddComponent makes for a type asked for by a field or GetComponent.
 		internal static Type Concrete(Type t)
@@ -60,12 +60,13 @@ namespace UnityEngine
 		// indices the game reads: digits and signs, sprite sheets up to 41), and each null element a blank asset or a
 		// placeholder child named after the field and its index.
 		const int AssetElements = 64, ObjectElements = 12;
-		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
+		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds, bool deep)
 		{
 			bool isList = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
 			Type e = isList ? f.FieldType.GetGenericArguments()[0] : f.FieldType.GetElementType();
 			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
-			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (isList && !isGo && !isComp)) return;
+			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (isList && !isGo && !isComp)
+				|| (deep && (isGo || isComp))) return;
 			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
@@ -122,7 +123,8 @@ namespace UnityEngine
 			int depth = 0;
 			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
 			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
-			if (depth >= MaxDepth) return;
+			// At the depth limit only arrays of assets are still filled: blank assets make no children.
+			bool deep = depth >= MaxDepth;
 			HashSet<Type> path = new HashSet<Type>();
 			Transform top = g.transform;
 			for (Transform t = g.transform; t != null; t = t.parentT)
@@ -139,10 +141,14 @@ namespace UnityEngine
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) { FillArray(c, f, path, rootKinds); continue; }
+				if (ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) { FillArray(c, f, path, rootKinds, deep); continue; }
+				if (deep) continue;
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
+				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
+				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
+				if (own != null) { f.SetValue(c, own); continue; }
 				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				if (!isGo && KindOf(ft, rootKinds)) continue;
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
@@ -153,6 +159,7 @@ namespace UnityEngine
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 			}
+			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
 			// named like the field: the child is made, the field is left to the code.
 			for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
