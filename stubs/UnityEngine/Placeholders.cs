@@ -11,7 +11,7 @@
 // - Lists: a serialized List of GameObjects or Components is filled like an array (a dialog's `buttons`); Lists of
 //   anything else keep what the code gives.
 // - Scene content: GameObject.Find of a name no active object holds and no scene is called is made under the root of the
-//   scene loaded on its own (World.SceneObject): the tutorial overlays find that scene's "Background".
+//   scene on show (World.SceneObject): the tutorial overlays find that scene's "Background".
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).

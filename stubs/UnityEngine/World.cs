@@ -344,12 +344,13 @@ namespace UnityEngine
 		}
 
 		// The scenes' own content is not in the repo: a name no active object holds and no scene is called stands for an
-		// object of the scene loaded on its own (a "Background"); its placeholder root makes it, as Find on a placeholder
-		// does. One made before and made inactive since is not found, as in Unity.
+		// object of the scene on show (a "Background"); its placeholder root makes it, as Find on a placeholder does.
+		// One made before and made inactive since is not found, as in Unity.
 		internal static GameObject SceneObject(string name)
 		{
 			if (Scenes.Any(s => s[0] == name)) return null;
-			GameObject root = loaded.LastOrDefault(l => l.name == activeScene && l.root != null).root;
+			string shown = ShownScene();
+			GameObject root = loaded.LastOrDefault(l => l.name == shown).root;
 			if (root == null || !root.placeholder || !root.activeInHierarchy) return null;
 			GameObject g = root.transform.FindPath(new[] { name }, 0, true).gameObject;
 			return g.activeInHierarchy ? g : null;
