@@ -54,45 +54,13 @@ namespace Pot.Tests
     }
 
     /// <summary>The boot from scene 0 to the title, through the game's code, against the server stand-in.</summary>
-    public class BootTests : IDisposable
+    public class BootTests : GameSession
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "pot-boot-" + Guid.NewGuid().ToString("N"));
-        readonly PotServer.GameServer server;
-
-        public BootTests()
-        {
-            PotServer.GameServer.Quiet = true;
-            server = PotServer.GameServer.Start(0, Path.Combine(dir, "players.json"));
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
-            try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        /// <summary>As the player does it: a fresh world on the data folder, the API pointed at the server, scene 0.</summary>
-        void Boot()
-        {
-            UnityEngine.EngineHost.Init(dir);
-            ui_root.startMode = 0; // as in a new process (a scene started directly before leaves it 1)
-            pot.Env.ApiEndpointUrl = server.Url + "pot/api";
-            UnityEngine.EngineHost.LoadScene(null);
-            // Paced, so the game clock runs at most three times as fast as the real one: ApiService times out on game
-            // time (10 s), and a reply slowed by a busy machine must not read as a stall.
-            var start = DateTime.UtcNow;
-            var until = start.AddSeconds(90);
-            while (UnityEngine.EngineHost.ActiveScene != "ui_title" && DateTime.UtcNow < until) {
-                UnityEngine.EngineHost.Frame();
-                Thread.Sleep(Math.Max(1, (int)(UnityEngine.Time.time * 1000 / 3 - (DateTime.UtcNow - start).TotalMilliseconds)));
-            }
-        }
-
         [Fact]
         public void BootCreatesAPlayerReachesTheTitleAndLogsInAgainAsTheSamePlayer()
         {
-            Boot();
-            Assert.Equal("ui_title", UnityEngine.EngineHost.ActiveScene);
+            Start();
+            Assert.True(RunUntil(() => UnityEngine.EngineHost.ActiveScene == "ui_title", 90));
             long first = pot.Env.PlayerID;
             Assert.NotEqual(0, first);
             // The opening-text scene loaded the user data the title reads.
@@ -101,11 +69,8 @@ namespace Pot.Tests
             Assert.True(pot.MstData.IsAllReady);
 
             // A second start, after the game's own restart release: the stored player id logs in again.
-            pot.MstData.releaseAll();
-            pot.UsrData.releaseAll();
-            RuntimeData.releaseAll();
-            Boot();
-            Assert.Equal("ui_title", UnityEngine.EngineHost.ActiveScene);
+            Start();
+            Assert.True(RunUntil(() => UnityEngine.EngineHost.ActiveScene == "ui_title", 90));
             Assert.Equal(first, pot.Env.PlayerID);
         }
     }

@@ -13,50 +13,8 @@ namespace Pot.Tests
     /// The screens of issue 10 (home, party slot, enhance), each loaded by its scene name as the editor starts a scene
     /// (the scene loads ui_root itself, which boots, logs in and loads the user data), against the server stand-in.
     /// </summary>
-    public class ScreensTests : IDisposable
+    public class ScreensTests : GameSession
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "pot-screens-" + Guid.NewGuid().ToString("N"));
-        readonly GameServer server;
-
-        public ScreensTests()
-        {
-            GameServer.Quiet = true;
-            server = GameServer.Start(0, Path.Combine(dir, "players.json"));
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
-            EngineHost.Reset();
-            try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        /// <summary>Frames until the condition holds, paced a little so the game clock does not outrun the HTTP replies.</summary>
-        static bool RunUntil(Func<bool> done, double seconds = 30)
-        {
-            var until = DateTime.UtcNow.AddSeconds(seconds);
-            while (!done()) {
-                if (DateTime.UtcNow > until) return false;
-                EngineHost.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
-        void Open(string scene)
-        {
-            // A fresh start: the game's own restart release drops what an earlier test's player left in the statics.
-            pot.MstData.releaseAll();
-            pot.UsrData.releaseAll();
-            RuntimeData.releaseAll();
-            EngineHost.Init(dir);
-            pot.Env.ApiEndpointUrl = server.Url + "pot/api";
-            EngineHost.LoadScene(scene);
-        }
-
-        static T Find<T>() where T : Component =>
-            EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<T>()).FirstOrDefault(c => c != null);
-
         /// <summary>Asks the server again through the game's loaders, as the game does after a day change.</summary>
         static void Reload(Action<ApiService.API_EVENT> load)
         {
@@ -68,7 +26,7 @@ namespace Pot.Tests
         [Fact]
         public void HomeShowsTheLoggedInPlayersUnreadMail()
         {
-            Open("ui_home");
+            Start("ui_home");
             // The badge counts the welcome mail.
             ctrlMailIcom mail = null;
             Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value == 1 && Find<home>() != null));
@@ -84,7 +42,7 @@ namespace Pot.Tests
             ui_party_set._edit_party = 2;
             ui_party_set.card_Id = 0;
             ui_party_set.partySetSceneName = "ui_dollmenu_party";
-            Open("ui_party_set");
+            Start("ui_party_set");
             partyCardSelectDialog dialog = null;
             Assert.True(RunUntil(() => (dialog = Find<partyCardSelectDialog>()) != null && dialog.UnitBox.CardList.Count > 0));
             unitBoxCard card = dialog.UnitBox.CardList.First(c => c != null && c.UnitData != null);
@@ -104,7 +62,7 @@ namespace Pot.Tests
         [Fact]
         public void EnhanceFeedsTheMaterialsToTheBaseUnit()
         {
-            Open("ui_dollmenu_enhance");
+            Start("ui_dollmenu_enhance");
             Assert.True(RunUntil(() => Find<enhanceBaseSelectDialog>() != null));
             var enhance = Find<ui_dollmenu_enhance>();
             List<pot.UsrUnitData> box = pot.UsrData.Unit.Data.Where(u => u != null).ToList();

@@ -8,59 +8,14 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>The new player's tutorial from the title, through the game's code, against the server stand-in.</summary>
-    public class TutorialTests : IDisposable
+    public class TutorialTests : GameSession
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "pot-tutorial-" + Guid.NewGuid().ToString("N"));
-        readonly PotServer.GameServer server;
-
-        public TutorialTests()
-        {
-            PotServer.GameServer.Quiet = true;
-            server = PotServer.GameServer.Start(0, Path.Combine(dir, "players.json"));
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
-            EngineHost.Reset();
-            try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        /// <summary>Frames until the condition holds, paced so the game clock does not outrun the HTTP replies.</summary>
-        static bool RunUntil(Func<bool> done, double seconds = 90)
-        {
-            var until = DateTime.UtcNow.AddSeconds(seconds);
-            while (!done()) {
-                if (DateTime.UtcNow > until) return false;
-                EngineHost.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
         static GameObject Active(string path) => GameObject.Find(path);
-
-        /// <summary>A press and a release on the object's 2D collider, as the device gives them.</summary>
-        static void Tap(GameObject target)
-        {
-            Vector3 screen = ui_root.instance.controlCamera.WorldToScreenPoint(target.GetComponent<Collider2D>().bounds.center);
-            var point = new Vector2(screen.x, screen.y);
-            EngineHost.SetPointer(point, true);
-            EngineHost.RunFrames(2);
-            EngineHost.SetPointer(point, false);
-            EngineHost.RunFrames(2);
-        }
 
         [Fact]
         public void NewPlayerAcceptsTheTermsAndTheTutorialStepIsSavedOnTheServer()
         {
-            pot.MstData.releaseAll();
-            pot.UsrData.releaseAll();
-            RuntimeData.releaseAll();
-            EngineHost.Init(dir);
-            ui_root.startMode = 0; // as in a new process
-            pot.Env.ApiEndpointUrl = server.Url + "pot/api";
-            EngineHost.LoadScene(null);
+            Start();
             Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
             Assert.Equal(0, pot.UsrData.LocalSettings.TutorialStep);
             RunUntil(() => false, 2); // the title's opening

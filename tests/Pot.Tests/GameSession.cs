@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Pot.Tests
+{
+    /// <summary>
+    /// What the player does for a test: a server stand-in of its own, a fresh world on a data folder, the API pointed
+    /// at the server, a scene loaded, frames run, and input given as the device gives it.
+    /// </summary>
+    public abstract class GameSession : IDisposable
+    {
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "pot-test-" + Guid.NewGuid().ToString("N"));
+        protected readonly PotServer.GameServer server;
+
+        protected GameSession()
+        {
+            PotServer.GameServer.Quiet = true;
+            server = PotServer.GameServer.Start(0, Path.Combine(dir, "players.json"));
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            EngineHost.Reset();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// A start as a new process makes it, after the game's own restart release: scene 0 (null) boots normally,
+        /// another scene starts as in the editor and loads ui_root itself.
+        /// </summary>
+        protected void Start(string scene = null)
+        {
+            pot.MstData.releaseAll();
+            pot.UsrData.releaseAll();
+            RuntimeData.releaseAll();
+            EngineHost.Init(dir);
+            ui_root.startMode = 0;
+            pot.Env.ApiEndpointUrl = server.Url + "pot/api";
+            EngineHost.LoadScene(scene);
+        }
+
+        /// <summary>
+        /// Frames until the condition holds, paced so the game clock runs at most three times as fast as the real one:
+        /// ApiService times out on game time, and a reply slowed by a busy machine must not read as a stall.
+        /// </summary>
+        protected static bool RunUntil(Func<bool> done, double seconds = 60)
+        {
+            var start = DateTime.UtcNow;
+            float clock = Time.time;
+            while (!done()) {
+                if ((DateTime.UtcNow - start).TotalSeconds > seconds) return false;
+                EngineHost.Frame();
+                Thread.Sleep(Math.Max(1, (int)((Time.time - clock) * 1000 / 3 - (DateTime.UtcNow - start).TotalMilliseconds)));
+            }
+            return true;
+        }
+
+        /// <summary>A press and a release on the object's 2D collider, as the device gives them.</summary>
+        protected static void Tap(GameObject target)
+        {
+            Vector3 screen = ui_root.instance.controlCamera.WorldToScreenPoint(target.GetComponent<Collider2D>().bounds.center);
+            var point = new Vector2(screen.x, screen.y);
+            EngineHost.SetPointer(point, true);
+            EngineHost.RunFrames(2);
+            EngineHost.SetPointer(point, false);
+            EngineHost.RunFrames(2);
+        }
+
+        protected static T Find<T>() where T : Component =>
+            EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<T>()).FirstOrDefault(c => c != null);
+    }
+}
