@@ -84,7 +84,14 @@ namespace UnityEngine
 		// A blank asset of the asked type under the asked name; a GameObject is a placeholder prefab.
 		public Object Load(string name, Type type) => Assets.Blank(type, name);
 		public Object Load(string name) => Assets.Blank(typeof(Object), name);
-		public Object[] LoadAll(Type type) => new Object[0];
+		// The bundle's content is not here: all of a type is a sheet of blank assets, as many as a placeholder array of assets
+		// (a unit's sprite sheet is read up to frame 41).
+		public Object[] LoadAll(Type type)
+		{
+			var all = new List<Object>();
+			for (int i = 0; i < Placeholders.AssetElements; i++) if (Assets.Blank(type, name + "_" + i) is Object o) all.Add(o);
+			return all.ToArray();
+		}
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 

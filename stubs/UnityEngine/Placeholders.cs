@@ -56,7 +56,7 @@ namespace UnityEngine
 		// A serialized array is never null in Unity: a null or empty array of assets or objects gets elements (enough for the
 		// indices the game reads: digits and signs, sprite sheets up to 41), and each null element a blank asset or a
 		// placeholder child named after the field and its index.
-		const int AssetElements = 64, ObjectElements = 12;
+		internal const int AssetElements = 64, ObjectElements = 12;
 		static void FillArray(Component c, FieldInfo f, HashSet<Type> path, HashSet<Type> rootKinds)
 		{
 			bool isList = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
