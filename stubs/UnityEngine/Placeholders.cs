@@ -128,7 +128,8 @@ namespace UnityEngine
 				top = t;
 			}
 			// Under a scene's root, the kinds of its controller (its game base classes too): a field of such a kind points
-			// at another scene's controller, not at content inside this scene.
+			// at the root's controller when that is of the field's type, else at another scene's controller, never at
+			// content inside this scene.
 			HashSet<Type> rootKinds = new HashSet<Type>();
 			if (World.IsSceneRoot(top.gameObject))
 				foreach (Component rc in top.gameObject.components)
@@ -141,7 +142,12 @@ namespace UnityEngine
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
 				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
-				if (!isGo && KindOf(ft, rootKinds)) continue;
+				if (!isGo && KindOf(ft, rootKinds))
+				{
+					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu).
+					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
+					continue;
+				}
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
 				Type named = Named(f.Name);
