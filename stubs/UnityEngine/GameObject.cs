@@ -72,8 +72,12 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			if (placeholder && !destroyed && typeof(Component).IsAssignableFrom(type)) return AddComponent(type);
-			return null;
+			if (!placeholder || destroyed || !typeof(Component).IsAssignableFrom(type)) return null;
+			Component made = components.Find(x => x.madeOnSpot && !x.destroyed && type.IsSubclassOf(x.GetType()));
+			Component added = AddComponent(type);
+			if (added != null) added.madeOnSpot = true;
+			if (made != null && added != null) Placeholders.GiveWay(made, added);
+			return added;
 		}
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
@@ -152,6 +156,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject gameObjectField;
+		internal bool madeOnSpot;	// made by GetComponent on a placeholder
 
 		public GameObject gameObject { get => gameObjectField; internal set => gameObjectField = value; }
 		public Transform transform => gameObjectField?.transform;

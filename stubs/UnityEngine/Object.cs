@@ -135,7 +135,7 @@ namespace UnityEngine
 			return false;
 		}
 
-		static void Remap(Component c, Dictionary<object, object> map)
+		internal static void Remap(Component c, Dictionary<object, object> map)
 		{
 			for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -8,14 +8,20 @@
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
 //   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
 //   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
-// - Lists: a serialized List of GameObjects or Components is filled like an array (a dialog's `buttons`); Lists of
-//   anything else keep what the code gives.
+// - Lists: a serialized List of assets, GameObjects or Components is filled like an array (a dialog's `buttons`, the
+//   speed button's sprites); Lists of anything else, a List the game's own code Adds to (its runtime list of spawned units, projectiles: left empty in
+//   the scene) and one its code never reads, keep what the code gives.
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
+// - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
+//   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
+//   it in the object's tree point at the subclass. The prefab held that subclass from the start.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine
 {
@@ -62,13 +68,13 @@ namespace UnityEngine
 			bool isList = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
 			Type e = isList ? f.FieldType.GetGenericArguments()[0] : f.FieldType.GetElementType();
 			bool isGo = e == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(e);
-			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (isList && !isGo && !isComp)
-				|| (deep && (isGo || isComp))) return;
+			if (!typeof(Object).IsAssignableFrom(e) || (!isList && f.FieldType.GetArrayRank() != 1) || (deep && (isGo || isComp))) return;
 			if (isComp && e != typeof(Transform) && (path.Contains(e) || Concrete(e) == null || KindOf(e, rootKinds))) return;
+			if (isList && AddedByCode(f)) return;
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
 				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements);
-				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < ObjectElements; ) a.Add(null);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? ObjectElements : AssetElements); ) a.Add(null);
 				f.SetValue(c, a);
 			}
 			for (int i = 0; i < a.Count; i++)
@@ -87,6 +93,62 @@ namespace UnityEngine
 				if (v == null) return;
 				a[i] = v;
 			}
+		}
+
+		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
+		// and those it never loads.
+		static HashSet<(Type, string)> added, loaded;
+		static bool AddedByCode(FieldInfo f)
+		{
+			if (added == null)
+			{
+				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>();
+				var ops = new Dictionary<short, OpCode>();
+				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
+				foreach (Type t in f.DeclaringType.Assembly.GetTypes())
+					foreach (MethodBase m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Concat<MethodBase>(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
+					{
+						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
+						FieldInfo last = null;
+						for (int i = 0; il != null && i < il.Length; )
+						{
+							short v = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[i + 1]) : il[i];
+							if (!ops.TryGetValue(v, out OpCode op)) break;
+							i += op.Size;
+							int token = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
+							try
+							{
+								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
+								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && last != null && m.Module.ResolveMethod(token) is MethodBase cm
+									&& (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
+							}
+							catch (Exception) { }
+							i += op.OperandType switch
+							{
+								OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+								OperandType.InlineVar => 2, OperandType.InlineI8 or OperandType.InlineR => 8,
+								OperandType.InlineSwitch => 4 + 4 * token, _ => 4,
+							};
+						}
+					}
+			}
+			return added.Contains((f.DeclaringType, f.Name)) || !loaded.Contains((f.DeclaringType, f.Name));
+		}
+
+		internal static void GiveWay(Component made, Component sub)
+		{
+			for (Type t = made.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					f.SetValue(sub, f.GetValue(made));
+			List<Component> list = made.gameObject.components;
+			list.Remove(sub);
+			list[list.IndexOf(made)] = sub;
+			made.destroyed = true;
+			Transform top = made.transform;
+			while (top.parentT != null) top = top.parentT;
+			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [made] = sub };
+			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
