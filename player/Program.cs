@@ -1,6 +1,6 @@
 // The start: does the Unity player's part (see README.md). Points the game at the server, loads a
 // scene, runs frames at 30 a second and feeds it the commands read from standard input:
-//   wait SECONDS | tap NAME | type TEXT | look | quit
+//   wait SECONDS | tap NAME | drag FROM TO | type TEXT | look | quit
 // dotnet run --project player -- [scene] [--server URL] [--data DIR] [--limit SECONDS]
 using System;
 using System.Collections.Concurrent;
@@ -105,6 +105,9 @@ namespace PotPlayer
             case "tap":
                 Tap(arg);
                 break;
+            case "drag":
+                Drag(arg);
+                break;
             case "type":
                 EngineHost.SetKeyboardText(arg);
                 Frame();
@@ -154,18 +157,53 @@ namespace PotPlayer
         /// </summary>
         static void Tap(string name)
         {
-            var target = Active().FirstOrDefault(g => g.name == name || PathOf(g.transform) == name || PathOf(g.transform).EndsWith("/" + name));
-            if (target == null) { Console.WriteLine("tap: no active object " + name); return; }
-            var collider = target.GetComponent<Collider2D>();
-            if (collider == null) { Console.WriteLine("tap: " + name + " has no 2D collider"); return; }
-            Camera camera = ui_root.instance != null && ui_root.instance.controlCamera != null ? ui_root.instance.controlCamera : Camera.main;
-            if (camera == null) { Console.WriteLine("tap: no camera"); return; }
-            Vector3 screen = camera.WorldToScreenPoint(collider.bounds.center);
-            var point = new Vector2(screen.x, screen.y);
+            if (!(ScreenPoint(name, "tap") is Vector2 point)) return;
             EngineHost.SetPointer(point, true);
             Frame(); Frame();
             EngineHost.SetPointer(point, false);
             Frame(); Frame();
+        }
+
+        /// <summary>
+        /// A press at FROM, a move over several frames to TO (the first step a small one, still on FROM), and a release
+        /// there: the way a card is dragged onto a map cell. FROM and TO are objects as for tap, or "x,y" screen points.
+        /// </summary>
+        static void Drag(string arg)
+        {
+            var parts = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 2) { Console.WriteLine("drag: FROM TO"); return; }
+            if (!(ScreenPoint(parts[0], "drag") is Vector2 from) || !(ScreenPoint(parts[1], "drag") is Vector2 to)) return;
+            EngineHost.SetPointer(from, true);
+            Frame(); Frame();
+            EngineHost.SetPointer(from + (to - from) * (2f / Math.Max(2f, Distance(from, to))), true);
+            Frame();
+            const int steps = 8;
+            for (int i = 1; i <= steps; i++) {
+                EngineHost.SetPointer(from + (to - from) * ((float)i / steps), true);
+                Frame();
+            }
+            Frame();
+            EngineHost.SetPointer(to, false);
+            Frame(); Frame();
+        }
+
+        static float Distance(Vector2 a, Vector2 b) => (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
+
+        /// <summary>"x,y" as a screen point, else the screen point of the centre of the named active object's 2D collider.</summary>
+        static Vector2? ScreenPoint(string name, string cmd)
+        {
+            var xy = name.Split(',');
+            if (xy.Length == 2 && float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float x)
+                && float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float y))
+                return new Vector2(x, y);
+            var target = Active().FirstOrDefault(g => g.name == name || PathOf(g.transform) == name || PathOf(g.transform).EndsWith("/" + name));
+            if (target == null) { Console.WriteLine(cmd + ": no active object " + name); return null; }
+            var collider = target.GetComponent<Collider2D>();
+            if (collider == null) { Console.WriteLine(cmd + ": " + name + " has no 2D collider"); return null; }
+            Camera camera = ui_root.instance != null && ui_root.instance.controlCamera != null ? ui_root.instance.controlCamera : Camera.main;
+            if (camera == null) { Console.WriteLine(cmd + ": no camera"); return null; }
+            Vector3 screen = camera.WorldToScreenPoint(collider.bounds.center);
+            return new Vector2(screen.x, screen.y);
         }
     }
 }
