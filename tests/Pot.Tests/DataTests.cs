@@ -45,8 +45,9 @@ namespace Pot.Tests
                 "{\"version\":1,\"date\":\"2026-01-01 00:00:00\",\"data\":[" + string.Join(",", rows) + "]}");
             MstData.releaseAll();
             UsrData.releaseAll();
+            MstData.LoadWaitProc = false; // no ui_logo here to lift the load's pause after the units (a boot before leaves it on)
             var run = MstData.loadAllResource();
-            while (run.MoveNext())
+            for (int steps = 0; steps < 10000 && run.MoveNext(); steps++)
             {
                 var www = run.Current as WWW;
                 while (www != null && !www.isDone) { Thread.Sleep(1); }
