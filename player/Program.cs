@@ -175,7 +175,7 @@ namespace PotPlayer
             if (!(ScreenPoint(parts[0], "drag") is Vector2 from) || !(ScreenPoint(parts[1], "drag") is Vector2 to)) return;
             EngineHost.SetPointer(from, true);
             Frame(); Frame();
-            EngineHost.SetPointer(from + (to - from) * (2f / Math.Max(2f, Distance(from, to))), true);
+            EngineHost.SetPointer(from + (to - from) * (24f / Math.Max(24f, Distance(from, to))), true);
             Frame();
             const int steps = 8;
             for (int i = 1; i <= steps; i++) {

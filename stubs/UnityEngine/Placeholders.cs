@@ -16,6 +16,7 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
+// - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
 //   it in the object's tree point at the subclass. The prefab held that subclass from the start.
@@ -219,6 +220,10 @@ namespace UnityEngine
 					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
 					continue;
 				}
+				// A 2D collider field is the object's own hit area (the code sizes it around its own content and asks the
+				// object's collider2D for it, a hit on it for the object's components): the first one sits on the object itself.
+				if (typeof(Collider2D).IsAssignableFrom(ft) && g.transform.FindPath(new[] { f.Name }, 0, false) == null
+					&& !g.components.Exists(x => !x.destroyed && x is Collider2D)) { f.SetValue(c, g.AddComponent(ft)); continue; }
 				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
 				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
 				Type named = Named(f.Name);
