@@ -63,6 +63,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
+			if (placeholder && c is Collider2D && !components.Exists(x => x != c && x is Collider2D)) Placeholders.Place(transform);
 			if (placeholder) Placeholders.Fill(c);
 			if (c is MonoBehaviour mb && activeInHierarchy) World.Wake(mb);
 			return c;

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
 // Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 5 levels here, made on the spot by Find/GetComponent):
-// - Layout: each placeholder child, and each clone of a placeholder made without a position, gets a world spot of its own
-//   (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one reaches that one.
+// - Layout: each placeholder child that gets a 2D collider, and each clone of a placeholder made without a position, gets a
+//   world spot of its own (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one
+//   reaches that one. Other placeholder children stay at their parent's origin, as a new GameObject does.
 // - Kind: a child made for a field holds the game's MonoBehaviour whose class is named like the field (case-insensitive),
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
@@ -166,12 +167,12 @@ namespace UnityEngine
 			GameObject g = new GameObject(name);
 			g.placeholder = true;
 			g.transform.SetParentRaw(parent.transform);
-			Place(g.transform);
 			return g;
 		}
 
-		// Each placeholder child and each clone of a placeholder gets a world spot of its own, 2 units apart on a
-		// grid, as laid-out content would: colliders don't overlap, so a tap on one reaches that one.
+		// Each placeholder child given a 2D collider and each clone of a placeholder gets a world spot of its own, 2 units
+		// apart on a grid, as laid-out content would: colliders don't overlap, so a tap on one reaches that one. Other
+		// placeholder children stay at their parent's origin, as a new object does (a map layer under its camera).
 		internal static int spots;
 		internal static void Place(Transform t)
 		{
