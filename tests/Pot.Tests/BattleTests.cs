@@ -182,4 +182,40 @@ namespace Pot.Tests
             Assert.True(chara.AttackTrigger);
         }
     }
+    public class BattlePlaceTests : GameSession
+    {
+        /// <summary>
+        /// A finger pressed on a card of the hand, moved in steps and lifted over the map: the card is held,
+        /// dropped on a placeable cell and its unit stands on the map.
+        /// </summary>
+        [Fact]
+        public void DraggedCardPlacesItsUnitOnTheMap()
+        {
+            Start("main");
+            MainCardScreen cards = null;
+            Assert.True(RunUntil(() => (cards = Find<MainCardScreen>()) != null && cards.contorlCard.CardList.Count > 0
+                && cards.contorlCost.CostValue >= cards.contorlCard.CardList[0].Cost));
+            // The main phase's cost check marks the card usable.
+            MainBattleChara battle = Find<MainBattleChara>();
+            Assert.True(RunUntil(() => cards.contorlCard.CardList[0].CardUse));
+            Assert.Equal(0, battle.TowerExistenceCount());
+
+            Vector3 card = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[0].GetComponent<Collider2D>().bounds.center);
+            var from = new Vector2(card.x, card.y);
+            var to = new Vector2(-150, 650);
+            EngineHost.SetPointer(from, true);
+            EngineHost.RunFrames(2);
+            // The first move the game counts (over 20 px) is still on the card: that one picks it.
+            EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
+            EngineHost.Frame();
+            for (int i = 1; i <= 8; i++) {
+                EngineHost.SetPointer(from + (to - from) * (i / 8f), true);
+                EngineHost.Frame();
+            }
+            EngineHost.SetPointer(to, false);
+            EngineHost.RunFrames(2);
+
+            Assert.True(RunUntil(() => battle.TowerExistenceCount() == 1, 10));
+        }
+    }
 }
