@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
-// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 5 levels here, made on the spot by Find/GetComponent):
+// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 6 levels here, made on the spot by Find/GetComponent):
 // - Layout: each placeholder child that gets a 2D collider, and each clone of a placeholder made without a position, gets a
 //   world spot of its own (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one
 //   reaches that one. Other placeholder children stay at their parent's origin, as a new GameObject does.
@@ -32,7 +32,7 @@ namespace UnityEngine
 {
 	static class Placeholders
 	{
-		const int MaxDepth = 5;
+		const int MaxDepth = 6;
 
 		// The type AddComponent makes for a type asked for by a field or GetComponent.
 		internal static Type Concrete(Type t)
