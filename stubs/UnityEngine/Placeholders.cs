@@ -16,7 +16,8 @@
 //   scene on show (World.SceneObject): the tutorial overlays find that scene's "Background".
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
-//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
+//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
+//   a single button field named like a member of its holder's enum gets that member's value (searchButton: eResult.search).
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
@@ -156,6 +157,18 @@ namespace UnityEngine
 			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
+		// A single button field named like a member of one of its holder's enums (searchButton: eResult.search, usrId_button:
+		// TextValue.usrId) gets that member's value as its Id, as the prefab numbered it for the code that casts the tapped Id.
+		static void NameId(Type holder, string field, Component button)
+		{
+			if (!(button.GetType().GetField("Id") is FieldInfo id) || id.FieldType != typeof(int) || (int)id.GetValue(button) != 0) return;
+			string name = field.EndsWith("button", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6).TrimEnd('_') : field;
+			for (Type t = holder; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (Type e in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).Where(n => n.IsEnum))
+					foreach (string m in Enum.GetNames(e))
+						if (string.Equals(m, name, StringComparison.OrdinalIgnoreCase)) { id.SetValue(button, Convert.ToInt32(Enum.Parse(e, m))); return; }
+		}
+
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
@@ -232,6 +245,7 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
+				if (value is Component vc) NameId(c.GetType(), f.Name, vc);
 			}
 			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
