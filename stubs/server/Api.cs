@@ -69,8 +69,9 @@ namespace PotServer
                 ["game/continue"] = GameContinue,
                 ["game/end"] = GameEnd,
                 // friends
-                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1).ToArray()) },
-                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2, 3).ToArray()) },
+                // The list holds friends and the requests I sent (withdrawn there); pending holds the requests sent to me.
+                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1, 3).ToArray()) },
+                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2).ToArray()) },
                 ["friend/search"] = FriendSearch,
                 ["friend/request"] = FriendRequest,
                 ["friend/approval"] = FriendApproval,
@@ -485,8 +486,13 @@ namespace PotServer
         {
             var other = players.Get(r.Long("friend_id"));
             if (other == null || other == Need(p)) throw new Refused(601);
-            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             var mine = ((JsonArray)p["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]));
+            // type 0 withdraws a request I sent.
+            if (r.Int("type") == 0) {
+                if (mine != null && I(mine["status"]) == 3) Unlink(p, L(other["player_id"]));
+                return new JsonObject();
+            }
+            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             if (mine != null && I(mine["status"]) == 2) { Link(p, L(other["player_id"]), 1); Link(other, L(p["player_id"]), 1); }
             else if (mine == null) { Link(p, L(other["player_id"]), 3); Link(other, L(p["player_id"]), 2); }
             return new JsonObject();
