@@ -144,7 +144,8 @@ namespace PotPlayer
         {
             Console.WriteLine("active scene: " + EngineHost.ActiveScene);
             foreach (var g in Active()) {
-                var text = g.GetComponent<TextMesh>();
+                // Read without GetComponent, which makes the component on a placeholder.
+                var text = g.GetComponentsInChildren<TextMesh>().FirstOrDefault(t => t.gameObject == g);
                 Console.WriteLine(text != null && !string.IsNullOrEmpty(text.text)
                     ? "  " + PathOf(g.transform) + "  \"" + text.text.Replace("\n", "\\n") + "\""
                     : "  " + PathOf(g.transform));
