@@ -101,13 +101,14 @@ namespace UnityEngine
 		}
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
-		// and those it never loads.
-		static HashSet<(Type, string)> added, loaded;
+		// and those it never loads; and the fields it sets to null.
+		static HashSet<(Type, string)> added, loaded, cleared;
+		static bool ClearedByCode(FieldInfo f) { AddedByCode(f); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
 			if (added == null)
 			{
-				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>();
+				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
 				foreach (Type t in f.DeclaringType.Assembly.GetTypes())
@@ -116,6 +117,7 @@ namespace UnityEngine
 					{
 						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
 						FieldInfo last = null;
+						OpCode prev = OpCodes.Nop;
 						for (int i = 0; il != null && i < il.Length; )
 						{
 							short v = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[i + 1]) : il[i];
@@ -124,11 +126,13 @@ namespace UnityEngine
 							int token = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
 							try
 							{
+								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && last != null && m.Module.ResolveMethod(token) is MethodBase cm
 									&& (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
 							}
 							catch (Exception) { }
+							prev = op;
 							i += op.OperandType switch
 							{
 								OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
@@ -211,6 +215,8 @@ namespace UnityEngine
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
+				// A public field the code itself empties is a slot for what it opens at run time (ui_root.webviewObj): left empty.
+				if (!f.IsDefined(typeof(SerializeFieldAttribute), true) && ClearedByCode(f)) continue;
 				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
 				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
 				if (own != null) { f.SetValue(c, own); continue; }
