@@ -188,7 +188,12 @@ namespace UnityEngine
 							if (cam.gameObject.tagName == "MainCamera") return cam;
 							if (first == null) first = cam;
 						}
-				return first;
+				if (first != null) return first;
+				// With no camera on, the scene on show has its own main camera, as each Unity scene does (ui_servicecompletion's).
+				GameObject main = World.SceneObject("Main Camera");
+				if (main == null) return null;
+				main.tagName = "MainCamera";
+				return main.GetComponent<Camera>() ?? main.AddComponent<Camera>();
 			}
 		}
 
