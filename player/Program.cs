@@ -1,6 +1,6 @@
 // The start: does the Unity player's part (see README.md). Points the game at the server, loads a
 // scene, runs frames at 30 a second and feeds it the commands read from standard input:
-//   wait SECONDS | tap NAME | drag FROM TO | type TEXT | look | quit
+//   wait SECONDS | tap NAME | drag FROM TO | type TEXT | key NAME | pause | resume | clock HOURS | answer CALL STATUS [TIMES] | look | quit
 // dotnet run --project player -- [scene] [--server URL] [--data DIR] [--limit SECONDS]
 using System;
 using System.Collections.Concurrent;
@@ -18,6 +18,7 @@ namespace PotPlayer
         const double FrameSec = 1.0 / 30;
         static readonly Stopwatch clock = Stopwatch.StartNew();
         static double nextFrame;
+        static PotServer.GameServer own;
 
         public static int Main(string[] args)
         {
@@ -32,7 +33,6 @@ namespace PotPlayer
             }
             dataDir = Path.GetFullPath(dataDir);
 
-            PotServer.GameServer own = null;
             if (server == null) {
                 PotServer.GameServer.Quiet = Environment.GetEnvironmentVariable("POT_SERVER_LOG") == null;
                 own = PotServer.GameServer.Start(0, Path.Combine(dataDir, "server", "players.json"));
@@ -64,7 +64,11 @@ namespace PotPlayer
                     Frame();
                 }
             }
-            if (EngineHost.QuitRequested) Console.WriteLine("quit: Application.Quit");
+            if (EngineHost.QuitRequested) {
+                Console.WriteLine("quit: Application.Quit");
+                // The second the game's OnApplicationQuit waits, so its logout reaches the server.
+                for (int i = 0; i < 30; i++) Frame();
+            }
             own?.Stop();
             return 0;
         }
@@ -112,6 +116,33 @@ namespace PotPlayer
                 EngineHost.SetKeyboardText(arg);
                 Frame();
                 break;
+            case "key":
+                // A key pressed for two frames and released, as the device's back key (Escape).
+                if (!Enum.TryParse(arg, out KeyCode key)) { Console.WriteLine("key: no key " + arg); break; }
+                EngineHost.SetKey(key, true);
+                Frame(); Frame();
+                EngineHost.SetKey(key, false);
+                Frame();
+                break;
+            case "pause":
+            case "resume":
+                // The home button: the app goes to the background, and comes back.
+                EngineHost.Pause(cmd == "pause");
+                Frame();
+                break;
+            case "clock":
+                // The server's clock, which the game reads (player/getServerTime), moved ahead by HOURS.
+                if (own == null) { Console.WriteLine("clock: only the player's own server"); break; }
+                own.Clock = TimeSpan.FromHours(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                Console.WriteLine("clock: server time " + DateTime.UtcNow.Add(own.Clock).AddHours(9).ToString("yyyy-MM-dd HH:mm:ss") + " JST");
+                break;
+            case "answer": {
+                // The server answers the next TIMES calls of CALL with STATUS (as ApiService.service reads it).
+                var a = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (own == null || a.Length < 2) { Console.WriteLine("answer: CALL STATUS [TIMES], on the player's own server"); break; }
+                own.Answer(a[0], int.Parse(a[1]), a.Length > 2 ? int.Parse(a[2]) : 1);
+                break;
+            }
             case "look":
                 Look();
                 break;
