@@ -16,7 +16,8 @@
 //   scene on show (World.SceneObject): the tutorial overlays find that scene's "Background".
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
-//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
+//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
+//   a button in a field gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
@@ -184,6 +185,24 @@ namespace UnityEngine
 			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
+		static Dictionary<string, int> controlIds;
+		static Dictionary<string, int> ControlIds
+		{
+			get
+			{
+				if (controlIds != null) return controlIds;
+				controlIds = new Dictionary<string, int>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "control-ids.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#")) controlIds[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
+					}
+				return controlIds;
+			}
+		}
+
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
 		internal static void Fill(Component c)
 		{
@@ -238,6 +257,9 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
+				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
+				if (value is Component vc && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vc.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
+					idf.SetValue(vc, cid);
 			}
 			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
