@@ -146,7 +146,10 @@ namespace PotServer
                 s["stamina_date"] = Date(since.AddSeconds(gained * every));
             }
             s["holystone"] = I(s["free_holystone"]) + I(s["pay_holystone"]);
-            return (JsonObject)s.DeepClone();
+            var sent = (JsonObject)s.DeepClone();
+            // The client reads stamina_date as the time the stamina is full again (UsrPlayerStatusData, the stamina-full notice).
+            if (I(s["stamina"]) < max) sent["stamina_date"] = Date(DateTime.Parse((string)s["stamina_date"]).AddSeconds((max - I(s["stamina"])) * every));
+            return sent;
         }
 
         /// <summary>Takes stones, free ones first.</summary>
