@@ -104,8 +104,9 @@ namespace UnityEngine
 		}
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
-		// and those it never loads.
-		static HashSet<(Type, string)> added, loaded, switchedOn, tested;
+		// and those it never loads; and the fields it sets to null.
+		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared;
+		static bool ClearedByCode(FieldInfo f) { Scan(f.DeclaringType.Assembly); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
 			Scan(f.DeclaringType.Assembly);
@@ -124,7 +125,7 @@ namespace UnityEngine
 		{
 			if (added == null)
 			{
-				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>();
+				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
 				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
@@ -143,6 +144,7 @@ namespace UnityEngine
 							int token = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
 							try
 							{
+								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
@@ -236,6 +238,8 @@ namespace UnityEngine
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
+				// A public field the code itself empties is a slot for what it opens at run time (ui_root.webviewObj): left empty.
+				if (!f.IsDefined(typeof(SerializeFieldAttribute), true) && ClearedByCode(f)) continue;
 				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
 				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
 				if (own != null) { f.SetValue(c, own); continue; }

@@ -16,6 +16,9 @@ namespace UnityEngine
 		public static void Init(string dataDir)
 		{
 			DataDir = Path.GetFullPath(dataDir);
+			// The device's clock runs in Japan's time zone, the one the game's clock is written for (ui_root.GetNowTime).
+			Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+			TimeZoneInfo.ClearCachedData();
 			Directory.CreateDirectory(Application.persistentDataPath);
 			Directory.CreateDirectory(Application.temporaryCachePath);
 			Reset();
@@ -33,6 +36,9 @@ namespace UnityEngine
 		public static event Action<string> SceneLoaded { add => World.SceneLoaded += value; remove => World.SceneLoaded -= value; }
 		public static void SetPointer(Vector2 screenPos, bool down) => Input.SetPointer(screenPos, down);
 		public static void SetKeyboardText(string text) => TouchScreenKeyboard.SetText(text);
+		public static void SetKey(KeyCode key, bool down) => Input.SetKey(key, down);
+		/// <summary>The app goes to the background (true) or comes back (false), as the device's home button does.</summary>
+		public static void Pause(bool paused) => World.BroadcastAll("OnApplicationPause", paused);
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
@@ -145,12 +151,13 @@ namespace UnityEngine
 		public static Touch[] touches => pointerDown ? new[] { new Touch { fingerId = 0, position = pointer } } : new Touch[0];
 		public static Vector3 mousePosition => pointer;
 		public static bool GetMouseButton(int button) => button == 0 && pointerDown && simulateMouseWithTouches;
-		// The device has no keys the start can press.
-		public static bool GetKey(KeyCode key) => false;
+		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		public static bool GetKey(KeyCode key) => keys.Contains(key);
 		public static bool GetKeyDown(string name) => false;
 
 		internal static void SetPointer(Vector2 pos, bool down) { pointer = pos; pointerDown = down; }
-		internal static void Reset() { pointer = Vector2.zero; pointerDown = false; simulateMouseWithTouches = false; }
+		internal static void SetKey(KeyCode key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
+		internal static void Reset() { pointer = Vector2.zero; pointerDown = false; simulateMouseWithTouches = false; keys.Clear(); }
 	}
 
 	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumberPad = 4 }

@@ -65,7 +65,8 @@ namespace UnityEngine
 			try
 			{
 				object r = m.Invoke(mb, a);
-				if (r is IEnumerator e && name == "Start") StartCoroutine(mb, e, null);
+				// A message written as a coroutine (Start, OnApplicationQuit) runs as one.
+				if (r is IEnumerator e) StartCoroutine(mb, e, null);
 				return r;
 			}
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
