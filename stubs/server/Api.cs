@@ -20,7 +20,11 @@ namespace PotServer
         /// <summary>Status -1 (an app-level error) with an error code.</summary>
         class Refused : Exception { public int Code; public JsonObject Reply; public Refused(int code, JsonObject data = null) { Code = code; Reply = data; } }
 
-        public static DateTime Now => DateTime.UtcNow.AddHours(9);
+        /// <summary>How far the server's clock runs ahead of this machine's (the start's clock command).</summary>
+        public static TimeSpan Clock;
+        public static DateTime Now => DateTime.UtcNow.AddHours(9) + Clock;
+        /// <summary>Statuses set to be answered to the next calls of a path, one a call, instead of the call's own answer.</summary>
+        public readonly Dictionary<string, Queue<int>> Answers = new Dictionary<string, Queue<int>>();
         public static string Date(DateTime t) => t.ToString("yyyy-MM-dd HH:mm:ss");
 
         public Api(MasterData master, PlayerStore players)
@@ -34,7 +38,7 @@ namespace PotServer
                 ["player/create"] = (r, p) => new JsonObject { ["player"] = StatusOf(players.Create(r.Str("device_id"), Now)) },
                 ["player/login"] = Login,
                 ["player/suspend"] = (r, p) => new JsonObject(),
-                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
+                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.Add(Clock).ToUnixTimeSeconds() },
                 ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
                 ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
                 ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
@@ -92,7 +96,10 @@ namespace PotServer
             var p = players.Get(r.Long("player_id"));
             int status = 1, code = 0;
             JsonObject data;
-            if (routes.TryGetValue(name, out var route)) {
+            if (Answers.TryGetValue(name, out var set) && set.Count > 0) {
+                status = set.Dequeue();
+                data = new JsonObject();
+            } else if (routes.TryGetValue(name, out var route)) {
                 try { data = route(r, p); }
                 catch (Refused e) { status = -1; code = e.Code; data = e.Reply ?? new JsonObject(); }
             } else {

@@ -33,6 +33,7 @@ namespace PotServer
             s.Master = new MasterData(s.DataDir);
             s.Players = new PlayerStore(stateFile, s.Master);
             s.Api = new Api(s.Master, s.Players);
+            Api.Clock = TimeSpan.Zero;
             if (port == 0) {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
@@ -46,6 +47,18 @@ namespace PotServer
             s.thread = new Thread(s.Loop) { IsBackground = true, Name = "potserver" };
             s.thread.Start();
             return s;
+        }
+
+        /// <summary>The server's clock, moved ahead of this machine's by the given time.</summary>
+        public TimeSpan Clock { get => Api.Clock; set => Api.Clock = value; }
+
+        /// <summary>The next `times` calls of the path are answered with the status (1, -1 … -6) and empty data.</summary>
+        public void Answer(string call, int status, int times = 1)
+        {
+            lock (gate) {
+                if (!Api.Answers.TryGetValue(call, out var set)) Api.Answers[call] = set = new Queue<int>();
+                for (int i = 0; i < times; i++) set.Enqueue(status);
+            }
         }
 
         public void Stop()
