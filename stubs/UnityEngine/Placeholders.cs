@@ -144,7 +144,7 @@ namespace UnityEngine
 							int token = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
 							try
 							{
-								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
+								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && !m.IsConstructor && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
