@@ -70,6 +70,8 @@ namespace UnityEngine
 	// parameter to a listed value starts that clip; a frame later (a blank clip's length, while the
 	// animator runs) the Method is sent to the listed Type's behaviours on the animator's object or,
 	// where a placeholder put a field's animator on a child, to the behaviour holding that field.
+	// A row with parameter "-" is the default state's clip: it starts when the animator is added
+	// beside that Type and its event comes the value's seconds later.
 	public class Animator : Behaviour
 	{
 		Dictionary<string, int> ints = new Dictionary<string, int>();
@@ -115,6 +117,15 @@ namespace UnityEngine
 		{
 			playing.RemoveAll(p => p.animator == this && p.parameter == parameter);
 			if (Table.Any(l => l[1] == parameter && l[2] == value)) playing.Add((this, parameter, value, World.frameCount + 1));
+		}
+
+		// The clip an animator plays from its default state (rows with parameter "-" and the seconds to the event as value)
+		// starts when the animator is added beside a behaviour of the row's type (a scene root holding both).
+		internal void PlayDefault()
+		{
+			foreach (string[] l in Table)
+				if (l[1] == "-" && gameObject.components.Exists(c => !c.destroyed && IsA(c.GetType(), l[0])))
+					playing.Add((this, "-", l[2], World.frameCount + (int)(float.Parse(l[2], System.Globalization.CultureInfo.InvariantCulture) * 30)));
 		}
 
 		internal static void ResetEvents() { table = null; playing.Clear(); }

@@ -65,6 +65,7 @@ namespace UnityEngine
 			components.Add(c);
 			if (placeholder && c is Collider2D && !components.Exists(x => x != c && x is Collider2D)) Placeholders.Place(transform);
 			if (placeholder) Placeholders.Fill(c);
+			if (c is Animator an) an.PlayDefault();
 			if (c is MonoBehaviour mb && activeInHierarchy) World.Wake(mb);
 			return c;
 		}

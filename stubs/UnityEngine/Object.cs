@@ -13,7 +13,8 @@ namespace UnityEngine
 
 		public virtual string name { get => _name; set => _name = value ?? ""; }
 
-		internal static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+		// As in Unity, a component made with new (on no object) is null.
+		internal static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed && !(o is Component c && c.gameObjectField == null);
 
 		public static implicit operator bool(Object o) => Alive(o);
 		public static bool operator ==(Object a, Object b)

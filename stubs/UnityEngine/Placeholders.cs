@@ -14,6 +14,7 @@
 //   the scene) and one its code never reads, keep what the code gives.
 // - Scene content: GameObject.Find of a name no active object holds and no scene is called is made under the root of the
 //   scene on show (World.SceneObject): the tutorial overlays find that scene's "Background".
+// - Sprites: a placeholder's SpriteRenderer holds a blank sprite, as the scene's held its art.
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
@@ -184,6 +185,8 @@ namespace UnityEngine
 		internal static void Fill(Component c)
 		{
 			GameObject g = c.gameObject;
+			// A sprite renderer in the scene shows its art: here a blank sprite (ui_summon reads its frame's sprite size).
+			if (c is SpriteRenderer sr && sr.sprite == null) sr.sprite = (Sprite)Assets.Blank(typeof(Sprite), g.name);
 			int depth = 0;
 			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
 			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
@@ -214,13 +217,14 @@ namespace UnityEngine
 				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
 				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
 				if (own != null) { f.SetValue(c, own); continue; }
-				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				if (!isGo && KindOf(ft, rootKinds))
 				{
-					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu).
+					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu,
+					// the summon reveal's animation at its scene).
 					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
 					continue;
 				}
+				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				// A 2D collider field is the object's own hit area (the code sizes it around its own content and asks the
 				// object's collider2D for it, a hit on it for the object's components): the first one sits on the object itself.
 				if (typeof(Collider2D).IsAssignableFrom(ft) && g.transform.FindPath(new[] { f.Name }, 0, false) == null
