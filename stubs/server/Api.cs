@@ -62,6 +62,15 @@ namespace PotServer
                 ["sale/result"] = Sale,
                 ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
                 ["summon/result"] = Summon,
+                // shop
+                ["age/division"] = (r, p) => Need(p)["age_division"] == null ? new JsonObject() : new JsonObject { ["age_division"] = I(p["age_division"]) },
+                ["age/save"] = (r, p) => { Need(p)["age_division"] = r.Int("age_division"); return new JsonObject(); },
+                ["access/time"] = (r, p) => Need(p)["access"]?[r.Str("scene_id")] is JsonNode t ? new JsonObject { ["access_time"] = (string)t } : new JsonObject(),
+                ["access/save"] = (r, p) => { ((JsonObject)(Need(p)["access"] ??= new JsonObject()))[r.Str("scene_id")] = Date(Now); return new JsonObject(); },
+                ["log/monthly_amount"] = MonthlyAmount,
+                ["puppetbox/extension"] = BoxExtension,
+                ["stamina/setmax"] = StaminaSetMax,
+                ["item/used"] = ItemUsed,
                 // quests
                 ["game/achievement"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["clears"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
                 ["game/helper"] = (r, p) => new JsonObject { ["list"] = new JsonArray(Friends(Need(p), 1).Concat(Strangers(p)).ToArray()) },
@@ -319,6 +328,70 @@ namespace PotServer
                 units.Add(players.AddUnit(p, I(pool[random.Next(pool.Count)]["mst_id"]), 1, Now).DeepClone());
             }
             return new JsonObject { ["gacha_kind"] = I(item["summon_id"]) / 1000000 == 1 ? 0 : 1, ["puppet"] = units, ["player"] = StatusOf(p) };
+        }
+
+        // ---- shop --------------------------------------------------------------------------------
+
+        /// <summary>log/monthly_amount: the prices of this month's paid purchases (the payments log; the store answers
+        /// every purchase not paid, so it stays empty).</summary>
+        JsonObject MonthlyAmount(Request r, JsonObject p)
+        {
+            string month = Now.ToString("yyyy-MM");
+            int sum = ((JsonArray)Need(p)["payments"] ?? new JsonArray()).Where(x => ((string)x["date"]).StartsWith(month)).Sum(x => I(x["price"]));
+            return new JsonObject { ["monthly_amount"] = sum };
+        }
+
+        JsonObject UseStone(int type) => master.Rows("mst_use_stone_data").OfType<JsonObject>().FirstOrDefault(x => I(x["use_type"]) == type) ?? throw new Refused(601);
+
+        /// <summary>puppetbox/extension: the box grows by the box_extend row's effect for its stones, up to the box limit.</summary>
+        JsonObject BoxExtension(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var row = UseStone(5);
+            if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+            if (!PayStone(s, I(row["spend_value"]))) throw new Refused(603);
+            s["box_size"] = Math.Min(I(s["box_size"]) + I(row["effect"]), LimitOf(8));
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        /// <summary>stamina/setmax: for the stamina_recovery row's stones, a full stamina bar is added to what is left.</summary>
+        JsonObject StaminaSetMax(Request r, JsonObject p)
+        {
+            var cur = StatusOf(Need(p));
+            if (I(cur["stamina"]) >= I(cur["stamina_max"])) throw new Refused(604);
+            if (!PayStone(Status(p), I(UseStone(1)["spend_value"]))) throw new Refused(603);
+            Refill(p);
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        void Refill(JsonObject p)
+        {
+            var s = Status(p);
+            s["stamina"] = I(s["stamina"]) + I(s["stamina_max"]);
+            s["stamina_date"] = Date(Now);
+        }
+
+        /// <summary>item/used: one of the player's items (item_id is its own id in item_data) is used up: a box extension
+        /// item grows the box as stones would, a stamina item refills stamina.</summary>
+        JsonObject ItemUsed(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            string key = r.Str("item_id");
+            var entry = ((JsonArray)s["item_data"]).OfType<JsonObject>().FirstOrDefault(x => x[key] != null) ?? throw new Refused(605);
+            var held = (JsonObject)entry[key];
+            if (I(held["num"]) <= 0) throw new Refused(605);
+            var item = master.Rows("mst_game_item_data").OfType<JsonObject>().FirstOrDefault(x => I(x["id"]) == I(held["item_id"])) ?? throw new Refused(606);
+            switch (I(item["type"])) {
+            case 27: StatusOf(p); Refill(p); break;
+            case 29:
+                if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+                s["box_size"] = Math.Min(I(s["box_size"]) + I(UseStone(5)["effect"]), LimitOf(8));
+                break;
+            default: throw new Refused(607);
+            }
+            held["num"] = I(held["num"]) - 1;
+            if (I(held["num"]) == 0) ((JsonArray)s["item_data"]).Remove(entry);
+            return new JsonObject { ["player"] = StatusOf(p) };
         }
 
         // ---- quests ------------------------------------------------------------------------------
