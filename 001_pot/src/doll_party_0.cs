@@ -245,6 +245,7 @@ public class doll_party_0 : Control
 		for (i = 0; i < 8; i++)//味方8人分
 		{
 			this.card[i].init(this.deck, i);
+			this.card[i].cardRemoveEvent = card_onRemove;
 			if( this.deck.Units[i] != null ) {
 				_bused_unit = this.deck.Units[i];
 				cost += _bused_unit.Cost;
