@@ -37,6 +37,9 @@ namespace PotServer
                 ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
                 ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
                 ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
+                ["migration/create"] = MigrationCreate,
+                ["migration/input"] = MigrationInput,
+                ["serialcode/input"] = SerialCodeInput,
                 ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
                 // The first run's flag (endflag 1) ends for good once the tutorial passes its last step (7) or the client sends 0.
                 ["tutorial/save"] = (r, p) => {
@@ -152,6 +155,38 @@ namespace PotServer
             s["pay_holystone"] = pay - (n - fromFree);
             s["holystone"] = free + pay - n;
             return true;
+        }
+
+        /// <summary>A new transfer code for the player (8 digits, the client's number pad), replacing the last one.</summary>
+        JsonObject MigrationCreate(Request r, JsonObject p)
+        {
+            string code = random.Next(10000000, 100000000).ToString();
+            Need(p)["migration"] = new JsonObject { ["code"] = code, ["used"] = false };
+            return new JsonObject { ["code"] = code };
+        }
+
+        /// <summary>The player of the id, on the device asking, when the code is that player's: the code is used up then.</summary>
+        JsonObject MigrationInput(Request r, JsonObject p)
+        {
+            var m = p?["migration"] as JsonObject;
+            if (m == null || (string)m["code"] != r.Str("code")) return new JsonObject { ["result"] = false };
+            if ((bool)m["used"]) return new JsonObject { ["result"] = "used" };
+            m["used"] = true;
+            p["device_id"] = r.Str("device_id");
+            p["session_id"] = Guid.NewGuid().ToString("N");
+            return new JsonObject { ["result"] = true, ["session_id"] = (string)p["session_id"] };
+        }
+
+        /// <summary>A code of the serial code table sends its present by mail, once a player.</summary>
+        JsonObject SerialCodeInput(Request r, JsonObject p)
+        {
+            var row = ((JsonArray)master.Settings["serial_codes"]).OfType<JsonObject>().FirstOrDefault(c => (string)c["code"] == r.Str("code").Trim().ToUpperInvariant());
+            if (row == null) return new JsonObject { ["result"] = false };
+            var used = (JsonArray)(Need(p)["serial_codes"] ??= new JsonArray());
+            if (used.Any(c => (string)c == (string)row["code"])) return new JsonObject { ["result"] = "used" };
+            used.Add((string)row["code"]);
+            SendMail(p, new JsonObject { ["subject"] = (string)row["subject"], ["sentence"] = (string)row["sentence"], ["present"] = row["present"].DeepClone() }, Now);
+            return new JsonObject { ["result"] = true };
         }
 
         JsonObject Login(Request r, JsonObject p)
