@@ -56,7 +56,8 @@ namespace PotServer
                 ["puppetbox/material"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["materials"]).Select(kv => (JsonNode)new JsonObject { ["material_id"] = int.Parse(kv.Key), ["num"] = I(kv.Value), ["date_insert"] = Date(Now) }).ToArray()) },
                 ["puppetbox/favorite"] = Favorite,
                 ["party/list"] = (r, p) => new JsonObject { ["party"] = Need(p)["parties"].DeepClone() },
-                ["party/select"] = (r, p) => { Status(Need(p))["party_id"] = r.Int("party_id"); return new JsonObject(); },
+                // The client selects its quest party (1-6) and its co-op party (7-12, ui_multi_party_select's decks) here alike.
+                ["party/select"] = (r, p) => { Status(Need(p))[r.Int("party_id") > 6 ? "multi_party_id" : "party_id"] = r.Int("party_id"); return new JsonObject(); },
                 ["party/registry"] = PartyRegistry,
                 ["enhance/result"] = Enhance,
                 ["sale/result"] = Sale,
@@ -68,6 +69,19 @@ namespace PotServer
                 ["game/start"] = GameStart,
                 ["game/continue"] = GameContinue,
                 ["game/end"] = GameEnd,
+                // co-op: the game and its room (rooms live while the server runs)
+                ["game/multi"] = (r, p) => NewGame(r, Need(p), Map(r.Int("map_id")) ?? throw new Refused(501)),
+                ["game/settings"] = GameSettings,
+                ["game/multi_end"] = GameMultiEnd,
+                ["multi/create"] = MultiCreate,
+                ["multi/list"] = MultiList,
+                ["multi/join"] = MultiJoin,
+                ["multi/quit"] = MultiQuit,
+                ["multi/reset"] = (r, p) => { var room = OwnRoom(r, p); room.Members.RemoveRange(1, room.Members.Count - 1); return new JsonObject { ["result"] = true }; },
+                ["multi/delete"] = (r, p) => { rooms.Remove(OwnRoom(r, p).Id); return new JsonObject(); },
+                ["multi/start"] = MultiStart,
+                ["multi/roomdata"] = MultiRoomData,
+                ["multi/watchdog"] = (r, p) => { bool alive = rooms.TryGetValue(r.Long("room_id"), out var room) && room.Owner == L(Need(p)["player_id"]); if (alive) room.Watched = DateTime.UtcNow; return new JsonObject { ["result"] = alive }; },
                 // friends
                 ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1).ToArray()) },
                 ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2, 3).ToArray()) },
@@ -335,13 +349,24 @@ namespace PotServer
         /// </summary>
         JsonObject GameStart(Request r, JsonObject p)
         {
-            var s = Status(Need(p));
             var map = Map(r.Int("map_id")) ?? throw new Refused(501);
+            TakeStamina(Need(p), Get(map, "stamina"));
+            return NewGame(r, p, map);
+        }
+
+        /// <summary>Takes the stamina (recovered for the time passed); -1 with data.stamina when short.</summary>
+        void TakeStamina(JsonObject p, int stamina)
+        {
+            var s = Status(p);
             var cur = StatusOf(p);
-            int stamina = Get(map, "stamina");
             if (I(cur["stamina"]) < stamina) throw new Refused(502, new JsonObject { ["stamina"] = I(cur["stamina"]) });
             if (I(cur["stamina"]) >= I(cur["stamina_max"])) s["stamina_date"] = Date(Now);
             s["stamina"] = I(cur["stamina"]) - stamina;
+        }
+
+        /// <summary>A game on the map for the player, kept under its id until its end: encounters and drops.</summary>
+        JsonObject NewGame(Request r, JsonObject p, JsonObject map)
+        {
             long gameId = L(p["player_id"]) * 1000000 + ((JsonObject)p["games"]).Count + 1;
             var drops = new JsonArray();
             int serial = 1;
@@ -379,9 +404,15 @@ namespace PotServer
         /// </summary>
         JsonObject GameEnd(Request r, JsonObject p)
         {
-            var s = Status(Need(p));
-            var game = p["games"][r.Str("game_id")] as JsonObject ?? throw new Refused(503);
+            var game = Need(p)["games"][r.Str("game_id")] as JsonObject ?? throw new Refused(503);
             ((JsonObject)p["games"]).Remove(r.Str("game_id"));
+            return EndGame(r, p, game);
+        }
+
+        /// <summary>The rewards of the game for the player who ends it.</summary>
+        JsonObject EndGame(Request r, JsonObject p, JsonObject game)
+        {
+            var s = Status(p);
             var old = StatusOf(p);
             var map = Map(I(game["map_id"]));
             s["exp"] = I(s["exp"]) + Get(map, "map_exp");
@@ -419,6 +450,136 @@ namespace PotServer
                 ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
             };
             return new JsonObject { ["game_result"] = result };
+        }
+
+        // ---- co-op ------------------------------------------------------------------------------
+
+        /// <summary>A co-op room: its owner's game, the entry conditions and the members (owner first) with their parties.</summary>
+        class Room
+        {
+            public long Id, Owner, GameId;
+            public int Status, Rank, Friend, MapId, RefMapId;
+            public string Pin;
+            public DateTime Watched;
+            public List<(long Player, int Party)> Members = new List<(long, int)>();
+        }
+
+        /// <summary>A room the host does not keep alive (multi/watchdog every 15 s) is taken off the list.</summary>
+        static readonly TimeSpan RoomLife = TimeSpan.FromSeconds(60);
+        readonly Dictionary<long, Room> rooms = new Dictionary<long, Room>();
+        long lastRoomId;
+
+        JsonObject GameOf(long playerId, long gameId) => players.Get(playerId)?["games"]?[gameId.ToString()] as JsonObject;
+
+        /// <summary>game/settings: the co-op game by its id, from its owner's games. The client sends the id cast to an int.</summary>
+        JsonObject GameSettings(Request r, JsonObject p)
+        {
+            Need(p);
+            var game = players.Each().SelectMany(o => ((JsonObject)o["games"]).Select(kv => kv.Value as JsonObject))
+                .FirstOrDefault(g => g != null && (int)L(g["game_id"]) == r.Int("game_id")) ?? throw new Refused(503);
+            return new JsonObject { ["game_settings"] = game.DeepClone() };
+        }
+
+        /// <summary>multi/create: a room for the player's own co-op game, named by a new room id.</summary>
+        JsonObject MultiCreate(Request r, JsonObject p)
+        {
+            var game = GameOf(L(Need(p)["player_id"]), r.Long("game_id")) ?? throw new Refused(503);
+            var room = new Room {
+                Id = ++lastRoomId, Owner = L(p["player_id"]), GameId = r.Long("game_id"), Rank = r.Int("rank"), Friend = r.Int("friend"),
+                Pin = r.Str("pin"), MapId = I(game["map_id"]), RefMapId = I(game["r_map_id"]), Watched = DateTime.UtcNow,
+            };
+            room.Members.Add((room.Owner, r.Int("party_id")));
+            rooms[room.Id] = room;
+            return new JsonObject { ["room_id"] = room.Id };
+        }
+
+        /// <summary>A member as the room list and room data give it: player_id, name, rank and the units of the party brought.</summary>
+        JsonObject Member(long playerId, int partyId)
+        {
+            var o = players.Get(playerId);
+            if (o == null) return new JsonObject();
+            var s = StatusOf(o);
+            var party = ((JsonArray)o["parties"]).OfType<JsonObject>().FirstOrDefault(x => I(x["party_id"]) == partyId);
+            var units = party == null ? new JsonArray() : new JsonArray(((JsonArray)party["puppet_id_list"]).Select(v => Unit(o, L(v))).Where(u => u != null).Select(u => u.DeepClone()).ToArray());
+            return new JsonObject { ["player_id"] = playerId, ["name"] = (string)s["name"], ["rank"] = I(s["rank"]), ["party"] = units };
+        }
+
+        /// <summary>multi/list: the open rooms still kept alive, on the map asked for (0: all maps).</summary>
+        JsonObject MultiList(Request r, JsonObject p)
+        {
+            Need(p);
+            var list = new JsonArray();
+            foreach (var room in rooms.Values.Where(x => x.Status == 0 && DateTime.UtcNow - x.Watched < RoomLife && (r.Int("map_id") == 0 || x.MapId == r.Int("map_id")))) {
+                var e = new JsonObject {
+                    ["room_id"] = room.Id, ["owner_id"] = room.Owner, ["game_id"] = room.GameId, ["status"] = room.Status, ["rank"] = room.Rank,
+                    ["friend"] = room.Friend, ["pin"] = room.Pin == "" ? 0 : 1, ["r_map_id"] = room.RefMapId,
+                };
+                for (int i = 1; i <= 3; i++) e["join_id" + i] = i < room.Members.Count ? room.Members[i].Player : 0L;
+                e["owner"] = Member(room.Owner, room.Members[0].Party);
+                list.Add(e);
+            }
+            return new JsonObject { ["list"] = list };
+        }
+
+        /// <summary>multi/join: 260 the room is gone, started or full; 261 rank too low; 262 friends only; 263 wrong pin.</summary>
+        JsonObject MultiJoin(Request r, JsonObject p)
+        {
+            long me = L(Need(p)["player_id"]);
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room) || room.Status != 0 || DateTime.UtcNow - room.Watched >= RoomLife) throw new Refused(260);
+            if (room.Members.Any(m => m.Player == me)) return new JsonObject { ["result"] = true };
+            if (room.Members.Count >= 4) throw new Refused(260);
+            if (I(StatusOf(p)["rank"]) < room.Rank) throw new Refused(261);
+            if (room.Friend == 1 && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == room.Owner && I(f["status"]) == 1)) throw new Refused(262);
+            if (room.Pin != "" && room.Pin != r.Str("pin")) throw new Refused(263);
+            room.Members.Add((me, r.Int("party_id")));
+            return new JsonObject { ["result"] = true };
+        }
+
+        /// <summary>multi/quit: the player (any member, sent without a session) leaves; the owner leaving breaks the room up.</summary>
+        JsonObject MultiQuit(Request r, JsonObject p)
+        {
+            long who = r.Long("player_id");
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room) || !room.Members.Any(m => m.Player == who)) return new JsonObject { ["result"] = false };
+            if (room.Owner == who) rooms.Remove(room.Id);
+            else room.Members.RemoveAll(m => m.Player == who);
+            return new JsonObject { ["result"] = true };
+        }
+
+        Room OwnRoom(Request r, JsonObject p) =>
+            rooms.TryGetValue(r.Long("room_id"), out var room) && room.Owner == L(Need(p)["player_id"]) ? room : throw new Refused(260);
+
+        /// <summary>multi/start: the room closes and each member pays the map's stamina.</summary>
+        JsonObject MultiStart(Request r, JsonObject p)
+        {
+            var room = OwnRoom(r, p);
+            int stamina = Get(Map(room.MapId), "stamina");
+            var members = room.Members.Select(m => players.Get(m.Player)).Where(o => o != null).ToList();
+            foreach (var o in members) if (I(StatusOf(o)["stamina"]) < stamina) throw new Refused(502);
+            foreach (var o in members) TakeStamina(o, stamina);
+            room.Status = 1;
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        JsonObject MultiRoomData(Request r, JsonObject p)
+        {
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room)) throw new Refused(260);
+            var data = new JsonObject { ["room_id"] = room.Id, ["game_id"] = room.GameId, ["status"] = room.Status };
+            string[] slots = { "first", "second", "third", "fourth" };
+            for (int i = 0; i < 4; i++) data[slots[i]] = i < room.Members.Count ? Member(room.Members[i].Player, room.Members[i].Party) : new JsonObject();
+            return data;
+        }
+
+        /// <summary>game/multi_end: the owner's game ends for this player (once each); the owner's end closes its room.</summary>
+        JsonObject GameMultiEnd(Request r, JsonObject p)
+        {
+            long me = L(Need(p)["player_id"]), owner = r.Long("owner_id");
+            var game = GameOf(owner, r.Long("game_id")) ?? throw new Refused(503);
+            var ended = game["ended"] as JsonArray ?? new JsonArray();
+            if (ended.Any(v => L(v) == me)) throw new Refused(503);
+            ended.Add(me);
+            game["ended"] = ended;
+            if (me == owner) foreach (var room in rooms.Values.Where(x => x.GameId == L(game["game_id"])).ToList()) rooms.Remove(room.Id);
+            return EndGame(r, p, game);
         }
 
         // ---- friends -----------------------------------------------------------------------------
