@@ -311,7 +311,7 @@ namespace UnityEngine
 				if (value is Component vc) NameId(c.GetType(), f.Name, vc);
 				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
 				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
-					idf.SetValue(vc, cid);
+					idf.SetValue(vb, cid);
 			}
 			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
