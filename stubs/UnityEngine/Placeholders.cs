@@ -18,7 +18,6 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
-//   a single button field named like a member of its holder's enum gets that member's value (searchButton: eResult.search);
 //   a button in a field gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
@@ -185,18 +184,6 @@ namespace UnityEngine
 			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
-		// A single button field named like a member of one of its holder's enums (searchButton: eResult.search, usrId_button:
-		// TextValue.usrId) gets that member's value as its Id, as the prefab numbered it for the code that casts the tapped Id.
-		static void NameId(Type holder, string field, Component button)
-		{
-			if (!(button.GetType().GetField("Id") is FieldInfo id) || id.FieldType != typeof(int) || (int)id.GetValue(button) != 0) return;
-			string name = field.EndsWith("button", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6).TrimEnd('_') : field;
-			for (Type t = holder; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
-				foreach (Type e in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).Where(n => n.IsEnum))
-					foreach (string m in Enum.GetNames(e))
-						if (string.Equals(m, name, StringComparison.OrdinalIgnoreCase)) { id.SetValue(button, Convert.ToInt32(Enum.Parse(e, m))); return; }
-		}
-
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
@@ -308,7 +295,6 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
-				if (value is Component vc) NameId(c.GetType(), f.Name, vc);
 				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
 				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
 					idf.SetValue(vb, cid);
