@@ -29,13 +29,15 @@ namespace Pot.Tests
 
         static GameObject Child(Component c, string name) => c.transform.FindChild(name).gameObject;
 
-        /// <summary>The first plate of the scene's list, tapped, then the screen's button, then yes in the confirmation.</summary>
-        void ConfirmOnFirstPlate(Component screen, string button)
+        /// <summary>The player's plate in the scene's list (the first one for 0), tapped, then the screen's button, then yes in the confirmation.</summary>
+        void ConfirmOnPlate(Component screen, string button, long player = 0)
         {
-            Tap(Find<friendList_select>().FriendList[0].Button.gameObject);
+            Tap(Find<friendList_select>().FriendList.First(p => player == 0 || p.FriendStatus.PlayerID == player).Button.gameObject);
             Tap(Child(screen, button));
+            // The dialog shown, not the prefab the list screen holds in its field.
             FriendDeleteDialog confirm = null;
-            Assert.True(RunUntil(() => (confirm = Find<FriendDeleteDialog>()) != null && confirm.gameObject.activeInHierarchy, 10));
+            Assert.True(RunUntil(() => (confirm = EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<FriendDeleteDialog>())
+                .FirstOrDefault(d => d.name.EndsWith("(Clone)"))) != null, 10));
             RunUntil(() => false, 1); // the dialog's opening
             Tap(Child(confirm, "yes_button"));
         }
@@ -67,7 +69,7 @@ namespace Pot.Tests
             Start("ui_friends_approval");
             Assert.True(RunUntil(() => Find<friendList_select>()?.FriendNum == 1));
             RunUntil(() => false, 1);
-            ConfirmOnFirstPlate(Find<ui_friends_approval>(), "approval_button");
+            ConfirmOnPlate(Find<ui_friends_approval>(), "approval_button");
             Assert.True(RunUntil(() => Find<friendList_select>().FriendNum == 0 && !ApiService.isBusy, 20));
 
             // ui_friends_list: the friend, and the request still waiting; the friend lists this player too.
@@ -79,6 +81,42 @@ namespace Pot.Tests
             var theirs = Call("friend/list", ("player_id", asking))["list"].AsArray();
             Assert.Equal(me, (long)theirs.Single()["player_id"]);
             Assert.Equal(1, (int)theirs.Single()["status"]);
+
+            // The request still waiting, withdrawn (text_button3: abandonment), is gone from the asked player's pending list.
+            RunUntil(() => false, 1); // the screen's opening
+            ConfirmOnPlate(Find<ui_friends_list>(), "text_button3", asked);
+            Assert.True(RunUntil(() => list.FriendNum == 1 && !ApiService.isBusy, 20));
+            Assert.Empty(Call("friend/pending", ("player_id", asked))["list"].AsArray());
+        }
+
+        [Fact]
+        public void FavouriteSentOnLeavingAndDeleteAreReadBackInTheList()
+        {
+            long friend = NewPlayer();
+            Start("ui_friends_list");
+            Assert.True(RunUntil(() => Find<ui_friends_list>() != null && pot.UsrData.Status.PlayerID != 0));
+            long me = pot.UsrData.Status.PlayerID;
+            Call("friend/request", ("player_id", friend), ("friend_id", me), ("type", 1));
+            Call("friend/approval", ("player_id", me), ("friend_id", friend), ("type", 1));
+
+            // Favourite (text_button0), then leave for home: the flag goes with friend/favorite.
+            Start("ui_friends_list");
+            Assert.True(RunUntil(() => Find<friendList_select>()?.FriendNum == 1));
+            RunUntil(() => false, 1);
+            Tap(Find<friendList_select>().FriendList[0].Button.gameObject);
+            Tap(Child(Find<ui_friends_list>(), "text_button0"));
+            Tap(GameObject.Find("ui_root/m_shortcutBar/home_button"));
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home" && (int)Call("friend/list", ("player_id", me))["list"][0]["favorite"] == 1));
+
+            // Read back as favourite, then deleted (text_button1): neither lists the other.
+            Start("ui_friends_list");
+            friendList_select list = null;
+            Assert.True(RunUntil(() => (list = Find<friendList_select>())?.FriendNum == 1));
+            Assert.True(list.FriendList[0].FriendStatus.Favorite);
+            RunUntil(() => false, 1);
+            ConfirmOnPlate(Find<ui_friends_list>(), "text_button1");
+            Assert.True(RunUntil(() => list.FriendNum == 0 && !ApiService.isBusy, 20));
+            Assert.Empty(Call("friend/list", ("player_id", friend))["list"].AsArray());
         }
     }
 }
