@@ -38,6 +38,8 @@ namespace Pot.Tests
             pot.MstData.releaseAll();
             pot.UsrData.releaseAll();
             RuntimeData.releaseAll();
+            // A new process starts from the default local settings, which releaseAll keeps (a tutorial ended in one test is not the next one's).
+            typeof(pot.UsrData).GetField("localSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, new pot.UsrLocalSettings());
             EngineHost.Init(dir);
             ui_root.startMode = 0;
             pot.Env.ApiEndpointUrl = server.Url + "pot/api";
