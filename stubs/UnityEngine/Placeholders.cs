@@ -17,7 +17,10 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
-// - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child.
+// - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
+//   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
+//   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
+//   tested on its cell), a later one (the cancel area over the hand) is a child with a spot of its own.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
 //   it in the object's tree point at the subclass. The prefab held that subclass from the start.
@@ -102,20 +105,36 @@ namespace UnityEngine
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
 		// and those it never loads.
-		static HashSet<(Type, string)> added, loaded;
+		static HashSet<(Type, string)> added, loaded, switchedOn, tested;
 		static bool AddedByCode(FieldInfo f)
+		{
+			Scan(f.DeclaringType.Assembly);
+			return added.Contains((f.DeclaringType, f.Name)) || !loaded.Contains((f.DeclaringType, f.Name));
+		}
+
+		// A 2D collider field the code switches on itself to test a point on it (area.enabled = true; area.OverlapPoint(p))
+		// stands for an area of the screen laid out in the scene, kept switched off there (a battle map's card and cancel areas).
+		static bool ScreenArea(FieldInfo f)
+		{
+			Scan(f.DeclaringType.Assembly);
+			return switchedOn.Contains((f.DeclaringType, f.Name)) && tested.Contains((f.DeclaringType, f.Name));
+		}
+
+		static void Scan(Assembly game)
 		{
 			if (added == null)
 			{
 				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>();
+				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
-				foreach (Type t in f.DeclaringType.Assembly.GetTypes())
+				foreach (Type t in game.GetTypes())
 					foreach (MethodBase m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 						.Concat<MethodBase>(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
 					{
 						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
-						FieldInfo last = null;
+						FieldInfo last = null, collider = null;
+						OpCode prev = OpCodes.Nop;
 						for (int i = 0; il != null && i < il.Length; )
 						{
 							short v = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[i + 1]) : il[i];
@@ -125,10 +144,16 @@ namespace UnityEngine
 							try
 							{
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
-								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && last != null && m.Module.ResolveMethod(token) is MethodBase cm
-									&& (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
+								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
+								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
+								{
+									if (last != null && (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
+									if (collider != null && cm.Name == "set_enabled" && prev == OpCodes.Ldc_I4_1) switchedOn.Add((collider.DeclaringType, collider.Name));
+									if (collider != null && cm.Name == "OverlapPoint") tested.Add((collider.DeclaringType, collider.Name));
+								}
 							}
 							catch (Exception) { }
+							prev = op;
 							i += op.OperandType switch
 							{
 								OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
@@ -138,7 +163,6 @@ namespace UnityEngine
 						}
 					}
 			}
-			return added.Contains((f.DeclaringType, f.Name)) || !loaded.Contains((f.DeclaringType, f.Name));
 		}
 
 		internal static void GiveWay(Component made, Component sub)
@@ -203,6 +227,7 @@ namespace UnityEngine
 			if (World.IsSceneRoot(top.gameObject))
 				foreach (Component rc in top.gameObject.components)
 					for (Type b = rc.GetType(); b != null && b.Assembly != typeof(Object).Assembly; b = b.BaseType) rootKinds.Add(b);
+			bool screenTaken = false;
 			foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
@@ -219,6 +244,17 @@ namespace UnityEngine
 				{
 					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu).
 					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
+					continue;
+				}
+				// An area of the screen: a child switched off; the first covers the whole screen for the code's own test (the
+				// scene lays it over the part of the screen it stands for), a later one keeps a spot of its own.
+				if (ft == typeof(BoxCollider2D) && ScreenArea(f))
+				{
+					BoxCollider2D area = (BoxCollider2D)MakeChild(g, f.Name).AddComponent(ft);
+					if (!screenTaken) area.size = new Vector2(1e6f, 1e6f);
+					area.enabled = false;
+					screenTaken = true;
+					f.SetValue(c, area);
 					continue;
 				}
 				// A 2D collider field is the object's own hit area (the code sizes it around its own content and asks the

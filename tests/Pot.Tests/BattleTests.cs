@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
@@ -202,7 +203,9 @@ namespace Pot.Tests
 
             Vector3 card = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[0].GetComponent<Collider2D>().bounds.center);
             var from = new Vector2(card.x, card.y);
-            var to = new Vector2(-150, 650);
+            // A cell where a unit can stand, on the screen where the map camera shows it.
+            MapPrefab cell = Find<ControlMap>().MapPrefabData.First(m => m.placeKind == MapConst.PlaceKind.SetTower && OnScreen(MapPoint(m)));
+            Vector2 to = MapPoint(cell);
             EngineHost.SetPointer(from, true);
             EngineHost.RunFrames(2);
             // The first move the game counts (over 20 px) is still on the card: that one picks it.
@@ -217,5 +220,13 @@ namespace Pot.Tests
 
             Assert.True(RunUntil(() => battle.TowerExistenceCount() == 1, 10));
         }
+
+        static Vector2 MapPoint(MapPrefab m)
+        {
+            Vector3 p = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)m.boundLayout.center);
+            return new Vector2(p.x, p.y);
+        }
+
+        static bool OnScreen(Vector2 p) => p.x > 0 && p.x < Screen.width && p.y > 0 && p.y < Screen.height;
     }
 }
