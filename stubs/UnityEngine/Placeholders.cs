@@ -14,9 +14,12 @@
 //   the scene) and one its code never reads, keep what the code gives.
 // - Scene content: GameObject.Find of a name no active object holds and no scene is called is made under the root of the
 //   scene on show (World.SceneObject): the tutorial overlays find that scene's "Background".
+// - Sprites: a placeholder's SpriteRenderer holds a blank sprite, as the scene's held its art.
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
-//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1).
+//   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
+//   a single button field named like a member of its holder's enum gets that member's value (searchButton: eResult.search);
+//   a button in a field gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
@@ -104,8 +107,9 @@ namespace UnityEngine
 		}
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
-		// and those it never loads.
-		static HashSet<(Type, string)> added, loaded, switchedOn, tested;
+		// and those it never loads; and the fields it sets to null.
+		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared;
+		static bool ClearedByCode(FieldInfo f) { Scan(f.DeclaringType.Assembly); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
 			Scan(f.DeclaringType.Assembly);
@@ -124,7 +128,7 @@ namespace UnityEngine
 		{
 			if (added == null)
 			{
-				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>();
+				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
 				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
@@ -143,6 +147,7 @@ namespace UnityEngine
 							int token = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
 							try
 							{
+								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && !m.IsConstructor && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
@@ -180,6 +185,18 @@ namespace UnityEngine
 			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
+		// A single button field named like a member of one of its holder's enums (searchButton: eResult.search, usrId_button:
+		// TextValue.usrId) gets that member's value as its Id, as the prefab numbered it for the code that casts the tapped Id.
+		static void NameId(Type holder, string field, Component button)
+		{
+			if (!(button.GetType().GetField("Id") is FieldInfo id) || id.FieldType != typeof(int) || (int)id.GetValue(button) != 0) return;
+			string name = field.EndsWith("button", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6).TrimEnd('_') : field;
+			for (Type t = holder; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (Type e in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).Where(n => n.IsEnum))
+					foreach (string m in Enum.GetNames(e))
+						if (string.Equals(m, name, StringComparison.OrdinalIgnoreCase)) { id.SetValue(button, Convert.ToInt32(Enum.Parse(e, m))); return; }
+		}
+
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
@@ -204,10 +221,30 @@ namespace UnityEngine
 			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
+		static Dictionary<string, int> controlIds;
+		static Dictionary<string, int> ControlIds
+		{
+			get
+			{
+				if (controlIds != null) return controlIds;
+				controlIds = new Dictionary<string, int>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "control-ids.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#")) controlIds[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
+					}
+				return controlIds;
+			}
+		}
+
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
 		internal static void Fill(Component c)
 		{
 			GameObject g = c.gameObject;
+			// A sprite renderer in the scene shows its art: here a blank sprite (ui_summon reads its frame's sprite size).
+			if (c is SpriteRenderer sr && sr.sprite == null) sr.sprite = (Sprite)Assets.Blank(typeof(Sprite), g.name);
 			int depth = 0;
 			// Depth counts within the prefab instance the component sits in (an instance's content is its prefab's).
 			for (Transform t = g.transform; !t.gameObject.instanceRoot && t.parentT != null && t.parentT.gameObject.placeholder; t = t.parentT) depth++;
@@ -236,16 +273,19 @@ namespace UnityEngine
 				bool isGo = ft == typeof(GameObject);
 				if (!isGo && !typeof(Component).IsAssignableFrom(ft)) continue;
 				if (f.GetValue(c) is Object existing && existing) continue;
+				// A public field the code itself empties is a slot for what it opens at run time (ui_root.webviewObj): left empty.
+				if (!f.IsDefined(typeof(SerializeFieldAttribute), true) && ClearedByCode(f)) continue;
 				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
 				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
 				if (own != null) { f.SetValue(c, own); continue; }
-				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				if (!isGo && KindOf(ft, rootKinds))
 				{
-					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu).
+					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu,
+					// the summon reveal's animation at its scene).
 					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
 					continue;
 				}
+				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
 				// An area of the screen: a child switched off; the first covers the whole screen for the code's own test (the
 				// scene lays it over the part of the screen it stands for), a later one keeps a spot of its own.
 				if (ft == typeof(BoxCollider2D) && ScreenArea(f))
@@ -268,6 +308,10 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
+				if (value is Component vc) NameId(c.GetType(), f.Name, vc);
+				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
+				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
+					idf.SetValue(vb, cid);
 			}
 			if (deep) return;
 			// A GameObject the code keeps in an unserialized field and looks up itself stands in the prefab as a child
