@@ -79,6 +79,9 @@ namespace UnityEngine
 			Component added = AddComponent(type);
 			if (added != null) added.madeOnSpot = true;
 			if (made != null && added != null) Placeholders.GiveWay(made, added);
+			// A hit box asked of content that holds no behaviour of the game (a dialog's frame the code resizes) is off: a
+			// control's own hit area sits on the control, and a bare one in front of it would take its taps.
+			if (added is Collider2D box && !components.Exists(x => x is MonoBehaviour && !x.destroyed)) box.enabled = false;
 			return added;
 		}
 
