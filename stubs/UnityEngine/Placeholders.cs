@@ -9,6 +9,7 @@
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
 //   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
 //   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
+//   Where the code depends on the prefab's length, 001_pot/prefab-arrays.txt gives it ("Type field length").
 // - Lists: a serialized List of assets, GameObjects or Components is filled like an array (a dialog's `buttons`, the
 //   speed button's sprites); Lists of anything else, a List the game's own code Adds to (its runtime list of spawned units, projectiles: left empty in
 //   the scene) and one its code never reads, keep what the code gives.
@@ -78,7 +79,7 @@ namespace UnityEngine
 			if (isList && AddedByCode(f)) return;
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
-				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements);
+				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? Length(c.GetType(), f.Name) : AssetElements);
 				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? ObjectElements : AssetElements); ) a.Add(null);
 				f.SetValue(c, a);
 			}
@@ -98,6 +99,26 @@ namespace UnityEngine
 				if (v == null) return;
 				a[i] = v;
 			}
+		}
+
+		// prefab-arrays.txt shipped with the game: "Type field length", the length the prefab gives an array of objects where
+		// the code depends on it (AchievementDialog's three achievement texts); other arrays get ObjectElements.
+		static Dictionary<string, int> lengths;
+		static int Length(Type type, string field)
+		{
+			if (lengths == null)
+			{
+				lengths = new Dictionary<string, int>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "prefab-arrays.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#") && int.TryParse(parts[2], out int n)) lengths[parts[0] + " " + parts[1]] = n;
+					}
+			}
+			for (Type t = type; t != null; t = t.BaseType) if (lengths.TryGetValue(t.Name + " " + field, out int n)) return n;
+			return ObjectElements;
 		}
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
