@@ -21,7 +21,7 @@
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
-//   it in the object's tree point at the subclass. The prefab held that subclass from the start.
+//   it in the object's tree and in the scenes point at the subclass. The prefab held that subclass from the start.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -174,7 +174,10 @@ namespace UnityEngine
 			Transform top = made.transform;
 			while (top.parentT != null) top = top.parentT;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [made] = sub };
-			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
+			// The object's tree and the other roots: the code that made it may hold it already (a dialog shown, then asked for
+			// its subclass: ui_gameClear_result's common_dialog and its ui_result_Info).
+			foreach (GameObject root in World.roots.ToArray().Append(top.gameObject).Distinct())
+				if (root != null) foreach (Component c in World.ComponentsInTree(root, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
