@@ -175,6 +175,8 @@ namespace Pot.Tests
         [Fact]
         public void StorePurchaseIsNotPaidUnlessTheStoreSaysSo()
         {
+            // As in a process whose shop has not started the service yet (a shop test before this one starts it).
+            typeof(inAppPurcaseService).GetField("started", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             inAppPurcaseService.purchaseProduct(1, "stone_5", 1);
             Assert.Equal(inAppPurcaseService.Result.fail, inAppPurcaseService.result);
 

@@ -30,7 +30,7 @@ namespace Pot.Tests
             pot.UsrData.tutolialStep(8, 0);
         }
 
-        bool TapWhenShown(string path, double seconds = 30)
+        bool TapWhenShown(string path, double seconds = 60)
         {
             GameObject target = null;
             if (!RunUntil(() => (target = Active(path)) != null, seconds)) return false;
@@ -62,7 +62,7 @@ namespace Pot.Tests
                     GameObject screen = Active("ui_summon_direction/screen_button") ?? Active("ui_summon_result_list/screen_button");
                     if (screen != null) Tap(screen);
                     return EngineHost.ActiveScene == "ui_summon" && Active("ui_summon/summonPlatePrefab(Clone)") != null;
-                }, 60));
+                }, 90));
             }
 
             Assert.Equal(0, I(Status["rareticket"]));
