@@ -130,6 +130,22 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void ABoxExtensionItemIsUsedBeforeStones()
+        {
+            Home();
+            ((JsonArray)Status["item_data"]).Add(new JsonObject { ["1"] = new JsonObject { ["item_id"] = 4, ["num"] = 1 } });
+            int stones = Stones, size = I(Status["box_size"]);
+            Assert.True(TapWhenShown("ui_root/m_shortcutBar/shop_button"));
+            Assert.True(TapWhenShown("ui_topmenu_shop/items/buttons1"));
+            Assert.True(TapWhenShown("ui_box_extension/box_extension_dialog(Clone)/buttons0"));
+            Assert.True(RunUntil(() => Active("ui_box_extension/box_extension_ok_dialog(Clone)") != null));
+
+            Assert.Equal(size + 5, I(Status["box_size"]));
+            Assert.Equal(stones, Stones);
+            Assert.Empty((JsonArray)Status["item_data"]);
+        }
+
+        [Fact]
         public void StaminaIsRefilledForAStone()
         {
             Home();
