@@ -20,7 +20,11 @@ namespace PotServer
         /// <summary>Status -1 (an app-level error) with an error code.</summary>
         class Refused : Exception { public int Code; public JsonObject Reply; public Refused(int code, JsonObject data = null) { Code = code; Reply = data; } }
 
-        public static DateTime Now => DateTime.UtcNow.AddHours(9);
+        /// <summary>How far the server's clock runs ahead of this machine's (the start's clock command).</summary>
+        public static TimeSpan Clock;
+        public static DateTime Now => DateTime.UtcNow.AddHours(9) + Clock;
+        /// <summary>Statuses set to be answered to the next calls of a path, one a call, instead of the call's own answer.</summary>
+        public readonly Dictionary<string, Queue<int>> Answers = new Dictionary<string, Queue<int>>();
         public static string Date(DateTime t) => t.ToString("yyyy-MM-dd HH:mm:ss");
 
         public Api(MasterData master, PlayerStore players)
@@ -34,9 +38,12 @@ namespace PotServer
                 ["player/create"] = (r, p) => new JsonObject { ["player"] = StatusOf(players.Create(r.Str("device_id"), Now)) },
                 ["player/login"] = Login,
                 ["player/suspend"] = (r, p) => new JsonObject(),
-                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
+                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.Add(Clock).ToUnixTimeSeconds() },
                 ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
                 ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
+                ["migration/create"] = MigrationCreate,
+                ["migration/input"] = MigrationInput,
+                ["serialcode/input"] = SerialCodeInput,
                 ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
                 // The first run's flag (endflag 1) ends for good once the tutorial passes its last step (7) or the client sends 0.
                 ["tutorial/save"] = (r, p) => {
@@ -56,21 +63,45 @@ namespace PotServer
                 ["puppetbox/material"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["materials"]).Select(kv => (JsonNode)new JsonObject { ["material_id"] = int.Parse(kv.Key), ["num"] = I(kv.Value), ["date_insert"] = Date(Now) }).ToArray()) },
                 ["puppetbox/favorite"] = Favorite,
                 ["party/list"] = (r, p) => new JsonObject { ["party"] = Need(p)["parties"].DeepClone() },
-                ["party/select"] = (r, p) => { Status(Need(p))["party_id"] = r.Int("party_id"); return new JsonObject(); },
+                // The client selects its quest party (1-6) and its co-op party (7-12, ui_multi_party_select's decks) here alike.
+                ["party/select"] = (r, p) => { Status(Need(p))[r.Int("party_id") > 6 ? "multi_party_id" : "party_id"] = r.Int("party_id"); return new JsonObject(); },
                 ["party/registry"] = PartyRegistry,
                 ["enhance/result"] = Enhance,
                 ["sale/result"] = Sale,
                 ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
                 ["summon/result"] = Summon,
+                // shop
+                ["age/division"] = (r, p) => Need(p)["age_division"] == null ? new JsonObject() : new JsonObject { ["age_division"] = I(p["age_division"]) },
+                ["age/save"] = (r, p) => { Need(p)["age_division"] = r.Int("age_division"); return new JsonObject(); },
+                ["access/time"] = (r, p) => Need(p)["access"]?[r.Str("scene_id")] is JsonNode t ? new JsonObject { ["access_time"] = (string)t } : new JsonObject(),
+                ["access/save"] = (r, p) => { ((JsonObject)(Need(p)["access"] ??= new JsonObject()))[r.Str("scene_id")] = Date(Now); return new JsonObject(); },
+                ["log/monthly_amount"] = MonthlyAmount,
+                ["puppetbox/extension"] = BoxExtension,
+                ["stamina/setmax"] = StaminaSetMax,
+                ["item/used"] = ItemUsed,
                 // quests
                 ["game/achievement"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["clears"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
                 ["game/helper"] = (r, p) => new JsonObject { ["list"] = new JsonArray(Friends(Need(p), 1).Concat(Strangers(p)).ToArray()) },
                 ["game/start"] = GameStart,
                 ["game/continue"] = GameContinue,
                 ["game/end"] = GameEnd,
+                // co-op: the game and its room (rooms live while the server runs)
+                ["game/multi"] = (r, p) => NewGame(r, Need(p), Map(r.Int("map_id")) ?? throw new Refused(501)),
+                ["game/settings"] = GameSettings,
+                ["game/multi_end"] = GameMultiEnd,
+                ["multi/create"] = MultiCreate,
+                ["multi/list"] = MultiList,
+                ["multi/join"] = MultiJoin,
+                ["multi/quit"] = MultiQuit,
+                ["multi/reset"] = (r, p) => { var room = OwnRoom(r, p); room.Members.RemoveRange(1, room.Members.Count - 1); return new JsonObject { ["result"] = true }; },
+                ["multi/delete"] = (r, p) => { rooms.Remove(OwnRoom(r, p).Id); return new JsonObject(); },
+                ["multi/start"] = MultiStart,
+                ["multi/roomdata"] = MultiRoomData,
+                ["multi/watchdog"] = (r, p) => { bool alive = rooms.TryGetValue(r.Long("room_id"), out var room) && room.Owner == L(Need(p)["player_id"]); if (alive) room.Watched = DateTime.UtcNow; return new JsonObject { ["result"] = alive }; },
                 // friends
-                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1).ToArray()) },
-                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2, 3).ToArray()) },
+                // The list holds friends and the requests I sent (withdrawn there); pending holds the requests sent to me.
+                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1, 3).ToArray()) },
+                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2).ToArray()) },
                 ["friend/search"] = FriendSearch,
                 ["friend/request"] = FriendRequest,
                 ["friend/approval"] = FriendApproval,
@@ -92,7 +123,10 @@ namespace PotServer
             var p = players.Get(r.Long("player_id"));
             int status = 1, code = 0;
             JsonObject data;
-            if (routes.TryGetValue(name, out var route)) {
+            if (Answers.TryGetValue(name, out var set) && set.Count > 0) {
+                status = set.Dequeue();
+                data = new JsonObject();
+            } else if (routes.TryGetValue(name, out var route)) {
                 try { data = route(r, p); }
                 catch (Refused e) { status = -1; code = e.Code; data = e.Reply ?? new JsonObject(); }
             } else {
@@ -139,7 +173,10 @@ namespace PotServer
                 s["stamina_date"] = Date(since.AddSeconds(gained * every));
             }
             s["holystone"] = I(s["free_holystone"]) + I(s["pay_holystone"]);
-            return (JsonObject)s.DeepClone();
+            var sent = (JsonObject)s.DeepClone();
+            // The client reads stamina_date as the time the stamina is full again (UsrPlayerStatusData, the stamina-full notice).
+            if (I(s["stamina"]) < max) sent["stamina_date"] = Date(DateTime.Parse((string)s["stamina_date"]).AddSeconds((max - I(s["stamina"])) * every));
+            return sent;
         }
 
         /// <summary>Takes stones, free ones first.</summary>
@@ -152,6 +189,38 @@ namespace PotServer
             s["pay_holystone"] = pay - (n - fromFree);
             s["holystone"] = free + pay - n;
             return true;
+        }
+
+        /// <summary>A new transfer code for the player (8 digits, the client's number pad), replacing the last one.</summary>
+        JsonObject MigrationCreate(Request r, JsonObject p)
+        {
+            string code = random.Next(10000000, 100000000).ToString();
+            Need(p)["migration"] = new JsonObject { ["code"] = code, ["used"] = false };
+            return new JsonObject { ["code"] = code };
+        }
+
+        /// <summary>The player of the id, on the device asking, when the code is that player's: the code is used up then.</summary>
+        JsonObject MigrationInput(Request r, JsonObject p)
+        {
+            var m = p?["migration"] as JsonObject;
+            if (m == null || (string)m["code"] != r.Str("code")) return new JsonObject { ["result"] = false };
+            if ((bool)m["used"]) return new JsonObject { ["result"] = "used" };
+            m["used"] = true;
+            p["device_id"] = r.Str("device_id");
+            p["session_id"] = Guid.NewGuid().ToString("N");
+            return new JsonObject { ["result"] = true, ["session_id"] = (string)p["session_id"] };
+        }
+
+        /// <summary>A code of the serial code table sends its present by mail, once a player.</summary>
+        JsonObject SerialCodeInput(Request r, JsonObject p)
+        {
+            var row = ((JsonArray)master.Settings["serial_codes"]).OfType<JsonObject>().FirstOrDefault(c => (string)c["code"] == r.Str("code").Trim().ToUpperInvariant());
+            if (row == null) return new JsonObject { ["result"] = false };
+            var used = (JsonArray)(Need(p)["serial_codes"] ??= new JsonArray());
+            if (used.Any(c => (string)c == (string)row["code"])) return new JsonObject { ["result"] = "used" };
+            used.Add((string)row["code"]);
+            SendMail(p, new JsonObject { ["subject"] = (string)row["subject"], ["sentence"] = (string)row["sentence"], ["present"] = row["present"].DeepClone() }, Now);
+            return new JsonObject { ["result"] = true };
         }
 
         JsonObject Login(Request r, JsonObject p)
@@ -321,6 +390,70 @@ namespace PotServer
             return new JsonObject { ["gacha_kind"] = I(item["summon_id"]) / 1000000 == 1 ? 0 : 1, ["puppet"] = units, ["player"] = StatusOf(p) };
         }
 
+        // ---- shop --------------------------------------------------------------------------------
+
+        /// <summary>log/monthly_amount: the prices of this month's paid purchases (the payments log; the store answers
+        /// every purchase not paid, so it stays empty).</summary>
+        JsonObject MonthlyAmount(Request r, JsonObject p)
+        {
+            string month = Now.ToString("yyyy-MM");
+            int sum = ((JsonArray)Need(p)["payments"] ?? new JsonArray()).Where(x => ((string)x["date"]).StartsWith(month)).Sum(x => I(x["price"]));
+            return new JsonObject { ["monthly_amount"] = sum };
+        }
+
+        JsonObject UseStone(int type) => master.Rows("mst_use_stone_data").OfType<JsonObject>().FirstOrDefault(x => I(x["use_type"]) == type) ?? throw new Refused(601);
+
+        /// <summary>puppetbox/extension: the box grows by the box_extend row's effect for its stones, up to the box limit.</summary>
+        JsonObject BoxExtension(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var row = UseStone(5);
+            if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+            if (!PayStone(s, I(row["spend_value"]))) throw new Refused(603);
+            s["box_size"] = Math.Min(I(s["box_size"]) + I(row["effect"]), LimitOf(8));
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        /// <summary>stamina/setmax: for the stamina_recovery row's stones, a full stamina bar is added to what is left.</summary>
+        JsonObject StaminaSetMax(Request r, JsonObject p)
+        {
+            var cur = StatusOf(Need(p));
+            if (I(cur["stamina"]) >= I(cur["stamina_max"])) throw new Refused(604);
+            if (!PayStone(Status(p), I(UseStone(1)["spend_value"]))) throw new Refused(603);
+            Refill(p);
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        void Refill(JsonObject p)
+        {
+            var s = Status(p);
+            s["stamina"] = I(s["stamina"]) + I(s["stamina_max"]);
+            s["stamina_date"] = Date(Now);
+        }
+
+        /// <summary>item/used: one of the player's items (item_id is its own id in item_data) is used up: a box extension
+        /// item grows the box as stones would, a stamina item refills stamina.</summary>
+        JsonObject ItemUsed(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            string key = r.Str("item_id");
+            var entry = ((JsonArray)s["item_data"]).OfType<JsonObject>().FirstOrDefault(x => x[key] != null) ?? throw new Refused(605);
+            var held = (JsonObject)entry[key];
+            if (I(held["num"]) <= 0) throw new Refused(605);
+            var item = master.Rows("mst_game_item_data").OfType<JsonObject>().FirstOrDefault(x => I(x["id"]) == I(held["item_id"])) ?? throw new Refused(606);
+            switch (I(item["type"])) {
+            case 27: StatusOf(p); Refill(p); break;
+            case 29:
+                if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+                s["box_size"] = Math.Min(I(s["box_size"]) + I(UseStone(5)["effect"]), LimitOf(8));
+                break;
+            default: throw new Refused(607);
+            }
+            held["num"] = I(held["num"]) - 1;
+            if (I(held["num"]) == 0) ((JsonArray)s["item_data"]).Remove(entry);
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
         // ---- quests ------------------------------------------------------------------------------
 
         JsonObject Map(int mapId)
@@ -335,13 +468,24 @@ namespace PotServer
         /// </summary>
         JsonObject GameStart(Request r, JsonObject p)
         {
-            var s = Status(Need(p));
             var map = Map(r.Int("map_id")) ?? throw new Refused(501);
+            TakeStamina(Need(p), Get(map, "stamina"));
+            return NewGame(r, p, map);
+        }
+
+        /// <summary>Takes the stamina (recovered for the time passed); -1 with data.stamina when short.</summary>
+        void TakeStamina(JsonObject p, int stamina)
+        {
+            var s = Status(p);
             var cur = StatusOf(p);
-            int stamina = Get(map, "stamina");
             if (I(cur["stamina"]) < stamina) throw new Refused(502, new JsonObject { ["stamina"] = I(cur["stamina"]) });
             if (I(cur["stamina"]) >= I(cur["stamina_max"])) s["stamina_date"] = Date(Now);
             s["stamina"] = I(cur["stamina"]) - stamina;
+        }
+
+        /// <summary>A game on the map for the player, kept under its id until its end: encounters and drops.</summary>
+        JsonObject NewGame(Request r, JsonObject p, JsonObject map)
+        {
             long gameId = L(p["player_id"]) * 1000000 + ((JsonObject)p["games"]).Count + 1;
             var drops = new JsonArray();
             int serial = 1;
@@ -379,9 +523,15 @@ namespace PotServer
         /// </summary>
         JsonObject GameEnd(Request r, JsonObject p)
         {
-            var s = Status(Need(p));
-            var game = p["games"][r.Str("game_id")] as JsonObject ?? throw new Refused(503);
+            var game = Need(p)["games"][r.Str("game_id")] as JsonObject ?? throw new Refused(503);
             ((JsonObject)p["games"]).Remove(r.Str("game_id"));
+            return EndGame(r, p, game);
+        }
+
+        /// <summary>The rewards of the game for the player who ends it.</summary>
+        JsonObject EndGame(Request r, JsonObject p, JsonObject game)
+        {
+            var s = Status(p);
             var old = StatusOf(p);
             var map = Map(I(game["map_id"]));
             s["exp"] = I(s["exp"]) + Get(map, "map_exp");
@@ -419,6 +569,136 @@ namespace PotServer
                 ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
             };
             return new JsonObject { ["game_result"] = result };
+        }
+
+        // ---- co-op ------------------------------------------------------------------------------
+
+        /// <summary>A co-op room: its owner's game, the entry conditions and the members (owner first) with their parties.</summary>
+        class Room
+        {
+            public long Id, Owner, GameId;
+            public int Status, Rank, Friend, MapId, RefMapId;
+            public string Pin;
+            public DateTime Watched;
+            public List<(long Player, int Party)> Members = new List<(long, int)>();
+        }
+
+        /// <summary>A room the host does not keep alive (multi/watchdog every 15 s) is taken off the list.</summary>
+        static readonly TimeSpan RoomLife = TimeSpan.FromSeconds(60);
+        readonly Dictionary<long, Room> rooms = new Dictionary<long, Room>();
+        long lastRoomId;
+
+        JsonObject GameOf(long playerId, long gameId) => players.Get(playerId)?["games"]?[gameId.ToString()] as JsonObject;
+
+        /// <summary>game/settings: the co-op game by its id, from its owner's games. The client sends the id cast to an int.</summary>
+        JsonObject GameSettings(Request r, JsonObject p)
+        {
+            Need(p);
+            var game = players.Each().SelectMany(o => ((JsonObject)o["games"]).Select(kv => kv.Value as JsonObject))
+                .FirstOrDefault(g => g != null && (int)L(g["game_id"]) == r.Int("game_id")) ?? throw new Refused(503);
+            return new JsonObject { ["game_settings"] = game.DeepClone() };
+        }
+
+        /// <summary>multi/create: a room for the player's own co-op game, named by a new room id.</summary>
+        JsonObject MultiCreate(Request r, JsonObject p)
+        {
+            var game = GameOf(L(Need(p)["player_id"]), r.Long("game_id")) ?? throw new Refused(503);
+            var room = new Room {
+                Id = ++lastRoomId, Owner = L(p["player_id"]), GameId = r.Long("game_id"), Rank = r.Int("rank"), Friend = r.Int("friend"),
+                Pin = r.Str("pin"), MapId = I(game["map_id"]), RefMapId = I(game["r_map_id"]), Watched = DateTime.UtcNow,
+            };
+            room.Members.Add((room.Owner, r.Int("party_id")));
+            rooms[room.Id] = room;
+            return new JsonObject { ["room_id"] = room.Id };
+        }
+
+        /// <summary>A member as the room list and room data give it: player_id, name, rank and the units of the party brought.</summary>
+        JsonObject Member(long playerId, int partyId)
+        {
+            var o = players.Get(playerId);
+            if (o == null) return new JsonObject();
+            var s = StatusOf(o);
+            var party = ((JsonArray)o["parties"]).OfType<JsonObject>().FirstOrDefault(x => I(x["party_id"]) == partyId);
+            var units = party == null ? new JsonArray() : new JsonArray(((JsonArray)party["puppet_id_list"]).Select(v => Unit(o, L(v))).Where(u => u != null).Select(u => u.DeepClone()).ToArray());
+            return new JsonObject { ["player_id"] = playerId, ["name"] = (string)s["name"], ["rank"] = I(s["rank"]), ["party"] = units };
+        }
+
+        /// <summary>multi/list: the open rooms still kept alive, on the map asked for (0: all maps).</summary>
+        JsonObject MultiList(Request r, JsonObject p)
+        {
+            Need(p);
+            var list = new JsonArray();
+            foreach (var room in rooms.Values.Where(x => x.Status == 0 && DateTime.UtcNow - x.Watched < RoomLife && (r.Int("map_id") == 0 || x.MapId == r.Int("map_id")))) {
+                var e = new JsonObject {
+                    ["room_id"] = room.Id, ["owner_id"] = room.Owner, ["game_id"] = room.GameId, ["status"] = room.Status, ["rank"] = room.Rank,
+                    ["friend"] = room.Friend, ["pin"] = room.Pin == "" ? 0 : 1, ["r_map_id"] = room.RefMapId,
+                };
+                for (int i = 1; i <= 3; i++) e["join_id" + i] = i < room.Members.Count ? room.Members[i].Player : 0L;
+                e["owner"] = Member(room.Owner, room.Members[0].Party);
+                list.Add(e);
+            }
+            return new JsonObject { ["list"] = list };
+        }
+
+        /// <summary>multi/join: 260 the room is gone, started or full; 261 rank too low; 262 friends only; 263 wrong pin.</summary>
+        JsonObject MultiJoin(Request r, JsonObject p)
+        {
+            long me = L(Need(p)["player_id"]);
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room) || room.Status != 0 || DateTime.UtcNow - room.Watched >= RoomLife) throw new Refused(260);
+            if (room.Members.Any(m => m.Player == me)) return new JsonObject { ["result"] = true };
+            if (room.Members.Count >= 4) throw new Refused(260);
+            if (I(StatusOf(p)["rank"]) < room.Rank) throw new Refused(261);
+            if (room.Friend == 1 && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == room.Owner && I(f["status"]) == 1)) throw new Refused(262);
+            if (room.Pin != "" && room.Pin != r.Str("pin")) throw new Refused(263);
+            room.Members.Add((me, r.Int("party_id")));
+            return new JsonObject { ["result"] = true };
+        }
+
+        /// <summary>multi/quit: the player (any member, sent without a session) leaves; the owner leaving breaks the room up.</summary>
+        JsonObject MultiQuit(Request r, JsonObject p)
+        {
+            long who = r.Long("player_id");
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room) || !room.Members.Any(m => m.Player == who)) return new JsonObject { ["result"] = false };
+            if (room.Owner == who) rooms.Remove(room.Id);
+            else room.Members.RemoveAll(m => m.Player == who);
+            return new JsonObject { ["result"] = true };
+        }
+
+        Room OwnRoom(Request r, JsonObject p) =>
+            rooms.TryGetValue(r.Long("room_id"), out var room) && room.Owner == L(Need(p)["player_id"]) ? room : throw new Refused(260);
+
+        /// <summary>multi/start: the room closes and each member pays the map's stamina.</summary>
+        JsonObject MultiStart(Request r, JsonObject p)
+        {
+            var room = OwnRoom(r, p);
+            int stamina = Get(Map(room.MapId), "stamina");
+            var members = room.Members.Select(m => players.Get(m.Player)).Where(o => o != null).ToList();
+            foreach (var o in members) if (I(StatusOf(o)["stamina"]) < stamina) throw new Refused(502);
+            foreach (var o in members) TakeStamina(o, stamina);
+            room.Status = 1;
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        JsonObject MultiRoomData(Request r, JsonObject p)
+        {
+            if (!rooms.TryGetValue(r.Long("room_id"), out var room)) throw new Refused(260);
+            var data = new JsonObject { ["room_id"] = room.Id, ["game_id"] = room.GameId, ["status"] = room.Status };
+            string[] slots = { "first", "second", "third", "fourth" };
+            for (int i = 0; i < 4; i++) data[slots[i]] = i < room.Members.Count ? Member(room.Members[i].Player, room.Members[i].Party) : new JsonObject();
+            return data;
+        }
+
+        /// <summary>game/multi_end: the owner's game ends for this player (once each); the owner's end closes its room.</summary>
+        JsonObject GameMultiEnd(Request r, JsonObject p)
+        {
+            long me = L(Need(p)["player_id"]), owner = r.Long("owner_id");
+            var game = GameOf(owner, r.Long("game_id")) ?? throw new Refused(503);
+            var ended = game["ended"] as JsonArray ?? new JsonArray();
+            if (ended.Any(v => L(v) == me)) throw new Refused(503);
+            ended.Add(me);
+            game["ended"] = ended;
+            if (me == owner) foreach (var room in rooms.Values.Where(x => x.GameId == L(game["game_id"])).ToList()) rooms.Remove(room.Id);
+            return EndGame(r, p, game);
         }
 
         // ---- friends -----------------------------------------------------------------------------
@@ -485,8 +765,13 @@ namespace PotServer
         {
             var other = players.Get(r.Long("friend_id"));
             if (other == null || other == Need(p)) throw new Refused(601);
-            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             var mine = ((JsonArray)p["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]));
+            // type 0 withdraws a request I sent.
+            if (r.Int("type") == 0) {
+                if (mine != null && I(mine["status"]) == 3) Unlink(p, L(other["player_id"]));
+                return new JsonObject();
+            }
+            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             if (mine != null && I(mine["status"]) == 2) { Link(p, L(other["player_id"]), 1); Link(other, L(p["player_id"]), 1); }
             else if (mine == null) { Link(p, L(other["player_id"]), 3); Link(other, L(p["player_id"]), 2); }
             return new JsonObject();
