@@ -68,6 +68,8 @@ namespace PotServer
                 ["party/registry"] = PartyRegistry,
                 ["enhance/result"] = Enhance,
                 ["sale/result"] = Sale,
+                ["limitbreak/result"] = LimitBreak,
+                ["classchange/result"] = ClassChange,
                 ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
                 ["summon/result"] = Summon,
                 // shop
@@ -346,6 +348,65 @@ namespace PotServer
             }
             s["coin"] = Math.Min(I(s["coin"]) + coin, LimitOf(4));
             return new JsonObject { ["coin"] = coin, ["sale_puppet"] = sold };
+        }
+
+        /// <summary>The coin one rebirth material costs, by rarity (N, HN, R, SR, SSR), as the client shows it.</summary>
+        static readonly int[] RebirthCoin = { 0, 5000, 10000, 15000, 50000, 100000 };
+
+        /// <summary>
+        /// limitbreak/result: each material (a doll of the base's kind, or the limit-break doll of its rarity and
+        /// attribute) raises the base's limit break by one, up to the rarity's max_limit_break; coin = materials ×
+        /// the rarity's rebirth coin. The materials go.
+        /// </summary>
+        JsonObject LimitBreak(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var baseUnit = Unit(p, r.Long("puppet_id")) ?? throw new Refused(311);
+            var mats = r.Ids("mix_id_list").Select(id => Unit(p, id) ?? throw new Refused(312)).ToList();
+            if (mats.Count == 0 || mats.Contains(baseUnit)) throw new Refused(313);
+            var mst = master.Unit(I(baseUnit["puppet_id"]));
+            int rarity = I(mst["rarity"]);
+            int item = master.Rows("mst_game_item_data").OfType<JsonObject>().Where(x => Get(x, "rarity") == rarity && Get(x, "attr") == I(mst["zokusei"])).Select(x => Get(x, "puppet_mst_id")).FirstOrDefault();
+            if (mats.Any(m => I(m["puppet_id"]) != I(mst["mst_id"]) && (item == 0 || I(m["puppet_id"]) != item))) throw new Refused(314);
+            int max = master.Rows("mst_enhance_rarity").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).Select(x => Get(x, "max_limit_break")).FirstOrDefault();
+            int count = Get(baseUnit, "limitover") + mats.Count;
+            if (count > max) throw new Refused(315);
+            int coin = mats.Count * (rarity < RebirthCoin.Length ? RebirthCoin[rarity] : 0);
+            if (I(s["coin"]) < coin) throw new Refused(304);
+            s["coin"] = I(s["coin"]) - coin;
+            baseUnit["limitover"] = count;
+            baseUnit["date_update"] = Date(Now);
+            foreach (var m in mats) { ((JsonArray)p["units"]).Remove(m); RemoveFromParties(p, L(m["id"])); }
+            return new JsonObject { ["lb_result"] = new JsonArray(baseUnit.DeepClone()), ["consumed_coin"] = coin };
+        }
+
+        /// <summary>
+        /// classchange/result: a doll at its maximum level whose rarity may change class and whose kind has a next
+        /// class becomes that class (same serial, level 1); the rarity's coin and materials are spent.
+        /// </summary>
+        JsonObject ClassChange(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var unit = Unit(p, r.Long("puppet_id")) ?? throw new Refused(321);
+            var mst = master.Unit(I(unit["puppet_id"]));
+            int rarity = I(mst["rarity"]);
+            bool can = master.Rows("mst_class_change_can_data").OfType<JsonObject>().Any(x => I(x["rarity"]) == rarity && I(x["can_class_change"]) != 0);
+            var after = master.Rows("mst_class_change_after_data").OfType<JsonObject>().FirstOrDefault(x => I(x["before_id"]) == I(mst["mst_id"]));
+            if (!can || after == null) throw new Refused(322);
+            if (I(unit["level"]) < MaxLevel(unit, mst)) throw new Refused(323);
+            var have = (JsonObject)p["materials"];
+            var needs = master.Rows("mst_class_change_material_data").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).ToList();
+            if (needs.Any(x => Get(have, x["material_kind"].ToString()) < I(x["amount"]))) throw new Refused(324);
+            int coin = master.Rows("mst_class_change_coin_data").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).Select(x => I(x["coin"])).FirstOrDefault();
+            if (I(s["coin"]) < coin) throw new Refused(304);
+            s["coin"] = I(s["coin"]) - coin;
+            foreach (var x in needs) { string k = x["material_kind"].ToString(); have[k] = Get(have, k) - I(x["amount"]); }
+            unit["puppet_id"] = I(after["after_id"]);
+            unit["level"] = 1;
+            unit["exp"] = 0;
+            unit["cc"] = Get(unit, "cc") + 1;
+            unit["date_update"] = Date(Now);
+            return new JsonObject { ["cc_result"] = new JsonArray(unit.DeepClone()), ["consumed_coin"] = coin };
         }
 
         int LimitOf(int type) => master.Rows("mst_limit_data").OfType<JsonObject>().Where(x => I(x["type"]) == type).Select(x => I(x["limit_value"])).DefaultIfEmpty(int.MaxValue).First();

@@ -32,6 +32,81 @@ namespace Pot.Tests
             return freed;
         }
 
+        /// <summary>
+        /// The server stand-in's record of the logged-in player, for a box a new player does not have yet (a second doll
+        /// of a kind, a doll at its maximum level); the client reads it back through its own loader.
+        /// </summary>
+        System.Text.Json.Nodes.JsonObject ServerPlayer()
+        {
+            object store = typeof(PotServer.GameServer).GetField("Players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(server);
+            return (System.Text.Json.Nodes.JsonObject)store.GetType().GetMethod("Get").Invoke(store, new object[] { (long)pot.UsrData.Status.PlayerID });
+        }
+
+        void AddServerUnit(int mstId)
+        {
+            object store = typeof(PotServer.GameServer).GetField("Players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(server);
+            store.GetType().GetMethod("AddUnit").Invoke(store, new object[] { ServerPlayer(), mstId, 1, DateTime.Now });
+        }
+
+        [Fact]
+        public void RebirthRaisesTheBasesLimitBreakAndTakesTheMaterial()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            pot.UsrUnitData baseUnit = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100);
+            AddServerUnit(11000100);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            pot.UsrUnitData material = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100 && u.UnitID != baseUnit.UnitID);
+            // Past its first visit (the rebirth tutorial ends so).
+            ui_root.instance.checkTutorial_rebirth = true;
+            int coin = pot.UsrData.Status.Coin;
+
+            ui_root.instance.fadeToEnd("ui_dollmenu_rebirth", true);
+            Assert.True(RunUntil(() => Find<rebirthBaseSelectDialog>() != null));
+            var rebirth = Find<ui_dollmenu_rebirth>();
+            Assert.True(rebirth.onOkButtonTapedEvent(baseUnit));
+            Assert.True(RunUntil(() => Find<RebirthSelectDialog>() != null && Find<RebirthSelectDialog>().gameObject.activeSelf));
+            rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            RunUntil(() => false, 2);
+            Find<RebirthSelectDialog>().onRebirthTaped(null, 0, 0);
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
+
+            Assert.Equal(1, pot.UsrData.RebirthResult.AfterUnitData.LimitBreak);
+            Assert.Equal(coin - StatusCalculate.RebirthCoin(baseUnit), pot.UsrData.Status.Coin);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            Assert.Equal(1, pot.UsrData.GetUnit(baseUnit.UnitID).LimitBreak);
+            Assert.Null(pot.UsrData.GetUnit(material.UnitID));
+        }
+
+        [Fact]
+        public void ClassChangeSceneLoadsByNameAndChangesAMaxLevelDollsClass()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            long id = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100).UnitID;
+            foreach (var u in ServerPlayer()["units"].AsArray()) if ((long)u["id"] == id) u["level"] = 30;
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            pot.UsrUnitData doll = pot.UsrData.GetUnit(id);
+            Assert.True(doll.isLevelMax);
+
+            // By its name, as a web page's scene# link asks for it.
+            ui_root.instance.fadeToEnd("ui_dollmenu_classChange", true);
+            Assert.True(RunUntil(() => Find<classChangeBaseSelectDialog>() != null));
+            var cc = Find<ui_dollmenu_classChange>();
+            Assert.True(cc.onOkButtonTapedEvent(doll));
+            Assert.True(RunUntil(() => Find<ClassChangeMaterialDialog>() != null && Find<ClassChangeMaterialDialog>().gameObject.activeSelf));
+            RunUntil(() => false, 2);
+            Find<ClassChangeMaterialDialog>().onOkTaped(null, 0, 0);
+            CommonDialog check = null;
+            Assert.True(RunUntil(() => (check = cc.GetComponentsInChildren<CommonDialog>().FirstOrDefault(d => d.name.StartsWith("classChangeCheck"))) != null && check.isStay));
+            Tap(check.transform.FindChild("buttons2").gameObject); // yes
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_classChange_result"));
+
+            Assert.Equal(12000700, pot.UsrData.ClassChangeResult.AfterUnitData.MstID);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            Assert.Equal(12000700, pot.UsrData.GetUnit(id).MstID);
+        }
+
         [Fact]
         public void SaleSellsThePickedDollForItsPrice()
         {
