@@ -49,6 +49,32 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void FavouriteSetOnADollOpenedFromTheBoxIsReadBackAfterANewStart()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollbox", true);
+            ui_dollbox box = null;
+            Assert.True(RunUntil(() => (box = Find<ui_dollbox>()) != null && Find<unitBox>() != null && Find<unitBox>().CardList.Count > 0));
+            RunUntil(() => false, 2);
+            unitBoxCard card = Find<unitBox>().CardList[0];
+            long id = card.UnitData.UnitID;
+            Tap(card.gameObject);
+            dollstatus_details details = null;
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollstatus" && (details = Find<dollstatus_details>()) != null));
+            RunUntil(() => false, 2);
+            Tap(details.transform.FindChild("favoriteButton").gameObject);
+            Assert.True(pot.UsrData.GetUnit(id).Favorite);
+            // Leaving the doll's status sends the mark (puppetbox/favorite).
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            RunUntil(() => false, 3);
+
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Unit != null && pot.UsrData.GetUnit(id) != null));
+            Assert.True(pot.UsrData.GetUnit(id).Favorite);
+        }
+
+        [Fact]
         public void RebirthRaisesTheBasesLimitBreakAndTakesTheMaterial()
         {
             Start("ui_home");
