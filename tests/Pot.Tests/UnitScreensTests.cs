@@ -109,8 +109,8 @@ namespace Pot.Tests
         {
             Start("ui_home");
             Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
-            long id = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100).UnitID;
-            foreach (var u in ServerPlayer()["units"].AsArray()) if ((long)u["id"] == id) u["level"] = 30;
+            long id = pot.UsrData.Unit.Data.First(u => u.MstID == 12000700).UnitID;
+            foreach (var u in ServerPlayer()["units"].AsArray()) if ((long)u["id"] == id) u["level"] = 40;
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             pot.UsrUnitData doll = pot.UsrData.GetUnit(id);
             Assert.True(doll.isLevelMax);
@@ -128,9 +128,9 @@ namespace Pot.Tests
             Tap(check.transform.FindChild("buttons2").gameObject); // yes
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_classChange_result"));
 
-            Assert.Equal(12000700, pot.UsrData.ClassChangeResult.AfterUnitData.MstID);
+            Assert.Equal(14000800, pot.UsrData.ClassChangeResult.AfterUnitData.MstID);
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
-            Assert.Equal(12000700, pot.UsrData.GetUnit(id).MstID);
+            Assert.Equal(14000800, pot.UsrData.GetUnit(id).MstID);
         }
 
         [Fact]
