@@ -70,13 +70,15 @@ public class ui_dollbox : ui_template
 	}
 
 	/// <summary>
-	/// Back from the doll's status: the cards show the favourite marks set there.
+	/// Back from the doll's status: the cards show the favourite marks set there, and the common
+	/// buttons (hidden on leaving it) come back.
 	/// </summary>
 	public override bool onFocus(bool value)
 	{
 		if (value)
 		{
 			unit_box.FavoriteChk();
+			this.commonButtons.show(commonButtons.eState.doll_box);
 		}
 		return base.onFocus(value);
 	}
