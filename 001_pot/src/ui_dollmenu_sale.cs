@@ -64,6 +64,7 @@ public class ui_dollmenu_sale : ui_template
 		};
 		sale_bar.okButton.onTapedEvent = okButton_onTaped;
 		sale_bar.clearButton.onTapedEvent = clearButton_onTaped;
+		sale_select.showUnitBox();
 		sale_select.setUnitBoxEvent(card_onTaped, unitBox.DollSaleLineCards);
 		BarUpdate();
 		return true;

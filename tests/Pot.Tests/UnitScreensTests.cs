@@ -141,7 +141,7 @@ namespace Pot.Tests
             int coin = pot.UsrData.Status.Coin;
             ui_root.instance.fadeToEnd("ui_dollmenu_sale", true);
             ui_sale_select select = null;
-            Assert.True(RunUntil(() => (select = Find<ui_sale_select>()) != null && select.unitBox.CardList.Count > 0 && EngineHost.ActiveScene == "ui_dollmenu_sale"));
+            Assert.True(RunUntil(() => (select = Find<ui_sale_select>()) != null && select.unitBox != null && select.unitBox.CardList.Count > 0 && EngineHost.ActiveScene == "ui_dollmenu_sale"));
             RunUntil(() => false, 2);
             // A doll still in a party is greyed and cannot be picked.
             unitBoxCard inParty = select.unitBox.CardList.First(c => c.UnitData == pot.UsrData.Deck[1].Units[0]);
