@@ -1,6 +1,6 @@
 // The start: does the Unity player's part (see README.md). Points the game at the server, loads a
 // scene, runs frames at 30 a second and feeds it the commands read from standard input:
-//   wait SECONDS | tap NAME | drag FROM TO | type TEXT | key NAME | pause | resume | clock HOURS | answer CALL STATUS [TIMES] | look | quit
+//   wait SECONDS | tap NAME[#N] | drag FROM TO | type TEXT | key NAME | pause | resume | clock HOURS | answer CALL STATUS [TIMES] | look | quit
 // dotnet run --project player -- [scene] [--server URL] [--data DIR] [--limit SECONDS]
 using System;
 using System.Collections.Concurrent;
@@ -228,7 +228,10 @@ namespace PotPlayer
             if (xy.Length == 2 && float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float x)
                 && float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float y))
                 return new Vector2(x, y);
-            var target = Active().FirstOrDefault(g => g.name == name || PathOf(g.transform) == name || PathOf(g.transform).EndsWith("/" + name));
+            // NAME#N: the N-th (from 1) active object of that name or path, where several share it (the cards of a box).
+            int nth = 1, hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash); else nth = 1;
+            var target = Active().Where(g => g.name == name || PathOf(g.transform) == name || PathOf(g.transform).EndsWith("/" + name)).Skip(nth - 1).FirstOrDefault();
             if (target == null) { Console.WriteLine(cmd + ": no active object " + name); return null; }
             var collider = target.GetComponent<Collider2D>();
             if (collider == null) { Console.WriteLine(cmd + ": " + name + " has no 2D collider"); return null; }
