@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Pot.Tests
+{
+    /// <summary>
+    /// The unit screens of issue 16 (doll box and a doll's status, rebirth, sale, class change), each reached as the
+    /// game reaches it, against the server stand-in.
+    /// </summary>
+    public class UnitScreensTests : GameSession
+    {
+        /// <summary>Asks the server again through the game's loaders.</summary>
+        static void Reload(Action<ApiService.API_EVENT> load)
+        {
+            bool back = false;
+            load((status, result, usr) => back = true);
+            Assert.True(RunUntil(() => back, 30));
+        }
+
+        /// <summary>Home for a logged-in player, with the last two dolls of party 1 taken out of it (as its remove buttons do).</summary>
+        static List<pot.UsrUnitData> FreeTwoDolls()
+        {
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[3] != null));
+            var freed = new List<pot.UsrUnitData> { pot.UsrData.Deck[1].Units[2], pot.UsrData.Deck[1].Units[3] };
+            pot.UsrData.Deck[1].setUnit(2, null);
+            pot.UsrData.Deck[1].setUnit(3, null);
+            pot.UsrData.kickServerData();
+            Assert.True(RunUntil(() => !pot.UsrData.Deck[1].invalidate));
+            return freed;
+        }
+
+        /// <summary>
+        /// The server stand-in's record of the logged-in player, for a box a new player does not have yet (a second doll
+        /// of a kind, a doll at its maximum level); the client reads it back through its own loader.
+        /// </summary>
+        System.Text.Json.Nodes.JsonObject ServerPlayer()
+        {
+            object store = typeof(PotServer.GameServer).GetField("Players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(server);
+            return (System.Text.Json.Nodes.JsonObject)store.GetType().GetMethod("Get").Invoke(store, new object[] { (long)pot.UsrData.Status.PlayerID });
+        }
+
+        void AddServerUnit(int mstId)
+        {
+            object store = typeof(PotServer.GameServer).GetField("Players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(server);
+            store.GetType().GetMethod("AddUnit").Invoke(store, new object[] { ServerPlayer(), mstId, 1, DateTime.Now });
+        }
+
+        [Fact]
+        public void FavouriteSetOnADollOpenedFromTheBoxIsReadBackAfterANewStart()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollbox", true);
+            ui_dollbox box = null;
+            Assert.True(RunUntil(() => (box = Find<ui_dollbox>()) != null && Find<unitBox>() != null && Find<unitBox>().CardList.Count > 0));
+            RunUntil(() => false, 2);
+            unitBoxCard card = Find<unitBox>().CardList[0];
+            long id = card.UnitData.UnitID;
+            Tap(card.gameObject);
+            dollstatus_details details = null;
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollstatus" && (details = Find<dollstatus_details>()) != null));
+            RunUntil(() => false, 2);
+            Tap(details.transform.FindChild("favoriteButton").gameObject);
+            Assert.True(pot.UsrData.GetUnit(id).Favorite);
+            // Leaving the doll's status sends the mark (puppetbox/favorite).
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            RunUntil(() => false, 3);
+
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Unit != null && pot.UsrData.GetUnit(id) != null));
+            Assert.True(pot.UsrData.GetUnit(id).Favorite);
+        }
+
+        [Fact]
+        public void RebirthRaisesTheBasesLimitBreakAndTakesTheMaterial()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            pot.UsrUnitData baseUnit = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100);
+            AddServerUnit(11000100);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            pot.UsrUnitData material = pot.UsrData.Unit.Data.First(u => u.MstID == 11000100 && u.UnitID != baseUnit.UnitID);
+            // Past its first visit (the rebirth tutorial ends so).
+            ui_root.instance.checkTutorial_rebirth = true;
+            int coin = pot.UsrData.Status.Coin;
+
+            ui_root.instance.fadeToEnd("ui_dollmenu_rebirth", true);
+            Assert.True(RunUntil(() => Find<rebirthBaseSelectDialog>() != null));
+            var rebirth = Find<ui_dollmenu_rebirth>();
+            Assert.True(rebirth.onOkButtonTapedEvent(baseUnit));
+            Assert.True(RunUntil(() => Find<RebirthSelectDialog>() != null && Find<RebirthSelectDialog>().gameObject.activeSelf));
+            rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            RunUntil(() => false, 2);
+            Find<RebirthSelectDialog>().onRebirthTaped(null, 0, 0);
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
+
+            Assert.Equal(1, pot.UsrData.RebirthResult.AfterUnitData.LimitBreak);
+            Assert.Equal(coin - StatusCalculate.RebirthCoin(baseUnit), pot.UsrData.Status.Coin);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            Assert.Equal(1, pot.UsrData.GetUnit(baseUnit.UnitID).LimitBreak);
+            Assert.Null(pot.UsrData.GetUnit(material.UnitID));
+        }
+
+        [Fact]
+        public void ClassChangeSceneLoadsByNameAndChangesAMaxLevelDollsClass()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            long id = pot.UsrData.Unit.Data.First(u => u.MstID == 12000700).UnitID;
+            foreach (var u in ServerPlayer()["units"].AsArray()) if ((long)u["id"] == id) u["level"] = 40;
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            pot.UsrUnitData doll = pot.UsrData.GetUnit(id);
+            Assert.True(doll.isLevelMax);
+
+            // By its name, as a web page's scene# link asks for it.
+            ui_root.instance.fadeToEnd("ui_dollmenu_classChange", true);
+            Assert.True(RunUntil(() => Find<classChangeBaseSelectDialog>() != null));
+            var cc = Find<ui_dollmenu_classChange>();
+            Assert.True(cc.onOkButtonTapedEvent(doll));
+            Assert.True(RunUntil(() => Find<ClassChangeMaterialDialog>() != null && Find<ClassChangeMaterialDialog>().gameObject.activeSelf));
+            RunUntil(() => false, 2);
+            Find<ClassChangeMaterialDialog>().onOkTaped(null, 0, 0);
+            CommonDialog check = null;
+            Assert.True(RunUntil(() => (check = cc.GetComponentsInChildren<CommonDialog>().FirstOrDefault(d => d.name.StartsWith("classChangeCheck"))) != null && check.isStay));
+            Tap(check.transform.FindChild("buttons2").gameObject); // yes
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_classChange_result"));
+
+            Assert.Equal(14000800, pot.UsrData.ClassChangeResult.AfterUnitData.MstID);
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            Assert.Equal(14000800, pot.UsrData.GetUnit(id).MstID);
+        }
+
+        [Fact]
+        public void SaleSellsThePickedDollForItsPrice()
+        {
+            Start("ui_home");
+            pot.UsrUnitData doll = FreeTwoDolls()[0];
+            int coin = pot.UsrData.Status.Coin;
+            ui_root.instance.fadeToEnd("ui_dollmenu_sale", true);
+            ui_sale_select select = null;
+            Assert.True(RunUntil(() => (select = Find<ui_sale_select>()) != null && select.unitBox != null && select.unitBox.CardList.Count > 0 && EngineHost.ActiveScene == "ui_dollmenu_sale"));
+            RunUntil(() => false, 2);
+            // A doll still in a party is greyed and cannot be picked.
+            unitBoxCard inParty = select.unitBox.CardList.First(c => c.UnitData == pot.UsrData.Deck[1].Units[0]);
+            select.unitBox.onSelectCardEvent(inParty.UnitData.UnitID, inParty);
+            unitBoxCard card = select.unitBox.CardList.First(c => c.UnitData.UnitID == doll.UnitID);
+            Tap(card.gameObject);
+            Assert.Equal(1, Find<SaleBar>().selectVal_text.value);
+
+            Find<SaleBar>().okButton.onTapedEvent(null, 0, 0);
+            DollSaleDialog confirm = null;
+            Assert.True(RunUntil(() => (confirm = Find<DollSaleDialog>()) != null && confirm.Dialog.isStay));
+            Tap(confirm.Dialog.transform.FindChild("yes_button").gameObject);
+            Assert.True(RunUntil(() => pot.UsrData.GetUnit(doll.UnitID) == null));
+
+            var row = pot.MstData.LibrarySaleCoinData.Get(doll.Rarity);
+            Assert.Equal(coin + row.BaseCoin + row.LevelGainCoin * (doll.Level - 1), pot.UsrData.Status.Coin);
+            Assert.DoesNotContain(Find<ui_sale_select>().unitBox.CardList, c => c != null && c.UnitData.UnitID == doll.UnitID);
+            // The server's box has lost it too.
+            Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
+            Assert.Null(pot.UsrData.GetUnit(doll.UnitID));
+        }
+    }
+}
