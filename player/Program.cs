@@ -144,7 +144,8 @@ namespace PotPlayer
         {
             Console.WriteLine("active scene: " + EngineHost.ActiveScene);
             foreach (var g in Active()) {
-                var text = g.GetComponent<TextMesh>();
+                // Not GetComponent: on a placeholder that would make a TextMesh, and a prefab's clones would then take it.
+                var text = g.GetComponentsInChildren<TextMesh>().FirstOrDefault(t => t.gameObject == g);
                 Console.WriteLine(text != null && !string.IsNullOrEmpty(text.text)
                     ? "  " + PathOf(g.transform) + "  \"" + text.text.Replace("\n", "\\n") + "\""
                     : "  " + PathOf(g.transform));
