@@ -30,12 +30,18 @@ namespace Pot.Tests
             EngineHost.RunFrames(2);
         }
 
+        /// <summary>Waits for home to have asked the server for its badge (the welcome mail unread): the boot is done.</summary>
+        static void WaitForHome()
+        {
+            ctrlMailIcom mail = null;
+            Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value == 1));
+        }
+
         /// <summary>A player past the tutorial: made by a first start, its tutorial ended as the title ends it (step 8).</summary>
         void PlayerPastTheTutorial()
         {
             Start("ui_home");
-            ctrlMailIcom mail = null;
-            Assert.True(RunUntil(() => (mail = Find<ctrlMailIcom>()) != null && mail.Value == 1));
+            WaitForHome();
             Ask(cb => pot.UsrData.tutorialSave(8, 0, 0, cb, null));
         }
 
@@ -92,7 +98,7 @@ namespace Pot.Tests
             Assert.Equal(0f, pot.UsrData.LocalSettings.SoundnBgmVolume);
 
             Start("ui_home");
-            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Status != null));
+            WaitForHome();
             Assert.Equal(0f, pot.UsrData.LocalSettings.SoundnBgmVolume);
             Assert.Equal(1f, pot.UsrData.LocalSettings.SoundSeVolume);
         }
@@ -145,8 +151,8 @@ namespace Pot.Tests
         {
             PlayerPastTheTutorial();
             Start("ui_home");
-            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Status != null));
-            RunUntil(() => false, 5);
+            WaitForHome();
+            RunUntil(() => false, 3);
             var shown = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(shown);
