@@ -162,6 +162,25 @@ namespace UnityEngine
 			return false;
 		}
 
+		// Nesting the code walks but a field does not show comes from prefab-paths.txt shipped with the game, "Type field
+		// path": a room plate's okButton sits in its joinedPlate (the tap handler goes up two parents to the plate).
+		static Dictionary<string, string[]> nesting;
+		static string[] Nesting(Type type, string field)
+		{
+			if (nesting == null)
+			{
+				nesting = new Dictionary<string, string[]>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "prefab-paths.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#")) nesting[parts[0] + " " + parts[1]] = parts[2].Split('/');
+					}
+			}
+			return nesting.TryGetValue(type.Name + " " + field, out string[] at) ? at : new[] { field };
+		}
+
 		internal static GameObject MakeChild(GameObject parent, string name)
 		{
 			GameObject g = new GameObject(name);
@@ -214,7 +233,8 @@ namespace UnityEngine
 				// A kind already on the path is left null, unless this object holds one: that one is meant (a MapCamera's camera).
 				Component own = !isGo && ft != typeof(Transform) && path.Contains(ft) ? g.components.Find(x => x != c && !x.destroyed && ft.IsInstanceOfType(x)) : null;
 				if (own != null) { f.SetValue(c, own); continue; }
-				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
+				// A renderer holds no content of its own, so one on the path is no loop: a card's art under a panel that draws.
+				if (!isGo && ft != typeof(Transform) && ((path.Contains(ft) && !typeof(Renderer).IsAssignableFrom(ft)) || Concrete(ft) == null)) continue;
 				if (!isGo && KindOf(ft, rootKinds))
 				{
 					// The scene's own controller, when it is of the field's type (a menu's items point back at their menu).
@@ -225,8 +245,9 @@ namespace UnityEngine
 				// object's collider2D for it, a hit on it for the object's components): the first one sits on the object itself.
 				if (typeof(Collider2D).IsAssignableFrom(ft) && g.transform.FindPath(new[] { f.Name }, 0, false) == null
 					&& !g.components.Exists(x => !x.destroyed && x is Collider2D)) { f.SetValue(c, g.AddComponent(ft)); continue; }
-				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
-				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				string[] at = Nesting(c.GetType(), f.Name);
+				Transform child = g.transform.FindPath(at, 0, false);
+				GameObject cg = child != null ? child.gameObject : g.transform.FindPath(at, 0, true).gameObject;
 				Type named = Named(f.Name);
 				if (named != null && (isGo || ft.IsAssignableFrom(named)) && !path.Contains(named) && cg.GetComponent(named) == null)
 					cg.AddComponent(named);
