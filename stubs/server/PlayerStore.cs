@@ -63,9 +63,11 @@ namespace PotServer
                 var unit = AddUnit(p, I(u["puppet_id"]), I(u["level"]), now);
                 first.Add(unit["id"].GetValue<long>());
             }
+            // The starting units make up the first quest party (1) and the first co-op party (7), which the client raises
+            // its co-op party to and has no editor for while co-op is off.
             for (int i = 1; i <= 12; i++) {
                 var list = new JsonArray();
-                for (int k = 0; k < 10; k++) list.Add(i == 1 && k < first.Count ? first[k].GetValue<long>() : 0L);
+                for (int k = 0; k < 10; k++) list.Add((i == 1 || i == 7) && k < first.Count ? first[k].GetValue<long>() : 0L);
                 ((JsonArray)p["parties"]).Add(new JsonObject { ["party_id"] = i, ["puppet_id_list"] = list });
             }
             foreach (var m in (JsonObject)tmpl["materials"]) ((JsonObject)p["materials"])[m.Key] = I(m.Value);
