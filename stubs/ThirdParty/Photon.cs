@@ -307,7 +307,7 @@ public static class PhotonNetwork
 		return true;
 	}
 
-	/// <summary>A room that does not exist, is closed or is full fails with OnPhotonJoinRoomFailed.</summary>
+	/// <summary>A room that does not exist here, is closed or is full fails with OnPhotonJoinRoomFailed.</summary>
 	public static bool JoinRoom(string roomName)
 	{
 		if (!InLobby("JoinRoom"))
@@ -319,7 +319,10 @@ public static class PhotonNetwork
 			Room found = rooms.FirstOrDefault(r => r.name == roomName);
 			if (found == null || !CanEnter(found))
 			{
-				Callback("OnPhotonJoinRoomFailed", (object)new object[] { found == null ? "No room named " + roomName : "The room " + roomName + " is closed or full" });
+				// As PUN answers: the error code (GameDoesNotExist 32758, GameClosed 32764, GameFull 32765) and its message.
+				// A room another process made is not held here: it is answered as a room that is gone.
+				Callback("OnPhotonJoinRoomFailed", (object)(found == null ? new object[] { (short)32758, "Game does not exist" }
+					: !found.open ? new object[] { (short)32764, "Game closed" } : new object[] { (short)32765, "Game full" }));
 				return;
 			}
 			Enter(found);
