@@ -20,7 +20,11 @@ namespace PotServer
         /// <summary>Status -1 (an app-level error) with an error code.</summary>
         class Refused : Exception { public int Code; public JsonObject Reply; public Refused(int code, JsonObject data = null) { Code = code; Reply = data; } }
 
-        public static DateTime Now => DateTime.UtcNow.AddHours(9);
+        /// <summary>How far the server's clock runs ahead of this machine's (the start's clock command).</summary>
+        public static TimeSpan Clock;
+        public static DateTime Now => DateTime.UtcNow.AddHours(9) + Clock;
+        /// <summary>Statuses set to be answered to the next calls of a path, one a call, instead of the call's own answer.</summary>
+        public readonly Dictionary<string, Queue<int>> Answers = new Dictionary<string, Queue<int>>();
         public static string Date(DateTime t) => t.ToString("yyyy-MM-dd HH:mm:ss");
 
         public Api(MasterData master, PlayerStore players)
@@ -34,9 +38,12 @@ namespace PotServer
                 ["player/create"] = (r, p) => new JsonObject { ["player"] = StatusOf(players.Create(r.Str("device_id"), Now)) },
                 ["player/login"] = Login,
                 ["player/suspend"] = (r, p) => new JsonObject(),
-                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
+                ["player/getServerTime"] = (r, p) => new JsonObject { ["time"] = DateTimeOffset.UtcNow.Add(Clock).ToUnixTimeSeconds() },
                 ["invite/exclude_version"] = (r, p) => new JsonObject { ["version"] = (string)master.Settings["exclude_version"] },
                 ["player/data"] = (r, p) => new JsonObject { ["player"] = StatusOf(Need(p)) },
+                ["migration/create"] = MigrationCreate,
+                ["migration/input"] = MigrationInput,
+                ["serialcode/input"] = SerialCodeInput,
                 ["player/name"] = (r, p) => { Status(Need(p))["name"] = r.Str("name"); Status(p)["zokusei"] = r.Int("attribute"); return new JsonObject(); },
                 // The first run's flag (endflag 1) ends for good once the tutorial passes its last step (7) or the client sends 0.
                 ["tutorial/save"] = (r, p) => {
@@ -63,6 +70,15 @@ namespace PotServer
                 ["sale/result"] = Sale,
                 ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
                 ["summon/result"] = Summon,
+                // shop
+                ["age/division"] = (r, p) => Need(p)["age_division"] == null ? new JsonObject() : new JsonObject { ["age_division"] = I(p["age_division"]) },
+                ["age/save"] = (r, p) => { Need(p)["age_division"] = r.Int("age_division"); return new JsonObject(); },
+                ["access/time"] = (r, p) => Need(p)["access"]?[r.Str("scene_id")] is JsonNode t ? new JsonObject { ["access_time"] = (string)t } : new JsonObject(),
+                ["access/save"] = (r, p) => { ((JsonObject)(Need(p)["access"] ??= new JsonObject()))[r.Str("scene_id")] = Date(Now); return new JsonObject(); },
+                ["log/monthly_amount"] = MonthlyAmount,
+                ["puppetbox/extension"] = BoxExtension,
+                ["stamina/setmax"] = StaminaSetMax,
+                ["item/used"] = ItemUsed,
                 // quests
                 ["game/achievement"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonObject)Need(p)["clears"]).Select(kv => kv.Value.DeepClone()).ToArray()) },
                 ["game/helper"] = (r, p) => new JsonObject { ["list"] = new JsonArray(Friends(Need(p), 1).Concat(Strangers(p)).ToArray()) },
@@ -83,8 +99,9 @@ namespace PotServer
                 ["multi/roomdata"] = MultiRoomData,
                 ["multi/watchdog"] = (r, p) => { bool alive = rooms.TryGetValue(r.Long("room_id"), out var room) && room.Owner == L(Need(p)["player_id"]); if (alive) room.Watched = DateTime.UtcNow; return new JsonObject { ["result"] = alive }; },
                 // friends
-                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1).ToArray()) },
-                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2, 3).ToArray()) },
+                // The list holds friends and the requests I sent (withdrawn there); pending holds the requests sent to me.
+                ["friend/list"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 1, 3).ToArray()) },
+                ["friend/pending"] = (r, p) => new JsonObject { ["last_update"] = Date(Now), ["list"] = new JsonArray(Friends(Need(p), 2).ToArray()) },
                 ["friend/search"] = FriendSearch,
                 ["friend/request"] = FriendRequest,
                 ["friend/approval"] = FriendApproval,
@@ -106,7 +123,10 @@ namespace PotServer
             var p = players.Get(r.Long("player_id"));
             int status = 1, code = 0;
             JsonObject data;
-            if (routes.TryGetValue(name, out var route)) {
+            if (Answers.TryGetValue(name, out var set) && set.Count > 0) {
+                status = set.Dequeue();
+                data = new JsonObject();
+            } else if (routes.TryGetValue(name, out var route)) {
                 try { data = route(r, p); }
                 catch (Refused e) { status = -1; code = e.Code; data = e.Reply ?? new JsonObject(); }
             } else {
@@ -153,7 +173,10 @@ namespace PotServer
                 s["stamina_date"] = Date(since.AddSeconds(gained * every));
             }
             s["holystone"] = I(s["free_holystone"]) + I(s["pay_holystone"]);
-            return (JsonObject)s.DeepClone();
+            var sent = (JsonObject)s.DeepClone();
+            // The client reads stamina_date as the time the stamina is full again (UsrPlayerStatusData, the stamina-full notice).
+            if (I(s["stamina"]) < max) sent["stamina_date"] = Date(DateTime.Parse((string)s["stamina_date"]).AddSeconds((max - I(s["stamina"])) * every));
+            return sent;
         }
 
         /// <summary>Takes stones, free ones first.</summary>
@@ -166,6 +189,38 @@ namespace PotServer
             s["pay_holystone"] = pay - (n - fromFree);
             s["holystone"] = free + pay - n;
             return true;
+        }
+
+        /// <summary>A new transfer code for the player (8 digits, the client's number pad), replacing the last one.</summary>
+        JsonObject MigrationCreate(Request r, JsonObject p)
+        {
+            string code = random.Next(10000000, 100000000).ToString();
+            Need(p)["migration"] = new JsonObject { ["code"] = code, ["used"] = false };
+            return new JsonObject { ["code"] = code };
+        }
+
+        /// <summary>The player of the id, on the device asking, when the code is that player's: the code is used up then.</summary>
+        JsonObject MigrationInput(Request r, JsonObject p)
+        {
+            var m = p?["migration"] as JsonObject;
+            if (m == null || (string)m["code"] != r.Str("code")) return new JsonObject { ["result"] = false };
+            if ((bool)m["used"]) return new JsonObject { ["result"] = "used" };
+            m["used"] = true;
+            p["device_id"] = r.Str("device_id");
+            p["session_id"] = Guid.NewGuid().ToString("N");
+            return new JsonObject { ["result"] = true, ["session_id"] = (string)p["session_id"] };
+        }
+
+        /// <summary>A code of the serial code table sends its present by mail, once a player.</summary>
+        JsonObject SerialCodeInput(Request r, JsonObject p)
+        {
+            var row = ((JsonArray)master.Settings["serial_codes"]).OfType<JsonObject>().FirstOrDefault(c => (string)c["code"] == r.Str("code").Trim().ToUpperInvariant());
+            if (row == null) return new JsonObject { ["result"] = false };
+            var used = (JsonArray)(Need(p)["serial_codes"] ??= new JsonArray());
+            if (used.Any(c => (string)c == (string)row["code"])) return new JsonObject { ["result"] = "used" };
+            used.Add((string)row["code"]);
+            SendMail(p, new JsonObject { ["subject"] = (string)row["subject"], ["sentence"] = (string)row["sentence"], ["present"] = row["present"].DeepClone() }, Now);
+            return new JsonObject { ["result"] = true };
         }
 
         JsonObject Login(Request r, JsonObject p)
@@ -333,6 +388,70 @@ namespace PotServer
                 units.Add(players.AddUnit(p, I(pool[random.Next(pool.Count)]["mst_id"]), 1, Now).DeepClone());
             }
             return new JsonObject { ["gacha_kind"] = I(item["summon_id"]) / 1000000 == 1 ? 0 : 1, ["puppet"] = units, ["player"] = StatusOf(p) };
+        }
+
+        // ---- shop --------------------------------------------------------------------------------
+
+        /// <summary>log/monthly_amount: the prices of this month's paid purchases (the payments log; the store answers
+        /// every purchase not paid, so it stays empty).</summary>
+        JsonObject MonthlyAmount(Request r, JsonObject p)
+        {
+            string month = Now.ToString("yyyy-MM");
+            int sum = ((JsonArray)Need(p)["payments"] ?? new JsonArray()).Where(x => ((string)x["date"]).StartsWith(month)).Sum(x => I(x["price"]));
+            return new JsonObject { ["monthly_amount"] = sum };
+        }
+
+        JsonObject UseStone(int type) => master.Rows("mst_use_stone_data").OfType<JsonObject>().FirstOrDefault(x => I(x["use_type"]) == type) ?? throw new Refused(601);
+
+        /// <summary>puppetbox/extension: the box grows by the box_extend row's effect for its stones, up to the box limit.</summary>
+        JsonObject BoxExtension(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var row = UseStone(5);
+            if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+            if (!PayStone(s, I(row["spend_value"]))) throw new Refused(603);
+            s["box_size"] = Math.Min(I(s["box_size"]) + I(row["effect"]), LimitOf(8));
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        /// <summary>stamina/setmax: for the stamina_recovery row's stones, a full stamina bar is added to what is left.</summary>
+        JsonObject StaminaSetMax(Request r, JsonObject p)
+        {
+            var cur = StatusOf(Need(p));
+            if (I(cur["stamina"]) >= I(cur["stamina_max"])) throw new Refused(604);
+            if (!PayStone(Status(p), I(UseStone(1)["spend_value"]))) throw new Refused(603);
+            Refill(p);
+            return new JsonObject { ["player"] = StatusOf(p) };
+        }
+
+        void Refill(JsonObject p)
+        {
+            var s = Status(p);
+            s["stamina"] = I(s["stamina"]) + I(s["stamina_max"]);
+            s["stamina_date"] = Date(Now);
+        }
+
+        /// <summary>item/used: one of the player's items (item_id is its own id in item_data) is used up: a box extension
+        /// item grows the box as stones would, a stamina item refills stamina.</summary>
+        JsonObject ItemUsed(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            string key = r.Str("item_id");
+            var entry = ((JsonArray)s["item_data"]).OfType<JsonObject>().FirstOrDefault(x => x[key] != null) ?? throw new Refused(605);
+            var held = (JsonObject)entry[key];
+            if (I(held["num"]) <= 0) throw new Refused(605);
+            var item = master.Rows("mst_game_item_data").OfType<JsonObject>().FirstOrDefault(x => I(x["id"]) == I(held["item_id"])) ?? throw new Refused(606);
+            switch (I(item["type"])) {
+            case 27: StatusOf(p); Refill(p); break;
+            case 29:
+                if (I(s["box_size"]) >= LimitOf(8)) throw new Refused(602);
+                s["box_size"] = Math.Min(I(s["box_size"]) + I(UseStone(5)["effect"]), LimitOf(8));
+                break;
+            default: throw new Refused(607);
+            }
+            held["num"] = I(held["num"]) - 1;
+            if (I(held["num"]) == 0) ((JsonArray)s["item_data"]).Remove(entry);
+            return new JsonObject { ["player"] = StatusOf(p) };
         }
 
         // ---- quests ------------------------------------------------------------------------------
@@ -646,8 +765,13 @@ namespace PotServer
         {
             var other = players.Get(r.Long("friend_id"));
             if (other == null || other == Need(p)) throw new Refused(601);
-            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             var mine = ((JsonArray)p["friends"]).OfType<JsonObject>().FirstOrDefault(f => L(f["player_id"]) == L(other["player_id"]));
+            // type 0 withdraws a request I sent.
+            if (r.Int("type") == 0) {
+                if (mine != null && I(mine["status"]) == 3) Unlink(p, L(other["player_id"]));
+                return new JsonObject();
+            }
+            if (FriendCount(p) >= I(Status(p)["friend_max"])) throw new Refused(602);
             if (mine != null && I(mine["status"]) == 2) { Link(p, L(other["player_id"]), 1); Link(other, L(p["player_id"]), 1); }
             else if (mine == null) { Link(p, L(other["player_id"]), 3); Link(other, L(p["player_id"]), 2); }
             return new JsonObject();
