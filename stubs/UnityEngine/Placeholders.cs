@@ -182,7 +182,7 @@ namespace UnityEngine
 			Transform top = made.transform;
 			while (top.parentT != null) top = top.parentT;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [made] = sub };
-			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
+			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map, true);
 		}
 
 		// A single button field named like a member of one of its holder's enums (searchButton: eResult.search, usrId_button:
