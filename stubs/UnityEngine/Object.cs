@@ -136,9 +136,7 @@ namespace UnityEngine
 			return false;
 		}
 
-		// A clone gets lists of its own; inPlace (a component giving way to its subclass) changes the entries in the lists the
-		// objects hold, which the code may be adding to at that moment (the enemy list a new enemy goes into).
-		internal static void Remap(Component c, Dictionary<object, object> map, bool inPlace = false)
+		internal static void Remap(Component c, Dictionary<object, object> map)
 		{
 			for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -156,11 +154,6 @@ namespace UnityEngine
 						for (int i = 0; i < copy.Length; i++)
 							if (arr[i] is object o && map.TryGetValue(o, out object m)) copy.SetValue(m, i);
 						f.SetValue(c, copy);
-					}
-					else if (v is IList inList && inPlace && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
-					{
-						for (int i = 0; i < inList.Count; i++)
-							if (inList[i] != null && map.TryGetValue(inList[i], out object m)) inList[i] = m;
 					}
 					else if (v is IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
 					{

@@ -181,7 +181,7 @@ namespace UnityEngine
 			Transform top = made.transform;
 			while (top.parentT != null) top = top.parentT;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [made] = sub };
-			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map, true);
+			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
