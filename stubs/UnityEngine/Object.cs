@@ -157,9 +157,10 @@ namespace UnityEngine
 					}
 					else if (v is IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
 					{
-						IList copy = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object o in list) copy.Add(o != null && map.TryGetValue(o, out object m) ? m : o);
-						f.SetValue(c, copy);
+						// In place: a clone's lists are its own already, and code that holds the list (Add on it while a
+						// component gives way) keeps seeing the one its object reads.
+						for (int i = 0; i < list.Count; i++)
+							if (list[i] != null && map.TryGetValue(list[i], out object m)) list[i] = m;
 					}
 				}
 		}
