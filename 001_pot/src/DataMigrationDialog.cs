@@ -41,8 +41,8 @@ public class DataMigrationDialog : CommonDialog
     public enum TextValue       // テキスト処理する順
     {
         /// <summary>
-        /// These values are button ids: textBox_onTaped casts the tapped id to this enum;
-        /// createDialog gives the two buttons theirs.
+        /// These values are button ids: textBox_onTaped casts the tapped id to this enum, so the
+        /// prefab buttons must use 3 and 4. Any other id leaves Update writing to neither field.
         /// </summary>
         usrId = 3,
         code = 4,
@@ -66,9 +66,7 @@ public class DataMigrationDialog : CommonDialog
         GameObject obj = Instantiate(prefab) as GameObject;
         DataMigrationDialog dialog = obj.GetComponent<DataMigrationDialog>();
 
-        dialog.usrId_button.Id = (int)TextValue.usrId;
         dialog.usrId_button.onTapedEvent = dialog.textBox_onTaped;
-        dialog.code_button.Id = (int)TextValue.code;
         dialog.code_button.onTapedEvent = dialog.textBox_onTaped;
 
         //  表示の更新

@@ -81,15 +81,10 @@ public class Title : MonoBehaviour
     {
         collectItems(transform, string.Empty);
         // All five buttons share one handler and are told apart by their Control id, 0 to 4.
-        back.Id = 0;
         back.onTapedEvent = new Control.Event(buttons_onTpedEvent);
-        dataMigrationButton.Id = 1;
         dataMigrationButton.onTapedEvent = new Control.Event(buttons_onTpedEvent);
-        inquiryButton.Id = 2;
         inquiryButton.onTapedEvent = new Control.Event(buttons_onTpedEvent);
-        chcheClear.Id = 3;
         chcheClear.onTapedEvent = new Control.Event(buttons_onTpedEvent);
-        animeSkip.Id = 4;
         animeSkip.onTapedEvent = new Control.Event(buttons_onTpedEvent);
     }
 
