@@ -25,10 +25,12 @@ namespace Pot.Tests
         {
             Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[3] != null));
             var freed = new List<pot.UsrUnitData> { pot.UsrData.Deck[1].Units[2], pot.UsrData.Deck[1].Units[3] };
-            pot.UsrData.Deck[1].setUnit(2, null);
-            pot.UsrData.Deck[1].setUnit(3, null);
+            // Out of every party that holds them: the first quest party and the first co-op party (7).
+            foreach (pot.UsrDeckData deck in pot.UsrData.Deck.Data)
+                for (int i = 0; i < deck.Units.Length; i++)
+                    if (deck.Units[i] != null && freed.Any(f => f.UnitID == deck.Units[i].UnitID)) deck.setUnit(i, null);
             pot.UsrData.kickServerData();
-            Assert.True(RunUntil(() => !pot.UsrData.Deck[1].invalidate));
+            Assert.True(RunUntil(() => pot.UsrData.Deck.Data.All(d => !d.invalidate)));
             return freed;
         }
 
