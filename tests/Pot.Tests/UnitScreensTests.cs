@@ -20,15 +20,16 @@ namespace Pot.Tests
             Assert.True(RunUntil(() => back, 30));
         }
 
-        /// <summary>Home for a logged-in player, with the last two dolls of party 1 taken out of it (as its remove buttons do).</summary>
+        /// <summary>Home for a logged-in player, with the last two dolls of party 1 taken out of every party (as the remove buttons do).</summary>
         static List<pot.UsrUnitData> FreeTwoDolls()
         {
             Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[3] != null));
             var freed = new List<pot.UsrUnitData> { pot.UsrData.Deck[1].Units[2], pot.UsrData.Deck[1].Units[3] };
-            pot.UsrData.Deck[1].setUnit(2, null);
-            pot.UsrData.Deck[1].setUnit(3, null);
+            foreach (var deck in pot.UsrData.Deck.Data)
+                for (int i = 0; i < deck.Units.Length; i++)
+                    if (freed.Contains(deck.Units[i])) deck.setUnit(i, null);
             pot.UsrData.kickServerData();
-            Assert.True(RunUntil(() => !pot.UsrData.Deck[1].invalidate));
+            Assert.True(RunUntil(() => pot.UsrData.Deck.Data.All(d => !d.invalidate)));
             return freed;
         }
 
