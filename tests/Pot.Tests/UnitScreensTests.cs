@@ -20,7 +20,7 @@ namespace Pot.Tests
             Assert.True(RunUntil(() => back, 30));
         }
 
-        /// <summary>Home for a logged-in player, with the last two dolls of party 1 taken out of it (as its remove buttons do).</summary>
+        /// <summary>Home for a logged-in player, with the last two dolls of party 1 taken out of every party (as the remove buttons do).</summary>
         static List<pot.UsrUnitData> FreeTwoDolls()
         {
             Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[3] != null));
