@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using pot;
 
 /// <summary>
-/// Row of the chosen material units with the coin cost. Cards are numbered from 1 in list order
-/// (empty slots keep their number); eCond.ok shows the OK button.
+/// Row of the chosen material units with the coin cost. It holds at least slot_count slots, numbered
+/// from 1 in list order; a slot with no unit shows a blank card. eCond.ok shows the OK button.
 /// </summary>
 public class EnhanceSelectDialog : MonoBehaviour {
 
@@ -16,6 +16,7 @@ public class EnhanceSelectDialog : MonoBehaviour {
 	[SerializeField] private GameObject cardPrefab;
 	[SerializeField] private Transform card_parent;
 	[SerializeField] private float card_pitch = 9f;
+	[SerializeField] private int slot_count = 4;
 	[SerializeField] private TextButton ok_button;
 	[SerializeField] private TextMesh coin_text;
 
@@ -49,7 +50,8 @@ public class EnhanceSelectDialog : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// From here on the material cards take taps and report them through onCardTaped.
+	/// Until this is called every slot reports its tap through onCardTaped (a screen opens the
+	/// material select from it); from here on only the slots that hold a unit do.
 	/// </summary>
 	public void CardButtonUp() {
 		card_button_up = true;
@@ -63,14 +65,15 @@ public class EnhanceSelectDialog : MonoBehaviour {
 			Destroy( card );
 		}
 		cards.Clear();
-		for( int i = 0; i < unit_list.Count; i++ ) {
-			if( unit_list[i] == null ) {
-				continue;
-			}
+		for( int i = 0; i < System.Math.Max( slot_count, unit_list.Count ); i++ ) {
 			GameObject obj = Instantiate( cardPrefab ) as GameObject;
 			obj.transform.parent = card_parent;
 			obj.transform.localPosition = new Vector3( i * card_pitch, 0f, 0f );
-			obj.GetComponent<CardPrefab>().Init( unit_list[i], false );
+			if( i < unit_list.Count && unit_list[i] != null ) {
+				obj.GetComponent<CardPrefab>().Init( unit_list[i], false );
+			} else {
+				obj.GetComponent<CardPrefab>().Blank();
+			}
 			CtrlButton button = obj.GetComponent<CtrlButton>();
 			button.Id = i + 1;
 			button.onTapedEvent = card_onTaped;
@@ -100,7 +103,10 @@ public class EnhanceSelectDialog : MonoBehaviour {
 	}
 
 	void card_onTaped( Control sender, int id, int status ) {
-		if( card_button_up && onCardTaped != null ) {
+		if( card_button_up && ( id > unit_list.Count || unit_list[id - 1] == null ) ) {
+			return;
+		}
+		if( onCardTaped != null ) {
 			onCardTaped( sender, id, status );
 		}
 	}
