@@ -94,9 +94,14 @@ namespace Pot.Tests
             var rebirth = Find<ui_dollmenu_rebirth>();
             Assert.True(rebirth.onOkButtonTapedEvent(baseUnit));
             Assert.True(RunUntil(() => Find<RebirthSelectDialog>() != null && Find<RebirthSelectDialog>().gameObject.activeSelf));
+            RebirthSelectDialog row = Find<RebirthSelectDialog>();
+            RunUntil(() => false, 2);
+            // The empty row's first slot opens the material select.
+            Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
+            Assert.True(RunUntil(() => Find<rebirthMaterialSelectDialog>() != null));
             rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
             RunUntil(() => false, 2);
-            Find<RebirthSelectDialog>().onRebirthTaped(null, 0, 0);
+            Tap(row.transform.FindChild("rebirth_button").gameObject);
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
 
             Assert.Equal(1, pot.UsrData.RebirthResult.AfterUnitData.LimitBreak);
