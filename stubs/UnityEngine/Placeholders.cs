@@ -7,7 +7,7 @@
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
-//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
+//   Components 12 placeholder children (or the number list-sizes.txt gives) named after the field and index (spriteSets0, …), within the same depth limit
 //   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
 // - Lists: a serialized List of assets, GameObjects or Components is filled like an array (a dialog's `buttons`, the
 //   speed button's sprites); Lists of anything else, a List the game's own code Adds to (its runtime list of spawned units, projectiles: left empty in
@@ -84,8 +84,9 @@ namespace UnityEngine
 			if (isList && AddedByCode(f)) return;
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
-				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? ObjectElements : AssetElements);
-				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? ObjectElements : AssetElements); ) a.Add(null);
+				int objects = ListSizes.TryGetValue(c.GetType().Name + " " + f.Name, out int size) ? size : ObjectElements;
+				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? objects : AssetElements);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? objects : AssetElements); ) a.Add(null);
 				f.SetValue(c, a);
 			}
 			for (int i = 0; i < a.Count; i++)
@@ -221,22 +222,23 @@ namespace UnityEngine
 			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
-		static Dictionary<string, int> controlIds;
-		static Dictionary<string, int> ControlIds
+		static Dictionary<string, int> controlIds, listSizes;
+		static Dictionary<string, int> ControlIds { get { return controlIds ?? (controlIds = Table("control-ids.txt")); } }
+		// The lengths of the prefabs' object lists where the code reads past the usual 12 elements (list-sizes.txt).
+		static Dictionary<string, int> ListSizes { get { return listSizes ?? (listSizes = Table("list-sizes.txt")); } }
+
+		// A file shipped with the game, one line a field: component type, field, number.
+		static Dictionary<string, int> Table(string name)
 		{
-			get
-			{
-				if (controlIds != null) return controlIds;
-				controlIds = new Dictionary<string, int>();
-				string file = System.IO.Path.Combine(EngineHost.GameDir, "control-ids.txt");
-				if (System.IO.File.Exists(file))
-					foreach (string line in System.IO.File.ReadAllLines(file))
-					{
-						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-						if (parts.Length == 3 && !parts[0].StartsWith("#")) controlIds[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
-					}
-				return controlIds;
-			}
+			var table = new Dictionary<string, int>();
+			string file = System.IO.Path.Combine(EngineHost.GameDir, name);
+			if (System.IO.File.Exists(file))
+				foreach (string line in System.IO.File.ReadAllLines(file))
+				{
+					string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					if (parts.Length == 3 && !parts[0].StartsWith("#")) table[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
+				}
+			return table;
 		}
 
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
