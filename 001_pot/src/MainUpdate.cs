@@ -1017,6 +1017,7 @@ public class MainUpdate : SceneBase {
 
     void initDebugButton() {
         debugButton.Init();
+        debugButton.DebugInit();
     }
 
     void initMapTex() {
