@@ -273,14 +273,15 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		// The enabled 2D collider of an active object under the point, nearest to the camera (lowest z) first.
+		// The enabled 2D collider of an active object under the point, nearest to the camera (lowest z) first; of equal ones
+		// the later in the tree, drawn over the earlier (a keypad over the large key behind it).
 		public static Collider2D OverlapPoint(Vector2 point)
 		{
 			Collider2D best = null;
 			foreach (GameObject r in World.roots.ToArray())
 				foreach (Component c in World.ComponentsInTree(r, false))
 					if (c is Collider2D col && col.OverlapPoint(point)
-						&& (best == null || col.transform.position.z < best.transform.position.z))
+						&& (best == null || col.transform.position.z <= best.transform.position.z))
 						best = col;
 			return best;
 		}

@@ -19,7 +19,7 @@
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
 //   a single button field named like a member of its holder's enum gets that member's value (searchButton: eResult.search);
-//   a button in a field gets the id control-ids.txt (shipped with the game) gives it.
+//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
@@ -100,7 +100,8 @@ namespace UnityEngine
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
 					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
 					foreach (Component pc in cg.components)
-						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0) id.SetValue(pc, i + 1);
+						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0)
+							id.SetValue(pc, ControlIds.TryGetValue(c.GetType().Name + " " + f.Name + i, out int given) ? given : i + 1);
 				}
 				if (v == null) return;
 				a[i] = v;
