@@ -17,14 +17,17 @@ public class BattleDebugMenu : MonoBehaviour {
 	private int cnt = 0;
 
 	/// <summary>
-	/// Both stay zero in the code shown, so the tap key's scale is zero and its position starts at
-	/// the origin.
+	/// The tap key's place and scale in the scene, taken at Start.
 	/// </summary>
 	private Vector3 start_key = Vector3.zero;
 	private Vector3 start_sca = Vector3.zero;
 
 	// Use this for initialization
 	void Start () {
+		if(numeric_key_button != null){
+			start_key = numeric_key_button.transform.localPosition;
+			start_sca = numeric_key_button.transform.localScale;
+		}
 		if(open_button != null){
 			open_button.gameObject.SetActive(false);
 		}
@@ -57,6 +60,17 @@ public class BattleDebugMenu : MonoBehaviour {
 			numerick_keypad.Init();
 			// パス解除時のイベントを登録
 			numerick_keypad.onPassChkEvent += new DebugNumericKeypad.PassChkEvent( onEvent.Invoke );
+		}
+		// The tap key, the menu's open and close buttons answer their taps; the key takes taps from now on.
+		if( numeric_key_button != null ) {
+			numeric_key_button.onTapedEvent = numeric_key;
+			numeric_key_button.gameObject.SetActive(true);
+		}
+		if( open_button != null ) {
+			open_button.onTapedEvent = open;
+		}
+		if( close_button != null ) {
+			close_button.onTapedEvent = close;
 		}
 	}
 	/// <summary>

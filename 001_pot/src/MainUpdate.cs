@@ -1018,6 +1018,19 @@ public class MainUpdate : SceneBase {
     void initDebugButton() {
         debugButton.Init();
         debugButton.DebugInit();
+        debugButton.gameObject.SetActive(debug_button_show);
+        battleDebugMenu.Init(battleDebugMenu_onPassChk);
+    }
+
+    /// <summary>
+    /// The keypad's number opens the battle's debug menu when it is the player's own id.
+    /// </summary>
+    bool battleDebugMenu_onPassChk(string str) {
+        if (str != Env.PlayerID.ToString()) {
+            return false;
+        }
+        battleDebugMenu.open(null, 0, 0);
+        return true;
     }
 
     void initMapTex() {
