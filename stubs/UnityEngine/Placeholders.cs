@@ -7,8 +7,9 @@
 //   when one exists and fits the field's type (as scene roots hold the one named like the scene): a GameObject field
 //   networkDialog holds a NetworkDialog, and GetComponent<CommonDialog>() on it returns that subclass.
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
-//   Components 12 placeholder children (or the number list-sizes.txt gives) named after the field and index (spriteSets0, …), within the same depth limit
+//   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
 //   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
+//   Where the code depends on the prefab's length, 001_pot/prefab-arrays.txt gives it ("Type field length"), for lists too.
 // - Lists: a serialized List of assets, GameObjects or Components is filled like an array (a dialog's `buttons`, the
 //   speed button's sprites); Lists of anything else, a List the game's own code Adds to (its runtime list of spawned units, projectiles: left empty in
 //   the scene) and one its code never reads, keep what the code gives.
@@ -18,7 +19,6 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
-//   a single button field named like a member of its holder's enum gets that member's value (searchButton: eResult.search);
 //   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
@@ -26,7 +26,7 @@
 //   tested on its cell), a later one (the cancel area over the hand) is a child with a spot of its own.
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
-//   it in the object's tree point at the subclass. The prefab held that subclass from the start.
+//   it in the object's tree and in the scenes point at the subclass. The prefab held that subclass from the start.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -84,9 +84,8 @@ namespace UnityEngine
 			if (isList && AddedByCode(f)) return;
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
-				int objects = ListSizes.TryGetValue(c.GetType().Name + " " + f.Name, out int size) ? size : ObjectElements;
-				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? objects : AssetElements);
-				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? objects : AssetElements); ) a.Add(null);
+				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? Length(c.GetType(), f.Name) : AssetElements);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? Length(c.GetType(), f.Name) : AssetElements); ) a.Add(null);
 				f.SetValue(c, a);
 			}
 			for (int i = 0; i < a.Count; i++)
@@ -106,6 +105,26 @@ namespace UnityEngine
 				if (v == null) return;
 				a[i] = v;
 			}
+		}
+
+		// prefab-arrays.txt shipped with the game: "Type field length", the length the prefab gives an array of objects where
+		// the code depends on it (AchievementDialog's three achievement texts); other arrays get ObjectElements.
+		static Dictionary<string, int> lengths;
+		static int Length(Type type, string field)
+		{
+			if (lengths == null)
+			{
+				lengths = new Dictionary<string, int>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "prefab-arrays.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#") && int.TryParse(parts[2], out int n)) lengths[parts[0] + " " + parts[1]] = n;
+					}
+			}
+			for (Type t = type; t != null; t = t.BaseType) if (lengths.TryGetValue(t.Name + " " + field, out int n)) return n;
+			return ObjectElements;
 		}
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
@@ -184,25 +203,35 @@ namespace UnityEngine
 			Transform top = made.transform;
 			while (top.parentT != null) top = top.parentT;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [made] = sub };
-			foreach (Component c in World.ComponentsInTree(top.gameObject, true)) if (!(c is Transform)) Cloner.Remap(c, map);
-		}
-
-		// A single button field named like a member of one of its holder's enums (searchButton: eResult.search, usrId_button:
-		// TextValue.usrId) gets that member's value as its Id, as the prefab numbered it for the code that casts the tapped Id.
-		static void NameId(Type holder, string field, Component button)
-		{
-			if (!(button.GetType().GetField("Id") is FieldInfo id) || id.FieldType != typeof(int) || (int)id.GetValue(button) != 0) return;
-			string name = field.EndsWith("button", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6).TrimEnd('_') : field;
-			for (Type t = holder; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
-				foreach (Type e in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).Where(n => n.IsEnum))
-					foreach (string m in Enum.GetNames(e))
-						if (string.Equals(m, name, StringComparison.OrdinalIgnoreCase)) { id.SetValue(button, Convert.ToInt32(Enum.Parse(e, m))); return; }
+			// The object's tree and the other roots: the code that made it may hold it already (a dialog shown, then asked for
+			// its subclass: ui_gameClear_result's common_dialog and its ui_result_Info).
+			foreach (GameObject root in World.roots.ToArray().Append(top.gameObject).Distinct())
+				if (root != null) foreach (Component c in World.ComponentsInTree(root, true)) if (!(c is Transform)) Cloner.Remap(c, map);
 		}
 
 		static bool KindOf(Type t, HashSet<Type> kinds)
 		{
 			for (; t != null; t = t.BaseType) if (kinds.Contains(t)) return true;
 			return false;
+		}
+
+		// Nesting the code walks but a field does not show comes from prefab-paths.txt shipped with the game, "Type field
+		// path": a room plate's okButton sits in its joinedPlate (the tap handler goes up two parents to the plate).
+		static Dictionary<string, string[]> nesting;
+		static string[] Nesting(Type type, string field)
+		{
+			if (nesting == null)
+			{
+				nesting = new Dictionary<string, string[]>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "prefab-paths.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#")) nesting[parts[0] + " " + parts[1]] = parts[2].Split('/');
+					}
+			}
+			return nesting.TryGetValue(type.Name + " " + field, out string[] at) ? at : new[] { field };
 		}
 
 		internal static GameObject MakeChild(GameObject parent, string name)
@@ -223,23 +252,22 @@ namespace UnityEngine
 			t.position = new Vector3(2f * (n % 32), -2f * (n / 32), t.position.z);
 		}
 
-		static Dictionary<string, int> controlIds, listSizes;
-		static Dictionary<string, int> ControlIds { get { return controlIds ?? (controlIds = Table("control-ids.txt")); } }
-		// The lengths of the prefabs' object lists where the code reads past the usual 12 elements (list-sizes.txt).
-		static Dictionary<string, int> ListSizes { get { return listSizes ?? (listSizes = Table("list-sizes.txt")); } }
-
-		// A file shipped with the game, one line a field: component type, field, number.
-		static Dictionary<string, int> Table(string name)
+		static Dictionary<string, int> controlIds;
+		static Dictionary<string, int> ControlIds
 		{
-			var table = new Dictionary<string, int>();
-			string file = System.IO.Path.Combine(EngineHost.GameDir, name);
-			if (System.IO.File.Exists(file))
-				foreach (string line in System.IO.File.ReadAllLines(file))
-				{
-					string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-					if (parts.Length == 3 && !parts[0].StartsWith("#")) table[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
-				}
-			return table;
+			get
+			{
+				if (controlIds != null) return controlIds;
+				controlIds = new Dictionary<string, int>();
+				string file = System.IO.Path.Combine(EngineHost.GameDir, "control-ids.txt");
+				if (System.IO.File.Exists(file))
+					foreach (string line in System.IO.File.ReadAllLines(file))
+					{
+						string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (parts.Length == 3 && !parts[0].StartsWith("#")) controlIds[parts[0] + " " + parts[1]] = int.Parse(parts[2]);
+					}
+				return controlIds;
+			}
 		}
 
 		// Each null serialized field of a GameObject or Component type gets a child named after the field.
@@ -288,7 +316,8 @@ namespace UnityEngine
 					foreach (Component rc in top.gameObject.components) if (ft.IsInstanceOfType(rc)) { f.SetValue(c, rc); break; }
 					continue;
 				}
-				if (!isGo && ft != typeof(Transform) && (path.Contains(ft) || Concrete(ft) == null)) continue;
+				// A renderer holds no content of its own, so one on the path is no loop: a card's art under a panel that draws.
+				if (!isGo && ft != typeof(Transform) && ((path.Contains(ft) && !typeof(Renderer).IsAssignableFrom(ft)) || Concrete(ft) == null)) continue;
 				// An area of the screen: a child switched off; the first covers the whole screen for the code's own test (the
 				// scene lays it over the part of the screen it stands for), a later one keeps a spot of its own.
 				if (ft == typeof(BoxCollider2D) && ScreenArea(f))
@@ -304,14 +333,14 @@ namespace UnityEngine
 				// object's collider2D for it, a hit on it for the object's components): the first one sits on the object itself.
 				if (typeof(Collider2D).IsAssignableFrom(ft) && g.transform.FindPath(new[] { f.Name }, 0, false) == null
 					&& !g.components.Exists(x => !x.destroyed && x is Collider2D)) { f.SetValue(c, g.AddComponent(ft)); continue; }
-				Transform child = g.transform.FindPath(new[] { f.Name }, 0, false);
-				GameObject cg = child != null ? child.gameObject : MakeChild(g, f.Name);
+				string[] at = Nesting(c.GetType(), f.Name);
+				Transform child = g.transform.FindPath(at, 0, false);
+				GameObject cg = child != null ? child.gameObject : g.transform.FindPath(at, 0, true).gameObject;
 				Type named = Named(f.Name);
 				if (named != null && (isGo || ft.IsAssignableFrom(named)) && !path.Contains(named) && cg.GetComponent(named) == null)
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
-				if (value is Component vc) NameId(c.GetType(), f.Name, vc);
 				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
 				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
 					idf.SetValue(vb, cid);
