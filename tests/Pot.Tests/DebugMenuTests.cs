@@ -44,5 +44,30 @@ namespace Pot.Tests
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_quest_friend_select", 20));
             Assert.Equal(200001, pot.UsrData.GameSettings.MapID);
         }
+        /// <summary>
+        /// The battle's hidden key opens the keypad on its eleventh tap; the player's id typed on it opens the battle's
+        /// debug menu, another number does not.
+        /// </summary>
+        [Fact]
+        public void BattleKeypadOpensTheMenuForThePlayersId()
+        {
+            Start("main");
+            MainCardScreen cards = null;
+            Assert.True(RunUntil(() => (cards = Find<MainCardScreen>()) != null && cards.contorlCard.CardList.Count > 0 && cards.contorlCard.CardList[0].CardUse));
+            var menu = Find<BattleDebugMenu>();
+            var key = menu.transform.FindChild("numeric_key_button").gameObject;
+            var keypad = menu.transform.FindChild("numerick_keypad").gameObject;
+            for (int i = 0; i < 11; i++) Tap(key);
+            Assert.True(keypad.activeSelf);
+
+            void Type(string number) { foreach (char d in number) Tap(keypad.transform.FindChild("button" + d).gameObject); }
+            Type("9");
+            Assert.True(keypad.activeSelf);
+            // The clear key (id above 9) empties the number.
+            Tap(keypad.transform.FindChild("button10").gameObject);
+            Type(pot.Env.PlayerID.ToString());
+            Assert.False(keypad.activeSelf);
+            Assert.True(menu.transform.FindChild("origin").gameObject.activeSelf);
+        }
     }
 }
