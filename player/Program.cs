@@ -143,8 +143,12 @@ namespace PotPlayer
         static void Look()
         {
             Console.WriteLine("active scene: " + EngineHost.ActiveScene);
+            // The texts as the objects hold them: GetComponent on a placeholder would make one on the spot.
+            var texts = new Dictionary<GameObject, TextMesh>();
+            foreach (var root in EngineHost.Roots.Where(g => g != null))
+                foreach (var t in root.GetComponentsInChildren<TextMesh>()) texts.TryAdd(t.gameObject, t);
             foreach (var g in Active()) {
-                var text = g.GetComponent<TextMesh>();
+                texts.TryGetValue(g, out var text);
                 Console.WriteLine(text != null && !string.IsNullOrEmpty(text.text)
                     ? "  " + PathOf(g.transform) + "  \"" + text.text.Replace("\n", "\\n") + "\""
                     : "  " + PathOf(g.transform));
