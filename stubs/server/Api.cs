@@ -388,24 +388,20 @@ namespace PotServer
             s["coin"] = Math.Min(I(s["coin"]) + Get(map, "reward_coin"), LimitOf(4));
             var picked = r.Ids("drop_id_list");
             var got = new JsonArray();
-            foreach (JsonObject d in (JsonArray)game["drop_items"]) {
-                if (!picked.Contains(I(d["serial_id"]))) continue;
-                var drop = (JsonObject)d.DeepClone();
-                switch (I(d["item_kind"])) {
-                case 1: drop["puppet"] = players.AddUnit(p, I(d["puppet"]["puppet_id"]), 1, Now).DeepClone(); break;
-                case 7: s["free_holystone"] = I(s["free_holystone"]) + I(d["amount"]); break;
-                case 8: s["coin"] = Math.Min(I(s["coin"]) + I(d["amount"]), LimitOf(4)); break;
-                case 9: s["rareticket"] = I(s["rareticket"]) + I(d["amount"]); break;
-                case 14: s["gachapoint"] = I(s["gachapoint"]) + I(d["amount"]); break;
-                case 24: var mats = (JsonObject)p["materials"]; string k = d["item_sub"].ToString(); mats[k] = Get(mats, k) + I(d["amount"]); break;
-                }
-                got.Add(drop);
-            }
+            foreach (JsonObject d in (JsonArray)game["drop_items"])
+                if (picked.Contains(I(d["serial_id"]))) got.Add(Give(p, d));
             var ach = r.Ids("achievement");
             int bits = 0;
             for (int i = 0; i < ach.Count && i < 3; i++) if (ach[i] != 0) bits |= 1 << i;
             var clears = (JsonObject)p["clears"];
             string key = game["r_map_id"].ToString();
+            // The first clear of a map gives its reward table (mst_map_reward_data rows of the map's map_reward_drop).
+            bool first = clears[key]?["date_clear"] == null;
+            var reward = new JsonArray();
+            if (first)
+                foreach (var row in master.Rows("mst_map_reward_data").OfType<JsonObject>().Where(x => I(x["table_number"]) == Get(map, "map_reward_drop")))
+                    reward.Add(Give(p, new JsonObject { ["serial_id"] = 0, ["item_kind"] = I(row["item_kind"]), ["item_sub"] = Get(row, "box_kind"), ["amount"] = I(row["amount"]),
+                        ["puppet"] = new JsonObject { ["id"] = 0, ["puppet_id"] = Get(row, "unit_id"), ["level"] = 1 } }));
             var clear = clears[key] as JsonObject ?? new JsonObject { ["map_id"] = I(game["r_map_id"]), ["achievement"] = 0, ["date_open"] = Date(Now) };
             clear["achievement"] = Get(clear, "achievement") | bits;
             clear["date_clear"] = Date(Now);
@@ -416,9 +412,29 @@ namespace PotServer
             var result = new JsonObject {
                 ["game_id"] = L(game["game_id"]), ["r_map_id"] = I(game["r_map_id"]), ["map_id"] = I(game["map_id"]), ["stage_id"] = I(game["stage_id"]),
                 ["player_exp"] = Get(map, "map_exp"), ["achievement"] = new JsonArray(Enumerable.Range(0, 3).Select(i => (JsonNode)((bits >> i) & 1)).ToArray()),
-                ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
+                ["drop_items"] = got, ["new_status"] = StatusOf(p), ["old_status"] = old,
+                ["reward_bonus"] = new JsonObject { ["serial_id"] = 0, ["item_kind"] = 8, ["item_sub"] = 0, ["amount"] = Get(map, "reward_coin") },
             };
+            // Without reward_drop the result shows no first-clear reward.
+            if (first) result["reward_drop"] = reward;
             return new JsonObject { ["game_result"] = result };
+        }
+
+        /// <summary>An item (drop or reward) into the player's state: a unit into the box, stones, coin, tickets, points, materials.</summary>
+        JsonObject Give(JsonObject p, JsonObject d)
+        {
+            var s = Status(p);
+            var drop = (JsonObject)d.DeepClone();
+            switch (I(d["item_kind"])) {
+            case 1: drop["puppet"] = players.AddUnit(p, I(d["puppet"]["puppet_id"]), 1, Now).DeepClone(); break;
+            case 7: s["free_holystone"] = I(s["free_holystone"]) + I(d["amount"]); break;
+            case 8: s["coin"] = Math.Min(I(s["coin"]) + I(d["amount"]), LimitOf(4)); break;
+            case 9: s["rareticket"] = I(s["rareticket"]) + I(d["amount"]); break;
+            case 14: s["gachapoint"] = I(s["gachapoint"]) + I(d["amount"]); break;
+            case 24: var mats = (JsonObject)p["materials"]; string k = d["item_sub"].ToString(); mats[k] = Get(mats, k) + I(d["amount"]); break;
+            }
+            if (I(d["item_kind"]) != 1) drop.Remove("puppet");
+            return drop;
         }
 
         // ---- friends -----------------------------------------------------------------------------
@@ -450,10 +466,17 @@ namespace PotServer
             ((JsonArray)p["friends"]).OfType<JsonObject>().Where(f => status.Contains(I(f["status"])))
                 .Select(f => players.Get(L(f["player_id"]))).Where(o => o != null).Select(o => (JsonNode)FriendOf(p, o));
 
-        /// <summary>Other recent players (not friends) offered as helpers.</summary>
-        IEnumerable<JsonNode> Strangers(JsonObject p) =>
-            players.Each().Where(o => L(o["player_id"]) != L(p["player_id"]) && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == L(o["player_id"])))
+        /// <summary>
+        /// Other recent players (not friends; a pending request still helps) offered as helpers. A server with no other player makes one, named as the
+        /// settings say, so that a quest always has a helper to choose (the real server has its other players).
+        /// </summary>
+        IEnumerable<JsonNode> Strangers(JsonObject p)
+        {
+            if (!players.Each().Any(o => L(o["player_id"]) != L(p["player_id"])))
+                Status(players.Create("", Now))["name"] = (string)master.Settings["helper_name"];
+            return players.Each().Where(o => L(o["player_id"]) != L(p["player_id"]) && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == L(o["player_id"]) && I(f["status"]) == 1))
                 .OrderByDescending(o => (string)o["last_login"]).Take(5).Select(o => (JsonNode)FriendOf(p, o));
+        }
 
         JsonObject FriendSearch(Request r, JsonObject p)
         {
