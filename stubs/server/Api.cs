@@ -87,6 +87,7 @@ namespace PotServer
                 ["game/start"] = GameStart,
                 ["game/continue"] = GameContinue,
                 ["game/end"] = GameEnd,
+                ["ranking/target_reaching_info"] = Reaching,
                 // co-op: the game and its room (rooms live while the server runs)
                 ["game/multi"] = (r, p) => NewGame(r, Need(p), Map(r.Int("map_id")) ?? throw new Refused(501)),
                 ["game/settings"] = GameSettings,
@@ -629,6 +630,23 @@ namespace PotServer
             // Without reward_drop the result shows no first-clear reward.
             if (first) result["reward_drop"] = reward;
             return new JsonObject { ["game_result"] = result };
+        }
+
+        /// <summary>
+        /// ranking/target_reaching_info: the event's clear rewards (settings "reaching"), each reached once the player has
+        /// cleared that many maps of the event's sheet (the event id is the reference map id of the event's ranking row).
+        /// </summary>
+        JsonObject Reaching(Request r, JsonObject p)
+        {
+            int sheet = r.Int("event_id") / 1000000;
+            int cleared = ((JsonObject)Need(p)["clears"]).Count(kv => I(kv.Value["map_id"]) / 1000000 == sheet && kv.Value["date_clear"] != null);
+            var list = new JsonArray();
+            foreach (JsonObject row in (JsonArray)master.Settings["reaching"]) {
+                var info = (JsonObject)row.DeepClone();
+                info["is_reached"] = cleared >= I(row["value"]) ? 1 : 0;
+                list.Add(info);
+            }
+            return new JsonObject { ["reaching_data"] = list };
         }
 
         /// <summary>An item (drop or reward) into the player's state: a unit into the box, stones, coin, tickets, points, materials.</summary>
