@@ -567,6 +567,7 @@ namespace PotServer
                 ["game_id"] = L(game["game_id"]), ["r_map_id"] = I(game["r_map_id"]), ["map_id"] = I(game["map_id"]), ["stage_id"] = I(game["stage_id"]),
                 ["player_exp"] = Get(map, "map_exp"), ["achievement"] = new JsonArray(Enumerable.Range(0, 3).Select(i => (JsonNode)((bits >> i) & 1)).ToArray()),
                 ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
+                ["reward_bonus"] = new JsonObject { ["serial_id"] = 0, ["item_kind"] = 8, ["item_sub"] = 0, ["amount"] = Get(map, "reward_coin") },
             };
             return new JsonObject { ["game_result"] = result };
         }
