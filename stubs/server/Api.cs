@@ -68,6 +68,8 @@ namespace PotServer
                 ["party/registry"] = PartyRegistry,
                 ["enhance/result"] = Enhance,
                 ["sale/result"] = Sale,
+                ["limitbreak/result"] = LimitBreak,
+                ["classchange/result"] = ClassChange,
                 ["summon/list"] = (r, p) => new JsonObject { ["list"] = new JsonArray(((JsonArray)master.Settings["summon"]).Select(s => (JsonNode)SummonItem((JsonObject)s)).ToArray()) },
                 ["summon/result"] = Summon,
                 // shop
@@ -85,6 +87,7 @@ namespace PotServer
                 ["game/start"] = GameStart,
                 ["game/continue"] = GameContinue,
                 ["game/end"] = GameEnd,
+                ["ranking/target_reaching_info"] = Reaching,
                 // co-op: the game and its room (rooms live while the server runs)
                 ["game/multi"] = (r, p) => NewGame(r, Need(p), Map(r.Int("map_id")) ?? throw new Refused(501)),
                 ["game/settings"] = GameSettings,
@@ -348,6 +351,65 @@ namespace PotServer
             return new JsonObject { ["coin"] = coin, ["sale_puppet"] = sold };
         }
 
+        /// <summary>The coin one rebirth material costs, by rarity (N, HN, R, SR, SSR), as the client shows it.</summary>
+        static readonly int[] RebirthCoin = { 0, 5000, 10000, 15000, 50000, 100000 };
+
+        /// <summary>
+        /// limitbreak/result: each material (a doll of the base's kind, or the limit-break doll of its rarity and
+        /// attribute) raises the base's limit break by one, up to the rarity's max_limit_break; coin = materials ×
+        /// the rarity's rebirth coin. The materials go.
+        /// </summary>
+        JsonObject LimitBreak(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var baseUnit = Unit(p, r.Long("puppet_id")) ?? throw new Refused(311);
+            var mats = r.Ids("mix_id_list").Select(id => Unit(p, id) ?? throw new Refused(312)).ToList();
+            if (mats.Count == 0 || mats.Contains(baseUnit)) throw new Refused(313);
+            var mst = master.Unit(I(baseUnit["puppet_id"]));
+            int rarity = I(mst["rarity"]);
+            int item = master.Rows("mst_game_item_data").OfType<JsonObject>().Where(x => Get(x, "rarity") == rarity && Get(x, "attr") == I(mst["zokusei"])).Select(x => Get(x, "puppet_mst_id")).FirstOrDefault();
+            if (mats.Any(m => I(m["puppet_id"]) != I(mst["mst_id"]) && (item == 0 || I(m["puppet_id"]) != item))) throw new Refused(314);
+            int max = master.Rows("mst_enhance_rarity").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).Select(x => Get(x, "max_limit_break")).FirstOrDefault();
+            int count = Get(baseUnit, "limitover") + mats.Count;
+            if (count > max) throw new Refused(315);
+            int coin = mats.Count * (rarity < RebirthCoin.Length ? RebirthCoin[rarity] : 0);
+            if (I(s["coin"]) < coin) throw new Refused(304);
+            s["coin"] = I(s["coin"]) - coin;
+            baseUnit["limitover"] = count;
+            baseUnit["date_update"] = Date(Now);
+            foreach (var m in mats) { ((JsonArray)p["units"]).Remove(m); RemoveFromParties(p, L(m["id"])); }
+            return new JsonObject { ["lb_result"] = new JsonArray(baseUnit.DeepClone()), ["consumed_coin"] = coin };
+        }
+
+        /// <summary>
+        /// classchange/result: a doll at its maximum level whose rarity may change class and whose kind has a next
+        /// class becomes that class (same serial, level 1); the rarity's coin and materials are spent.
+        /// </summary>
+        JsonObject ClassChange(Request r, JsonObject p)
+        {
+            var s = Status(Need(p));
+            var unit = Unit(p, r.Long("puppet_id")) ?? throw new Refused(321);
+            var mst = master.Unit(I(unit["puppet_id"]));
+            int rarity = I(mst["rarity"]);
+            bool can = master.Rows("mst_class_change_can_data").OfType<JsonObject>().Any(x => I(x["rarity"]) == rarity && I(x["can_class_change"]) != 0);
+            var after = master.Rows("mst_class_change_after_data").OfType<JsonObject>().FirstOrDefault(x => I(x["before_id"]) == I(mst["mst_id"]));
+            if (!can || after == null) throw new Refused(322);
+            if (I(unit["level"]) < MaxLevel(unit, mst)) throw new Refused(323);
+            var have = (JsonObject)p["materials"];
+            var needs = master.Rows("mst_class_change_material_data").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).ToList();
+            if (needs.Any(x => Get(have, x["material_kind"].ToString()) < I(x["amount"]))) throw new Refused(324);
+            int coin = master.Rows("mst_class_change_coin_data").OfType<JsonObject>().Where(x => I(x["rarity"]) == rarity).Select(x => I(x["coin"])).FirstOrDefault();
+            if (I(s["coin"]) < coin) throw new Refused(304);
+            s["coin"] = I(s["coin"]) - coin;
+            foreach (var x in needs) { string k = x["material_kind"].ToString(); have[k] = Get(have, k) - I(x["amount"]); }
+            unit["puppet_id"] = I(after["after_id"]);
+            unit["level"] = 1;
+            unit["exp"] = 0;
+            unit["cc"] = Get(unit, "cc") + 1;
+            unit["date_update"] = Date(Now);
+            return new JsonObject { ["cc_result"] = new JsonArray(unit.DeepClone()), ["consumed_coin"] = coin };
+        }
+
         int LimitOf(int type) => master.Rows("mst_limit_data").OfType<JsonObject>().Where(x => I(x["type"]) == type).Select(x => I(x["limit_value"])).DefaultIfEmpty(int.MaxValue).First();
 
         // ---- summon ------------------------------------------------------------------------------
@@ -538,24 +600,20 @@ namespace PotServer
             s["coin"] = Math.Min(I(s["coin"]) + Get(map, "reward_coin"), LimitOf(4));
             var picked = r.Ids("drop_id_list");
             var got = new JsonArray();
-            foreach (JsonObject d in (JsonArray)game["drop_items"]) {
-                if (!picked.Contains(I(d["serial_id"]))) continue;
-                var drop = (JsonObject)d.DeepClone();
-                switch (I(d["item_kind"])) {
-                case 1: drop["puppet"] = players.AddUnit(p, I(d["puppet"]["puppet_id"]), 1, Now).DeepClone(); break;
-                case 7: s["free_holystone"] = I(s["free_holystone"]) + I(d["amount"]); break;
-                case 8: s["coin"] = Math.Min(I(s["coin"]) + I(d["amount"]), LimitOf(4)); break;
-                case 9: s["rareticket"] = I(s["rareticket"]) + I(d["amount"]); break;
-                case 14: s["gachapoint"] = I(s["gachapoint"]) + I(d["amount"]); break;
-                case 24: var mats = (JsonObject)p["materials"]; string k = d["item_sub"].ToString(); mats[k] = Get(mats, k) + I(d["amount"]); break;
-                }
-                got.Add(drop);
-            }
+            foreach (JsonObject d in (JsonArray)game["drop_items"])
+                if (picked.Contains(I(d["serial_id"]))) got.Add(Give(p, d));
             var ach = r.Ids("achievement");
             int bits = 0;
             for (int i = 0; i < ach.Count && i < 3; i++) if (ach[i] != 0) bits |= 1 << i;
             var clears = (JsonObject)p["clears"];
             string key = game["r_map_id"].ToString();
+            // The first clear of a map gives its reward table (mst_map_reward_data rows of the map's map_reward_drop).
+            bool first = clears[key]?["date_clear"] == null;
+            var reward = new JsonArray();
+            if (first)
+                foreach (var row in master.Rows("mst_map_reward_data").OfType<JsonObject>().Where(x => I(x["table_number"]) == Get(map, "map_reward_drop")))
+                    reward.Add(Give(p, new JsonObject { ["serial_id"] = 0, ["item_kind"] = I(row["item_kind"]), ["item_sub"] = Get(row, "box_kind"), ["amount"] = I(row["amount"]),
+                        ["puppet"] = new JsonObject { ["id"] = 0, ["puppet_id"] = Get(row, "unit_id"), ["level"] = 1 } }));
             var clear = clears[key] as JsonObject ?? new JsonObject { ["map_id"] = I(game["r_map_id"]), ["achievement"] = 0, ["date_open"] = Date(Now) };
             clear["achievement"] = Get(clear, "achievement") | bits;
             clear["date_clear"] = Date(Now);
@@ -569,7 +627,43 @@ namespace PotServer
                 ["drop_items"] = got, ["reward_drop"] = new JsonArray(), ["new_status"] = StatusOf(p), ["old_status"] = old,
                 ["reward_bonus"] = new JsonObject { ["serial_id"] = 0, ["item_kind"] = 8, ["item_sub"] = 0, ["amount"] = Get(map, "reward_coin") },
             };
+            // An empty reward_drop shows no first-clear reward.
+            if (first) result["reward_drop"] = reward;
             return new JsonObject { ["game_result"] = result };
+        }
+
+        /// <summary>
+        /// ranking/target_reaching_info: the event's clear rewards (settings "reaching"), each reached once the player has
+        /// cleared that many maps of the event's sheet (the event id is the reference map id of the event's ranking row).
+        /// </summary>
+        JsonObject Reaching(Request r, JsonObject p)
+        {
+            int sheet = r.Int("event_id") / 1000000;
+            int cleared = ((JsonObject)Need(p)["clears"]).Count(kv => I(kv.Value["map_id"]) / 1000000 == sheet && kv.Value["date_clear"] != null);
+            var list = new JsonArray();
+            foreach (JsonObject row in (JsonArray)master.Settings["reaching"]) {
+                var info = (JsonObject)row.DeepClone();
+                info["is_reached"] = cleared >= I(row["value"]) ? 1 : 0;
+                list.Add(info);
+            }
+            return new JsonObject { ["reaching_data"] = list };
+        }
+
+        /// <summary>An item (drop or reward) into the player's state: a unit into the box, stones, coin, tickets, points, materials.</summary>
+        JsonObject Give(JsonObject p, JsonObject d)
+        {
+            var s = Status(p);
+            var drop = (JsonObject)d.DeepClone();
+            switch (I(d["item_kind"])) {
+            case 1: drop["puppet"] = players.AddUnit(p, I(d["puppet"]["puppet_id"]), 1, Now).DeepClone(); break;
+            case 7: s["free_holystone"] = I(s["free_holystone"]) + I(d["amount"]); break;
+            case 8: s["coin"] = Math.Min(I(s["coin"]) + I(d["amount"]), LimitOf(4)); break;
+            case 9: s["rareticket"] = I(s["rareticket"]) + I(d["amount"]); break;
+            case 14: s["gachapoint"] = I(s["gachapoint"]) + I(d["amount"]); break;
+            case 24: var mats = (JsonObject)p["materials"]; string k = d["item_sub"].ToString(); mats[k] = Get(mats, k) + I(d["amount"]); break;
+            }
+            if (I(d["item_kind"]) != 1) drop.Remove("puppet");
+            return drop;
         }
 
         // ---- co-op ------------------------------------------------------------------------------
@@ -731,10 +825,17 @@ namespace PotServer
             ((JsonArray)p["friends"]).OfType<JsonObject>().Where(f => status.Contains(I(f["status"])))
                 .Select(f => players.Get(L(f["player_id"]))).Where(o => o != null).Select(o => (JsonNode)FriendOf(p, o));
 
-        /// <summary>Other recent players (not friends) offered as helpers.</summary>
-        IEnumerable<JsonNode> Strangers(JsonObject p) =>
-            players.Each().Where(o => L(o["player_id"]) != L(p["player_id"]) && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == L(o["player_id"])))
+        /// <summary>
+        /// Other recent players (not friends; a pending request still helps) offered as helpers. A server with no other player makes one, named as the
+        /// settings say, so that a quest always has a helper to choose (the real server has its other players).
+        /// </summary>
+        IEnumerable<JsonNode> Strangers(JsonObject p)
+        {
+            if (!players.Each().Any(o => L(o["player_id"]) != L(p["player_id"])))
+                Status(players.Create("", Now))["name"] = (string)master.Settings["helper_name"];
+            return players.Each().Where(o => L(o["player_id"]) != L(p["player_id"]) && !((JsonArray)p["friends"]).Any(f => L(f["player_id"]) == L(o["player_id"]) && I(f["status"]) == 1))
                 .OrderByDescending(o => (string)o["last_login"]).Take(5).Select(o => (JsonNode)FriendOf(p, o));
+        }
 
         JsonObject FriendSearch(Request r, JsonObject p)
         {
