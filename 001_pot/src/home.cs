@@ -160,6 +160,7 @@ public class home : ui_template
 	public static newtutorial_4_1 tutorial_scene_4_1 = null;
 	public static newtutorial_6_1 tutorial_scene_6_1 = null;
 	public static newtutorial_7_1 tutorial_scene_7_1 = null;
+	private float tutorial_wait = 0.0f;
 
 	/// <summary>
 	/// Opens the overlay of the chapter the player is in. Chapter 3 has two: the home walkthrough
@@ -207,6 +208,18 @@ public class home : ui_template
 			tutorial_scene_3_1.doUpdate();
 			switch (tutorial_scene_3_1.Phase)
 			{
+				// Steps 1, 2 and 19 (the fade) hold no handler of their own: as ui_quest does for its
+				// overlays, the first goes on at once, the others after a short wait.
+				case newtutorial_3_1.TutorialPhase.step1:
+				case newtutorial_3_1.TutorialPhase.step18:
+					tutorial_wait = 0.0f;
+					if (tutorial_scene_3_1.Phase == newtutorial_3_1.TutorialPhase.step1) tutorial_scene_3_1.StepAdd();
+					break;
+				case newtutorial_3_1.TutorialPhase.step2:
+				case newtutorial_3_1.TutorialPhase.step19:
+					if (tutorial_wait >= 0.7f) tutorial_scene_3_1.StepAdd();
+					else tutorial_wait += Time.deltaTime;
+					break;
 				case newtutorial_3_1.TutorialPhase.step24:
 				case newtutorial_3_1.TutorialPhase.step25:
 				case newtutorial_3_1.TutorialPhase.step28:
@@ -219,10 +232,26 @@ public class home : ui_template
 					break;
 			}
 		}
-		if (tutorial_scene_3_7 != null) tutorial_scene_3_7.doUpdate();
-		if (tutorial_scene_4_1 != null) tutorial_scene_4_1.doUpdate();
-		if (tutorial_scene_6_1 != null) tutorial_scene_6_1.doUpdate();
-		if (tutorial_scene_7_1 != null) tutorial_scene_7_1.doUpdate();
+		if (tutorial_scene_3_7 != null)
+		{
+			tutorial_scene_3_7.doUpdate();
+			if (tutorial_scene_3_7.Phase == newtutorial_3_7.TutorialPhase.step101) tutorial_scene_3_7.StepAdd();
+		}
+		if (tutorial_scene_4_1 != null)
+		{
+			tutorial_scene_4_1.doUpdate();
+			if (tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step1) tutorial_scene_4_1.StepAdd();
+		}
+		if (tutorial_scene_6_1 != null)
+		{
+			tutorial_scene_6_1.doUpdate();
+			if (tutorial_scene_6_1.Phase == newtutorial_6_1.TutorialPhase.step1) tutorial_scene_6_1.StepAdd();
+		}
+		if (tutorial_scene_7_1 != null)
+		{
+			tutorial_scene_7_1.doUpdate();
+			if (tutorial_scene_7_1.Phase == newtutorial_7_1.TutorialPhase.step1) tutorial_scene_7_1.StepAdd();
+		}
 	}
 
 	public void Tutorial3_1_FunctionChangeStep(newtutorial_3_1.TutorialPhase step)
