@@ -256,6 +256,8 @@ public class home : ui_template
 
 	public void Tutorial3_1_FunctionChangeStep(newtutorial_3_1.TutorialPhase step)
 	{
+		// ui_root's shortcut gates read the overlay's step here, as MainUpdate hands on chapter 2's.
+		UsrData.LocalSettings.TutorialSubStep = (int)step;
 		newtutorial_3_1 t = tutorial_scene_3_1;
 		switch (step)
 		{
