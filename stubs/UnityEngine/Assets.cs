@@ -135,7 +135,7 @@ namespace UnityEngine
 				World.roots.Remove(g);
 				o = g;
 			}
-			else if (type == typeof(Sprite)) o = new Sprite { rectField = new Rect(0, 0, 1, 1) };
+			else if (type == typeof(Sprite)) o = new Sprite { rectField = new Rect(0, 0, 100, 100), pivot = new Vector2(0.5f, 0.5f) };
 			else if (type == typeof(Texture2D) || type == typeof(Texture)) o = new Texture2D(1, 1, TextureFormat.RGBA32, false);
 			else if (type == typeof(AudioClip)) o = new AudioClip();
 			else if (type == typeof(TextAsset)) o = new TextAsset();
