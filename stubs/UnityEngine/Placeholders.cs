@@ -9,7 +9,7 @@
 // - Arrays: a serialized array is never null: a null or empty array of assets gets 64 blank elements, one of GameObjects or
 //   Components 12 placeholder children named after the field and index (spriteSets0, …), within the same depth limit
 //   (asset arrays are filled at the limit too: they make no children); null elements of an array the code sized are filled the same way. Arrays of values keep what the code gives.
-//   Where the code depends on the prefab's length, 001_pot/prefab-arrays.txt gives it ("Type field length").
+//   Where the code depends on the prefab's length, 001_pot/prefab-arrays.txt gives it ("Type field length"), for lists too.
 // - Lists: a serialized List of assets, GameObjects or Components is filled like an array (a dialog's `buttons`, the
 //   speed button's sprites); Lists of anything else, a List the game's own code Adds to (its runtime list of spawned units, projectiles: left empty in
 //   the scene) and one its code never reads, keep what the code gives.
@@ -19,7 +19,7 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
-//   a button in a field gets the id control-ids.txt (shipped with the game) gives it.
+//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it.
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
@@ -85,7 +85,7 @@ namespace UnityEngine
 			if (!(f.GetValue(c) is IList a) || a.Count == 0)
 			{
 				if (!isList) a = Array.CreateInstance(e, isGo || isComp ? Length(c.GetType(), f.Name) : AssetElements);
-				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? ObjectElements : AssetElements); ) a.Add(null);
+				else for (a = (IList)Activator.CreateInstance(f.FieldType); a.Count < (isGo || isComp ? Length(c.GetType(), f.Name) : AssetElements); ) a.Add(null);
 				f.SetValue(c, a);
 			}
 			for (int i = 0; i < a.Count; i++)
@@ -99,7 +99,8 @@ namespace UnityEngine
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
 					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
 					foreach (Component pc in cg.components)
-						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0) id.SetValue(pc, i + 1);
+						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0)
+							id.SetValue(pc, ControlIds.TryGetValue(c.GetType().Name + " " + f.Name + i, out int given) ? given : i + 1);
 				}
 				if (v == null) return;
 				a[i] = v;
