@@ -37,8 +37,8 @@ namespace Pot.Tests
 
         static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
-        [Fact]
-        public void HostMakesARoomAndStartsTheCoopBattleAlone()
+        /// <summary>The host's path from ui_multi_top to its room on the co-op sheet's map 3001.</summary>
+        void HostsARoom()
         {
             PhotonNetwork.Disconnect();
             Start("ui_multi_top");
@@ -49,6 +49,12 @@ namespace Pot.Tests
             // game/multi, multi/create, the Photon room named by the room id; then game/settings makes the host ready.
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_multi_room" && PhotonNetwork.inRoom
                 && PhotonNetwork.player.customProperties.ContainsKey("IsRoomReady") && (bool)PhotonNetwork.player.customProperties["IsRoomReady"]));
+        }
+
+        [Fact]
+        public void HostMakesARoomAndStartsTheCoopBattleAlone()
+        {
+            HostsARoom();
             long roomId = long.Parse(PhotonNetwork.room.name);
             long player = pot.UsrData.Status.PlayerID;
             int stamina = pot.UsrData.Status.Stamina;
@@ -62,6 +68,52 @@ namespace Pot.Tests
             Assert.Equal(1, (int)Call("multi/roomdata", "room_id=" + roomId)["status"]);
             Assert.Equal(stamina - 4, (int)Call("player/data", "player_id=" + player)["player"]["stamina"]);
             Assert.False(PhotonNetwork.room.open);
+        }
+
+        [Fact]
+        public void HostAloneWinsTheCoopBattleWithPlacedUnitsToTheResult()
+        {
+            HostsARoom();
+            long roomId = long.Parse(PhotonNetwork.room.name);
+            long player = pot.UsrData.Status.PlayerID;
+            int exp = (int)Call("player/data", "player_id=" + player)["player"]["exp"];
+            TapWhenShown("ui_multi_room/button1");
+            ui_multi_battle_main battle = null;
+            MainCardScreen cards = null;
+            Assert.True(RunUntil(() => (battle = Find<ui_multi_battle_main>()) != null && (cards = Find<MainCardScreen>()) != null
+                && cards.contorlCard.CardList.Count == 4 && cards.contorlCard.CardList.All(c => c.CardUse)));
+            // Three cards dragged onto cells beside the road, each in the host's turn (a placement ends it; alone, the next is the host's).
+            MainBattleChara units = Find<MainBattleChara>();
+            Vector2[] cells = { new Vector2(5, 3), new Vector2(5, 1), new Vector2(4, 3) };
+            for (int i = 0; i < cells.Length; i++)
+            {
+                BattleCardPrefab card = cards.contorlCard.CardList[i];
+                Assert.True(RunUntil(() => battle.isTurnPlayer, 10));
+                MapPrefab cell = Find<ControlMap>().MapPrefabData.First(m => m.boundLayout.center == cells[i]);
+                Vector3 on = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell.boundLayout.center);
+                Drag(ui_root.instance.controlCamera.WorldToScreenPoint(card.GetComponent<Collider2D>().bounds.center), on);
+                int placed = i + 1;
+                Assert.True(RunUntil(() => units.TowerExistenceCount() == placed, 10));
+            }
+            // The units beat the three waves before one reaches the crystal (1 hp): the clear dialog waits for a tap, then
+            // game/multi_end and ui_gameClear_result.
+            Assert.True(RunUntil(() => Shown("gameclearObject(Clone)") != null, 60));
+            int frames = 0;
+            Assert.True(RunUntil(() => { if (++frames % 30 == 0) Drag(new Vector2(320, 568), new Vector2(320, 568)); return EngineHost.ActiveScene == "ui_gameClear_result"; }, 30));
+            // game/multi_end gave the map's exp and closed the owner's room.
+            Assert.Equal(exp + 20, (int)Call("player/data", "player_id=" + player)["player"]["exp"]);
+            Assert.Null(Call("multi/roomdata", "room_id=" + roomId)?["room_id"]);
+        }
+
+        /// <summary>A press, a move over frames and a release, as the start's drag gives them (a tap where both points are one).</summary>
+        static void Drag(Vector2 from, Vector2 to)
+        {
+            EngineHost.SetPointer(from, true);
+            EngineHost.RunFrames(2);
+            if (from != to) EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
+            for (int i = 1; i <= 8; i++) { EngineHost.Frame(); EngineHost.SetPointer(from + (to - from) * (i / 8f), true); }
+            EngineHost.SetPointer(to, false);
+            EngineHost.RunFrames(2);
         }
 
         [Fact]
