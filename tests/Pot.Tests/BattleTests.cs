@@ -206,17 +206,7 @@ namespace Pot.Tests
             // A cell where a unit can stand, on the screen where the map camera shows it.
             MapPrefab cell = Find<ControlMap>().MapPrefabData.First(m => m.placeKind == MapConst.PlaceKind.SetTower && OnScreen(MapPoint(m)));
             Vector2 to = MapPoint(cell);
-            EngineHost.SetPointer(from, true);
-            EngineHost.RunFrames(2);
-            // The first move the game counts (over 20 px) is still on the card: that one picks it.
-            EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
-            EngineHost.Frame();
-            for (int i = 1; i <= 8; i++) {
-                EngineHost.SetPointer(from + (to - from) * (i / 8f), true);
-                EngineHost.Frame();
-            }
-            EngineHost.SetPointer(to, false);
-            EngineHost.RunFrames(2);
+            Drag(from, to);
 
             Assert.True(RunUntil(() => battle.TowerExistenceCount() == 1, 10));
         }

@@ -105,17 +105,6 @@ namespace Pot.Tests
             Assert.Null(Call("multi/roomdata", "room_id=" + roomId)?["room_id"]);
         }
 
-        /// <summary>A press, a move over frames and a release, as the start's drag gives them (a tap where both points are one).</summary>
-        static void Drag(Vector2 from, Vector2 to)
-        {
-            EngineHost.SetPointer(from, true);
-            EngineHost.RunFrames(2);
-            if (from != to) EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
-            for (int i = 1; i <= 8; i++) { EngineHost.Frame(); EngineHost.SetPointer(from + (to - from) * (i / 8f), true); }
-            EngineHost.SetPointer(to, false);
-            EngineHost.RunFrames(2);
-        }
-
         [Fact]
         public void GuestAsksToJoinAListedRoomAndGetsTheGonePhotonRoomsAnswer()
         {

@@ -73,6 +73,24 @@ namespace Pot.Tests
             EngineHost.RunFrames(2);
         }
 
+        /// <summary>
+        /// A press, a move over frames and a release, as the start's drag gives them (a tap where both points are one):
+        /// the first move the game counts (over 20 px) is still on the pressed object, and that one picks it.
+        /// </summary>
+        protected static void Drag(Vector2 from, Vector2 to)
+        {
+            EngineHost.SetPointer(from, true);
+            EngineHost.RunFrames(2);
+            if (from != to) EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
+            EngineHost.Frame();
+            for (int i = 1; i <= 8; i++) {
+                EngineHost.SetPointer(from + (to - from) * (i / 8f), true);
+                EngineHost.Frame();
+            }
+            EngineHost.SetPointer(to, false);
+            EngineHost.RunFrames(2);
+        }
+
         protected static T Find<T>() where T : Component =>
             EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<T>()).FirstOrDefault(c => c != null);
     }

@@ -78,17 +78,7 @@ namespace Pot.Tests
             MainCardScreen cards = Find<MainCardScreen>();
             Vector3 c = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[card].GetComponent<Collider2D>().bounds.center);
             Vector3 m = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell);
-            Vector2 from = new Vector2(c.x, c.y), to = new Vector2(m.x, m.y);
-            EngineHost.SetPointer(from, true);
-            EngineHost.RunFrames(2);
-            EngineHost.SetPointer(from + (to - from) * (24f / (to - from).magnitude), true);
-            EngineHost.Frame();
-            for (int i = 1; i <= 8; i++) {
-                EngineHost.SetPointer(from + (to - from) * (i / 8f), true);
-                EngineHost.Frame();
-            }
-            EngineHost.SetPointer(to, false);
-            EngineHost.RunFrames(2);
+            Drag(new Vector2(c.x, c.y), new Vector2(m.x, m.y));
         }
     }
 }
