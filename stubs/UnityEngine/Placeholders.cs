@@ -24,6 +24,8 @@
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
 //   tested on its cell), a later one (the cancel area over the hand) is a child with a spot of its own.
+// - Marks: a renderer field the code switches on itself (x.enabled = true) and reads back (x.enabled) starts switched off, as
+//   the prefab kept it until the code shows it: a box card's selection number, whose being on means "selected".
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
 //   it in the object's tree and in the scenes point at the subclass. The prefab held that subclass from the start.
@@ -129,12 +131,20 @@ namespace UnityEngine
 
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
 		// and those it never loads; and the fields it sets to null.
-		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared;
+		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared, shown, read;
 		static bool ClearedByCode(FieldInfo f) { Scan(f.DeclaringType.Assembly); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
 			Scan(f.DeclaringType.Assembly);
 			return added.Contains((f.DeclaringType, f.Name)) || !loaded.Contains((f.DeclaringType, f.Name));
+		}
+
+		// A renderer field the code switches on itself and asks whether it is on is a mark the prefab keeps off until the code
+		// shows it (a card's selection number, read back as "selected"; an arrow, an afterimage).
+		static bool ShownByCode(FieldInfo f)
+		{
+			Scan(f.DeclaringType.Assembly);
+			return shown.Contains((f.DeclaringType, f.Name)) && read.Contains((f.DeclaringType, f.Name));
 		}
 
 		// A 2D collider field the code switches on itself to test a point on it (area.enabled = true; area.OverlapPoint(p))
@@ -150,7 +160,7 @@ namespace UnityEngine
 			if (added == null)
 			{
 				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
-				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>();
+				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>(); shown = new HashSet<(Type, string)>(); read = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
 				foreach (Type t in game.GetTypes())
@@ -158,8 +168,8 @@ namespace UnityEngine
 						.Concat<MethodBase>(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
 					{
 						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
-						FieldInfo last = null, collider = null;
-						OpCode prev = OpCodes.Nop;
+						FieldInfo last = null, collider = null, renderer = null;
+						OpCode prev = OpCodes.Nop, prev2 = OpCodes.Nop;
 						for (int i = 0; il != null && i < il.Length; )
 						{
 							short v = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[i + 1]) : il[i];
@@ -171,15 +181,18 @@ namespace UnityEngine
 								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && !m.IsConstructor && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
+								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo rf && typeof(Renderer).IsAssignableFrom(rf.FieldType)) renderer = rf;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
 								{
 									if (last != null && (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
 									if (collider != null && cm.Name == "set_enabled" && prev == OpCodes.Ldc_I4_1) switchedOn.Add((collider.DeclaringType, collider.Name));
 									if (collider != null && cm.Name == "OverlapPoint") tested.Add((collider.DeclaringType, collider.Name));
+									if (renderer != null && cm.Name == "set_enabled" && prev == OpCodes.Ldc_I4_1 && prev2 == OpCodes.Ldfld) shown.Add((renderer.DeclaringType, renderer.Name));
+									if (renderer != null && cm.Name == "get_enabled" && prev == OpCodes.Ldfld) read.Add((renderer.DeclaringType, renderer.Name));
 								}
 							}
 							catch (Exception) { }
-							prev = op;
+							prev2 = prev; prev = op;
 							i += op.OperandType switch
 							{
 								OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
@@ -341,6 +354,7 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
+				if (value is Renderer mark && ShownByCode(f)) mark.enabled = false;
 				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
 				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
 					idf.SetValue(vb, cid);
