@@ -98,9 +98,13 @@ namespace Pot.Tests
             RunUntil(() => false, 2);
             // The empty row's first slot opens the material select.
             Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
-            Assert.True(RunUntil(() => Find<rebirthMaterialSelectDialog>() != null));
-            rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            rebirthMaterialSelectDialog materials = null;
+            Assert.True(RunUntil(() => (materials = Find<rebirthMaterialSelectDialog>()) != null));
             RunUntil(() => false, 2);
+            // A fresh card is not selected: the tap picks it, and the material row's OK takes it to the rebirth row.
+            Tap(materials.UnitBox.CardList.First(c => c.UnitData.UnitID == material.UnitID).gameObject);
+            Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => row.gameObject.activeSelf && row.SpendCoin > 0));
             Tap(row.transform.FindChild("rebirth_button").gameObject);
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
 
