@@ -24,7 +24,7 @@ public class DebugSetParty : ui_template
     public delegate void onObjectShow(bool flag);
 
     [SerializeField]
-    private eEditDeck deck_mode;
+    protected eEditDeck deck_mode;
 
     [SerializeField]
     private Transform page_base;
@@ -208,9 +208,9 @@ public class DebugSetParty : ui_template
 
         if (this.pages != null)
         {
-            // DeckID is 1-based and pages are 0-based; PageChange's setter writes it back as page
-            // + 1.
-            this.pages.page = pot.UsrData.Status.DeckID - 1;
+            // SelectedParty is 1-based and pages are 0-based; PageChange's setter writes it back as
+            // page + 1.
+            this.pages.page = SelectedParty - 1;
 
             if (dollParty != null && dollParty[0] != null)
             {
@@ -403,8 +403,17 @@ public class DebugSetParty : ui_template
             }
             this.pages.page = (val % ((int)page_max + 1));
             selected_page = (int)this.pages.page;
-            pot.UsrData.Status.DeckID = selected_page + 1;
+            SelectedParty = selected_page + 1;
         }
+    }
+
+    /// <summary>
+    /// The page shown, counted from 1: the quest party (Status.DeckID) here, sent with party/select on leaving.
+    /// </summary>
+    protected virtual int SelectedParty
+    {
+        get { return pot.UsrData.Status.DeckID; }
+        set { pot.UsrData.Status.DeckID = value; }
     }
 
     private void UpdateDeckPosition(int page)

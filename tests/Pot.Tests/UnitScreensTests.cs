@@ -174,5 +174,22 @@ namespace Pot.Tests
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.Null(pot.UsrData.GetUnit(doll.UnitID));
         }
+
+        [Fact]
+        public void CoopPartyEditorsPageIsTheCoopPartySentOnLeaving()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_multiparty", true);
+            ui_dollmenu_multiparty editor = null;
+            Assert.True(RunUntil(() => (editor = Find<ui_dollmenu_multiparty>()) != null && editor.transform.FindChild("rightArrow") != null));
+            RunUntil(() => false, 2);
+            // The first page is the first co-op party (7); the arrow turns to the next one.
+            Tap(editor.transform.FindChild("rightArrow").gameObject);
+            Assert.True(RunUntil(() => pot.UsrData.Status.MultiParty == 8));
+            Assert.Equal(1, pot.UsrData.Status.DeckID);
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            Assert.True(RunUntil(() => (int)ServerPlayer()["status"]["multi_party_id"] == 8));
+        }
     }
 }
