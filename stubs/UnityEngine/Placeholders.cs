@@ -28,6 +28,7 @@
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
 //   it in the object's tree and in the scenes point at the subclass. The prefab held that subclass from the start.
+//   So does an array the code casts its elements to a subclass of (foreach (TextButton b in buttons) over a Control[]).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -98,7 +99,7 @@ namespace UnityEngine
 				{
 					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
-					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(CastTo(f) ?? e);
 					foreach (Component pc in cg.components)
 						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0)
 							id.SetValue(pc, ControlIds.TryGetValue(c.GetType().Name + " " + f.Name + i, out int given) ? given : i + 1);
@@ -131,6 +132,9 @@ namespace UnityEngine
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
 		// and those it never loads; and the fields it sets to null.
 		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared;
+		// The subclass the code casts an array's elements to (an element loaded, then castclass).
+		static Dictionary<(Type, string), Type> castTo;
+		static Type CastTo(FieldInfo f) { Scan(f.DeclaringType.Assembly); return castTo.TryGetValue((f.DeclaringType, f.Name), out Type t) ? t : null; }
 		static bool ClearedByCode(FieldInfo f) { Scan(f.DeclaringType.Assembly); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
@@ -151,7 +155,7 @@ namespace UnityEngine
 			if (added == null)
 			{
 				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
-				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>();
+				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>(); castTo = new Dictionary<(Type, string), Type>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
 				foreach (Type t in game.GetTypes())
@@ -159,7 +163,7 @@ namespace UnityEngine
 						.Concat<MethodBase>(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
 					{
 						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
-						FieldInfo last = null, collider = null;
+						FieldInfo last = null, collider = null, array = null;
 						OpCode prev = OpCodes.Nop;
 						for (int i = 0; il != null && i < il.Length; )
 						{
@@ -172,6 +176,9 @@ namespace UnityEngine
 								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && !m.IsConstructor && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
+								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo af && af.FieldType.IsArray && typeof(Component).IsAssignableFrom(af.FieldType.GetElementType())) array = af;
+								else if (op == OpCodes.Castclass && prev == OpCodes.Ldelem_Ref && array != null && m.Module.ResolveType(token) is Type ct && ct.IsSubclassOf(array.FieldType.GetElementType()))
+									castTo[(array.DeclaringType, array.Name)] = ct;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
 								{
 									if (last != null && (cm.Name == "Add" || cm.Name == "Insert") && cm.DeclaringType == last.FieldType) added.Add((last.DeclaringType, last.Name));
