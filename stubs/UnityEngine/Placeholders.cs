@@ -19,7 +19,8 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
-//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it.
+//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it
+//   (the line names the field's type, or the object holding the field).
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
@@ -29,6 +30,7 @@
 // - Subclasses: a component made on the spot for a base type (GetComponent<BaseCharaPrefab>) gives way to a subclass asked
 //   later on the same object (GetComponent<EnemyCharaPrefab>): the subclass takes its fields and place, and references to
 //   it in the object's tree and in the scenes point at the subclass. The prefab held that subclass from the start.
+//   So does an array the code casts its elements to a subclass of (foreach (TextButton b in buttons) over a Control[]).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -99,7 +101,7 @@ namespace UnityEngine
 				{
 					Transform child = c.gameObject.transform.FindPath(new[] { f.Name + i }, 0, false);
 					GameObject cg = child != null ? child.gameObject : MakeChild(c.gameObject, f.Name + i);
-					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(e);
+					v = isGo ? cg : e == typeof(Transform) ? cg.transform : (object)cg.GetComponent(CastTo(f) ?? e);
 					foreach (Component pc in cg.components)
 						if (pc.GetType().GetField("Id") is FieldInfo id && id.FieldType == typeof(int) && (int)id.GetValue(pc) == 0)
 							id.SetValue(pc, ControlIds.TryGetValue(c.GetType().Name + " " + f.Name + i, out int given) ? given : i + 1);
@@ -132,6 +134,9 @@ namespace UnityEngine
 		// The List fields the game's code calls Add/Insert on (read from its methods' IL: a List field loaded, then Add called),
 		// and those it never loads; and the fields it sets to null.
 		static HashSet<(Type, string)> added, loaded, switchedOn, tested, cleared, shown, read;
+		// The subclass the code casts an array's elements to (an element loaded, then castclass).
+		static Dictionary<(Type, string), Type> castTo;
+		static Type CastTo(FieldInfo f) { Scan(f.DeclaringType.Assembly); return castTo.TryGetValue((f.DeclaringType, f.Name), out Type t) ? t : null; }
 		static bool ClearedByCode(FieldInfo f) { Scan(f.DeclaringType.Assembly); return cleared.Contains((f.DeclaringType, f.Name)); }
 		static bool AddedByCode(FieldInfo f)
 		{
@@ -160,7 +165,8 @@ namespace UnityEngine
 			if (added == null)
 			{
 				added = new HashSet<(Type, string)>(); loaded = new HashSet<(Type, string)>(); cleared = new HashSet<(Type, string)>();
-				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>(); shown = new HashSet<(Type, string)>(); read = new HashSet<(Type, string)>();
+				switchedOn = new HashSet<(Type, string)>(); tested = new HashSet<(Type, string)>(); castTo = new Dictionary<(Type, string), Type>();
+				shown = new HashSet<(Type, string)>(); read = new HashSet<(Type, string)>();
 				var ops = new Dictionary<short, OpCode>();
 				foreach (FieldInfo o in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) { OpCode op = (OpCode)o.GetValue(null); ops[op.Value] = op; }
 				foreach (Type t in game.GetTypes())
@@ -168,7 +174,7 @@ namespace UnityEngine
 						.Concat<MethodBase>(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
 					{
 						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
-						FieldInfo last = null, collider = null, renderer = null;
+						FieldInfo last = null, collider = null, array = null, renderer = null;
 						OpCode prev = OpCodes.Nop, prev2 = OpCodes.Nop;
 						for (int i = 0; il != null && i < il.Length; )
 						{
@@ -181,6 +187,9 @@ namespace UnityEngine
 								if (op == OpCodes.Stfld && prev == OpCodes.Ldnull && !m.IsConstructor && m.Module.ResolveField(token) is FieldInfo sf) cleared.Add((sf.DeclaringType, sf.Name));
 								if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo lf && lf.FieldType.IsGenericType && lf.FieldType.GetGenericTypeDefinition() == typeof(List<>)) loaded.Add((lf.DeclaringType, (last = lf).Name));
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo cf && typeof(Collider2D).IsAssignableFrom(cf.FieldType)) collider = cf;
+								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo af && af.FieldType.IsArray && typeof(Component).IsAssignableFrom(af.FieldType.GetElementType())) array = af;
+								else if (op == OpCodes.Castclass && prev == OpCodes.Ldelem_Ref && array != null && m.Module.ResolveType(token) is Type ct && ct.IsSubclassOf(array.FieldType.GetElementType()))
+									castTo[(array.DeclaringType, array.Name)] = ct;
 								else if (op == OpCodes.Ldfld && m.Module.ResolveField(token) is FieldInfo rf && typeof(Renderer).IsAssignableFrom(rf.FieldType)) renderer = rf;
 								else if ((op == OpCodes.Callvirt || op == OpCodes.Call) && m.Module.ResolveMethod(token) is MethodBase cm)
 								{
@@ -355,8 +364,10 @@ namespace UnityEngine
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
 				if (value is Renderer mark && ShownByCode(f)) mark.enabled = false;
-				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
-				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
+				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons), or,
+				// where one type holds buttons of several ids, the object holding it (named after its own field).
+				if (value is Component vb && (ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) || ControlIds.TryGetValue(g.name + " " + f.Name, out cid))
+					&& vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
 					idf.SetValue(vb, cid);
 			}
 			if (deep) return;
