@@ -5,7 +5,8 @@ using pot;
 /// 素体化（限界突破）結果画面
 /// Shows the doll after the rebirth and the before/after dialog, then goes back to the rebirth
 /// screen. During the rebirth tutorial it drives newtutorial_3_6 (steps 100-107): OK opens the
-/// doll's status (dollstatus moves the tutorial on), and the last step ends the tutorial at home.
+/// doll's status (dollstatus moves the tutorial to 101); back here, 101 goes on to the texts
+/// (102-104, tapped on), 105 and 106 pass through, and 107 ends the tutorial at home.
 /// </summary>
 public class ui_rebirth_result : ui_template
 {
@@ -59,6 +60,15 @@ public class ui_rebirth_result : ui_template
 		if (tutorial_scene_3_6 != null)
 		{
 			tutorial_scene_3_6.doUpdate();
+			// 101（状態画面から戻った時）・105・106 は画面側で次へ進める
+			switch (tutorial_scene_3_6.Phase)
+			{
+				case newtutorial_3_6.TutorialPhase.step101:
+				case newtutorial_3_6.TutorialPhase.step105:
+				case newtutorial_3_6.TutorialPhase.step106:
+					tutorial_scene_3_6.StepAdd();
+					break;
+			}
 		}
 
 		if (result_end)
