@@ -116,6 +116,51 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void FirstRebirthVisitsTutorialRunsToItsEndAndIsSaved()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_rebirth", true);
+            newtutorial_3_5 t35 = null;
+            Assert.True(RunUntil(() => (t35 = Find<newtutorial_3_5>()) != null && Find<rebirthBaseSelectDialog>() != null));
+            RunUntil(() => false, 2);
+            Action text35 = () => { Tap(t35.transform.FindChild("textArea").gameObject); RunUntil(() => false, 0.5); };
+            // The player's taps (README): four texts, the second sample doll as base, two texts, the row's slot,
+            // the third sample doll, a text, the material row's OK, the rebirth button.
+            for (int i = 0; i < 4; i++) text35();
+            Tap(Find<rebirthBaseSelectDialog>().GetComponentsInChildren<unitBoxCard>().Where(c => c.name == "unitBoxCard(Clone)").ElementAt(1).gameObject);
+            RunUntil(() => false, 2);
+            text35(); text35();
+            RebirthSelectDialog row = Find<RebirthSelectDialog>();
+            Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
+            rebirthMaterialSelectDialog materials = null;
+            Assert.True(RunUntil(() => (materials = Find<rebirthMaterialSelectDialog>()) != null));
+            RunUntil(() => false, 2);
+            Tap(materials.GetComponentsInChildren<unitBoxCard>().Where(c => c.transform.parent.name == "itemBase").ElementAt(2).gameObject);
+            RunUntil(() => false, 2);
+            text35();
+            Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => t35.Phase == newtutorial_3_5.TutorialPhase.step120));
+            Tap(row.transform.FindChild("rebirth_button").gameObject);
+
+            // ui_rebirth_result with newtutorial_3_6: the result's OK opens the doll's status, back goes on to the
+            // three texts, then home with the tutorial saved as ended.
+            DollResultDialog result = null;
+            Assert.True(RunUntil(() => Find<newtutorial_3_6>() != null && (result = Find<DollResultDialog>()) != null));
+            RunUntil(() => false, 2);
+            Tap(result.transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollstatus"));
+            RunUntil(() => false, 2);
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            newtutorial_3_6 t36 = Find<newtutorial_3_6>();
+            Assert.True(RunUntil(() => t36.Phase == newtutorial_3_6.TutorialPhase.step102));
+            for (int i = 0; i < 3; i++) { Tap(t36.transform.FindChild("textArea").gameObject); RunUntil(() => false, 0.5); }
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home"));
+            Assert.True(ui_root.instance.checkTutorial_rebirth);
+            Assert.Equal(1, PlayerPrefs.GetInt("checkTutorial_rebirth", 0));
+        }
+
+        [Fact]
         public void ClassChangeSceneLoadsByNameAndChangesAMaxLevelDollsClass()
         {
             Start("ui_home");
