@@ -29,7 +29,7 @@ public class TopMenuPuppet : TopMenuScene {
 			if( scenelist.ContainsKey( id ) ) {
 				string[] options;
 				string scene = splitOption( scenelist[id], out options );
-				if( scene == "ui_dollmenu_party" && pot.UsrData.LocalSettings.TutorialSubStep == 11 ) {
+				if( scene == "ui_dollmenu_party" && pot.UsrData.LocalSettings.TutorialSubStep == 29 ) {
 					ui_root.instance.isTutorialTap = true;
 					base.onTaped( sender, id, status );
 				} else if( scene == "ui_dollmenu_enhance" && pot.UsrData.LocalSettings.TutorialSubStep == 108 ) {

@@ -179,7 +179,9 @@ public class home : ui_template
 				else
 				{
 					newtutorial_3_1.home = this;
-					root.showMenu("newtutorial_3_1");
+					// The overlay went along to the quest screen (its step 24 points at the home button): it goes on here.
+					if (tutorial_scene_3_1 != null) tutorial_scene_3_1.StepAdd();
+					else root.showMenu("newtutorial_3_1");
 				}
 				break;
 			case 4:
@@ -198,8 +200,9 @@ public class home : ui_template
 	}
 
 	/// <summary>
-	/// Polls the open overlay. The 3_1 steps the overlay leaves without a handler (24, 25, 28, 29)
-	/// advance when ui_root reports the expected tap through isTutorialTap.
+	/// Polls the open overlay. The 3_1 steps that point at a button (21 battle, 23 quest, 28 doll
+	/// menu, 29 party) advance when ui_root or the top menu reports its tap through isTutorialTap;
+	/// 24 (the home button) when the overlay comes back home with it.
 	/// </summary>
 	private void TutorialUpdate()
 	{
@@ -208,20 +211,22 @@ public class home : ui_template
 			tutorial_scene_3_1.doUpdate();
 			switch (tutorial_scene_3_1.Phase)
 			{
-				// Steps 1, 2 and 19 (the fade) hold no handler of their own: as ui_quest does for its
+				// Steps 1, 2, 19 (the fade) and 25 hold no handler of their own: as ui_quest does for its
 				// overlays, the first goes on at once, the others after a short wait.
 				case newtutorial_3_1.TutorialPhase.step1:
 				case newtutorial_3_1.TutorialPhase.step18:
+				case newtutorial_3_1.TutorialPhase.step24:
 					tutorial_wait = 0.0f;
 					if (tutorial_scene_3_1.Phase == newtutorial_3_1.TutorialPhase.step1) tutorial_scene_3_1.StepAdd();
 					break;
 				case newtutorial_3_1.TutorialPhase.step2:
 				case newtutorial_3_1.TutorialPhase.step19:
+				case newtutorial_3_1.TutorialPhase.step25:
 					if (tutorial_wait >= 0.7f) tutorial_scene_3_1.StepAdd();
 					else tutorial_wait += Time.deltaTime;
 					break;
-				case newtutorial_3_1.TutorialPhase.step24:
-				case newtutorial_3_1.TutorialPhase.step25:
+				case newtutorial_3_1.TutorialPhase.step21:
+				case newtutorial_3_1.TutorialPhase.step23:
 				case newtutorial_3_1.TutorialPhase.step28:
 				case newtutorial_3_1.TutorialPhase.step29:
 					if (root.isTutorialTap)

@@ -25,6 +25,11 @@ public class ui_dollmenu_party : DebugSetParty
 
 	protected override bool TutorialInit()
 	{
+		// 編成チュートリアル未完了：3_1 が切った checkIsTutorial を入れ直す（ui_dollmenu_rebirth と同じ）
+		if (UsrData.LocalSettings.isTutorial && !root.checkTutorial_party)
+		{
+			root.checkIsTutorial = true;
+		}
 		if (!isTutorialParty)
 		{
 			return false;

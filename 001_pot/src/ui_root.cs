@@ -1655,6 +1655,16 @@ public class ui_root : MonoBehaviour
 
 						else if(pot.UsrData.LocalSettings.TutorialStep == 3
 						        && pot.UsrData.LocalSettings.TutorialStep2 == 1
+						        && pot.UsrData.LocalSettings.TutorialSubStep == 28
+						        && value == "ui_topmenu_puppet"
+						)
+						{
+							stop = false;
+							isTutorialTap = true;
+						}
+
+						else if(pot.UsrData.LocalSettings.TutorialStep == 3
+						        && pot.UsrData.LocalSettings.TutorialStep2 == 1
 						        && pot.UsrData.LocalSettings.TutorialSubStep == 1
 						        && value == "ui_summon"
 						)
