@@ -1,0 +1,67 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Pot.Tests
+{
+    /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen and the doll menu.</summary>
+    public class TutorialHomeTests : GameSession
+    {
+        static GameObject Active(string path) => GameObject.Find(path);
+        static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
+
+        /// <summary>
+        /// A player whose step 3 the server keeps (the first battle won) starts from the title: home opens newtutorial_3_1,
+        /// each step is given the tap it points at (pictures, text, battle button, the battle menu's quest, home, doll
+        /// menu, party), and the overlay hands on to the party editor, where newtutorial_3_2 opens.
+        /// </summary>
+        [Fact]
+        public void Step3PlayerIsLedFromHomeToThePartyEditor()
+        {
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            // The state the first battle leaves: step 3 on the server, the tutorial flag on the device.
+            pot.UsrData.tutolialStep(3, 1);
+            PlayerPrefs.SetInt("checkIsTutorial", 1);
+            Assert.True(RunUntil(() => !ApiService.isBusy, 30));
+
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            RunUntil(() => false, 2);
+            Tap(Active("ui_title/title/back"));
+            Assert.True(RunUntil(() => home.tutorial_scene_3_1 != null, 60));
+
+            var last = newtutorial_3_1.TutorialPhase.init;
+            Assert.True(RunUntil(() => {
+                newtutorial_3_1 overlay = home.tutorial_scene_3_1;
+                if (overlay != null) last = overlay.Phase;
+                string target = overlay == null ? "ui_topmenu_puppet/items/buttons0" : Target(last);
+                GameObject button = target == null ? null : Active(target);
+                if (button != null && !ApiService.isBusy) { Tap(button); RunUntil(() => false, 0.5); }
+                return Shown("newtutorial_3_2");
+            }, 120), "stopped at " + last);
+            Assert.True(Shown("ui_dollmenu_party"));
+        }
+
+        /// <summary>The button each step of newtutorial_3_1 points at.</summary>
+        static string Target(newtutorial_3_1.TutorialPhase step)
+        {
+            int n = (int)step;
+            if (n >= 3 && n <= 5) return "newtutorial_3_1/animation_1";
+            if (n >= 6 && n <= 12) return "newtutorial_3_1/animation_2";
+            if (n >= 13 && n <= 18) return "newtutorial_3_1/animation_3";
+            switch (step) {
+                case newtutorial_3_1.TutorialPhase.step21: return "ui_root/m_shortcutBar/battle_button";
+                case newtutorial_3_1.TutorialPhase.step23: return "ui_topmenu_battle/items/buttons0";
+                case newtutorial_3_1.TutorialPhase.step24: return "ui_root/m_shortcutBar/home_button";
+                case newtutorial_3_1.TutorialPhase.step28: return "ui_root/m_shortcutBar/puppet_button";
+                case newtutorial_3_1.TutorialPhase.step29: return "ui_topmenu_puppet/items/buttons0";
+                case newtutorial_3_1.TutorialPhase.step20:
+                case newtutorial_3_1.TutorialPhase.step22:
+                case newtutorial_3_1.TutorialPhase.step26:
+                case newtutorial_3_1.TutorialPhase.step27: return "newtutorial_3_1/textArea";
+            }
+            return null;
+        }
+    }
+}
