@@ -50,8 +50,17 @@ public class ui_dollmenu_party : DebugSetParty
 
 	protected override bool TutorialUpdate()
 	{
-		if (tutorial_scene_3_2 != null) tutorial_scene_3_2.doUpdate();
-		if (tutorial_scene_3_4 != null) tutorial_scene_3_4.doUpdate();
+		// The first steps of each overlay hold no handler of their own: they go on at once, as home does for 3_1.
+		if (tutorial_scene_3_2 != null)
+		{
+			tutorial_scene_3_2.doUpdate();
+			if (tutorial_scene_3_2.Phase == newtutorial_3_2.TutorialPhase.step1 || tutorial_scene_3_2.Phase == newtutorial_3_2.TutorialPhase.step2) tutorial_scene_3_2.StepAdd();
+		}
+		if (tutorial_scene_3_4 != null)
+		{
+			tutorial_scene_3_4.doUpdate();
+			if (tutorial_scene_3_4.Phase == newtutorial_3_4.TutorialPhase.step101 || tutorial_scene_3_4.Phase == newtutorial_3_4.TutorialPhase.step102) tutorial_scene_3_4.StepAdd();
+		}
 		return false;
 	}
 

@@ -23,6 +23,7 @@ public class ui_party_set : ui_template
 
 	private partyCardSelectDialog party_card_select_dialog = null;
 	private UsrDeckData deck = null;
+	private bool dialog_shown = false;
 
 	protected override bool onLoad()
 	{
@@ -58,7 +59,6 @@ public class ui_party_set : ui_template
 			partyCardSelectDialog_Cancel();
 		};
 		party_card_select_dialog.SetBaseUnit(deck.Units[card_Id]);
-		party_card_select_dialog.show(0, GrayedUnitCheckEvent, card_Id == 0);
 
 		if (root.checkIsTutorial && !root.checkTutorial_party)
 		{
@@ -70,9 +70,17 @@ public class ui_party_set : ui_template
 
 	protected override bool onUpdate()
 	{
+		// The box is shown once the dialog has started (its unit box makes the tutorial's list in onStart).
+		if (!dialog_shown)
+		{
+			dialog_shown = true;
+			party_card_select_dialog.show(0, GrayedUnitCheckEvent, card_Id == 0);
+		}
 		if (tutorial_scene_3_3 != null)
 		{
 			tutorial_scene_3_3.doUpdate();
+			// Steps 1 and 2 hold no handler of their own: they go on at once, as home does for 3_1.
+			if (tutorial_scene_3_3.Phase == newtutorial_3_3.TutorialPhase.step1 || tutorial_scene_3_3.Phase == newtutorial_3_3.TutorialPhase.step2) tutorial_scene_3_3.StepAdd();
 		}
 		return base.onUpdate();
 	}
