@@ -32,7 +32,7 @@ public class TopMenuPuppet : TopMenuScene {
 				if( scene == "ui_dollmenu_party" && pot.UsrData.LocalSettings.TutorialSubStep == 29 ) {
 					ui_root.instance.isTutorialTap = true;
 					base.onTaped( sender, id, status );
-				} else if( scene == "ui_dollmenu_enhance" && pot.UsrData.LocalSettings.TutorialSubStep == 108 ) {
+				} else if( scene == "ui_dollmenu_enhance" && pot.UsrData.LocalSettings.TutorialSubStep == 105 ) {
 					ui_root.instance.isTutorialTap = true;
 					base.onTaped( sender, id, status );
 				}

@@ -119,6 +119,9 @@ public class ui_dollmenu_party : DebugSetParty
 				root.checkTutorial_party_now = false;
 				PlayerPrefs.SetInt("checkTutorial_party", 1);
 				PlayerPrefs.Save();
+				// 次は強化チュートリアル：ドールメニューから強化へ（ui_root と TopMenuPuppet のゲートが読む段階）
+				UsrData.LocalSettings.TutorialStep2 = 4;
+				UsrData.LocalSettings.TutorialSubStep = 105;
 				break;
 		}
 	}
