@@ -116,6 +116,8 @@ public class ui_dollmenu_enhance : ui_template
 		if (tutorial_scene_3_5 != null)
 		{
 			tutorial_scene_3_5.doUpdate();
+			// Steps 1 and 2 hold no handler of their own: they go on at once, as home does for 3_1.
+			if (tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step1 || tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step2) tutorial_scene_3_5.StepAdd();
 		}
 
 		switch (_phase)

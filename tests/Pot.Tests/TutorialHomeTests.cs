@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Pot.Tests
 {
-    /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen and the doll menu.</summary>
+    /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen, the party editor and enhance.</summary>
     public class TutorialHomeTests : GameSession
     {
         static GameObject Active(string path) => GameObject.Find(path);
@@ -13,10 +13,10 @@ namespace Pot.Tests
         /// <summary>
         /// A player whose step 3 the server keeps (the first battle won) starts from the title: home opens newtutorial_3_1,
         /// each step is given the tap it points at (pictures, text, battle button, the battle menu's quest, home, doll
-        /// menu, party), and the overlay hands on to the party editor, where newtutorial_3_2 opens.
+        /// menu, party), and the overlay hands on to the party editor; the party tutorial hands on to enhance.
         /// </summary>
         [Fact]
-        public void Step3PlayerIsLedFromHomeToThePartyEditor()
+        public void Step3PlayerIsLedFromHomeThroughThePartyEditorToEnhance()
         {
             Start();
             Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
@@ -41,6 +41,21 @@ namespace Pot.Tests
                 return Shown("newtutorial_3_2");
             }, 120), "stopped at " + last);
             Assert.True(Shown("ui_dollmenu_party"));
+
+            // The party tutorial: the editor's overlay (3_2), the slot's (3_3) and the editor's again (3_4) go on with
+            // their text; its end opens the doll menu's enhance, where newtutorial_3_5 opens.
+            Assert.True(RunUntil(() => {
+                string text = new[] { "newtutorial_3_2", "newtutorial_3_3", "newtutorial_3_4" }.FirstOrDefault(n => Active(n + "/textArea") != null);
+                if (text != null) Tap(Active(text + "/textArea"));
+                RunUntil(() => false, 0.5);
+                return ui_root.instance.checkTutorial_party && Shown("ui_dollmenu_party") && !Shown("newtutorial_3_4");
+            }, 90));
+            Tap(Active("ui_root/m_shortcutBar/puppet_button"));
+            Assert.True(RunUntil(() => Active("ui_topmenu_puppet/items/buttons1") != null, 10));
+            RunUntil(() => false, 1);
+            Tap(Active("ui_topmenu_puppet/items/buttons1"));
+            Assert.True(RunUntil(() => Shown("ui_dollmenu_enhance") && ui_dollmenu_enhance.tutorial_scene_3_5 != null
+                && ui_dollmenu_enhance.tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step3, 30));
         }
 
         /// <summary>The button each step of newtutorial_3_1 points at.</summary>
