@@ -133,6 +133,8 @@ public class DollEnhance_Result : ui_template {
 		}
 		RuntimeData.requestLoadCard(serverResultData.BeforeUnitData.MstUnitData);
 		RuntimeData.requestLoadDoll(serverResultData.BeforeUnitData.MstUnitData);
+		// The doll's status in onInit shows its unit sprite (dollstatus_smallChara).
+		RuntimeData.requestLoadUnit(serverResultData.BeforeUnitData.MstUnitData);
 		
 		/* 属性別の支援キャラMstIDを取得 */
 		switch(pot.UsrData.Status.Zokusei) {

@@ -240,7 +240,18 @@ public class home : ui_template
 		if (tutorial_scene_3_7 != null)
 		{
 			tutorial_scene_3_7.doUpdate();
-			if (tutorial_scene_3_7.Phase == newtutorial_3_7.TutorialPhase.step101) tutorial_scene_3_7.StepAdd();
+			// Steps 101 and 102 (the princess's talk) hold no handler: the first goes on at once, the
+			// second after a short wait, as for 3_1; 103 wants its picture.
+			if (tutorial_scene_3_7.Phase == newtutorial_3_7.TutorialPhase.step101)
+			{
+				tutorial_wait = 0.0f;
+				tutorial_scene_3_7.StepAdd();
+			}
+			else if (tutorial_scene_3_7.Phase == newtutorial_3_7.TutorialPhase.step102)
+			{
+				if (tutorial_wait >= 0.7f) tutorial_scene_3_7.StepAdd();
+				else tutorial_wait += Time.deltaTime;
+			}
 		}
 		if (tutorial_scene_4_1 != null)
 		{
@@ -310,13 +321,13 @@ public class home : ui_template
 		{
 			case newtutorial_3_7.TutorialPhase.step102:	t.Step102Init();	break;
 			case newtutorial_3_7.TutorialPhase.step103:	t.Step103Init();	break;
-			case newtutorial_3_7.TutorialPhase.step104:	t.Step104Init();	break;
-			default:
-				if (step > newtutorial_3_7.TutorialPhase.step104)
-				{
-					t.SelfDestroy();
-					tutorial_scene_3_7 = null;
-				}
+			case newtutorial_3_7.TutorialPhase.step104:
+				// 第3章終了：第4章（ステップ4）を保存して次のチュートリアルへ
+				t.Step104Init();
+				t.SelfDestroy();
+				tutorial_scene_3_7 = null;
+				UsrData.tutolialStep(4, 1);
+				TutorialStart();
 				break;
 		}
 	}

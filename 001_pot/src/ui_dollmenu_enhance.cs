@@ -64,6 +64,11 @@ public class ui_dollmenu_enhance : ui_template
 	public UsrUnitData baseUnit = null;
 	public List<UsrUnitData> mateUnit = new List<UsrUnitData>();
 
+	/// <summary>
+	/// チュートリアルの見本（素体選択ダイアログが作る）
+	/// </summary>
+	private List<UsrUnitData> tutorial_unit = null;
+
 	private bool isTutorialEnhance
 	{
 		get { return root.checkIsTutorial && !root.checkTutorial_enhance; }
@@ -118,6 +123,12 @@ public class ui_dollmenu_enhance : ui_template
 			tutorial_scene_3_5.doUpdate();
 			// Steps 1 and 2 hold no handler of their own: they go on at once, as home does for 3_1.
 			if (tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step1 || tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step2) tutorial_scene_3_5.StepAdd();
+			// The unit box reports the materials the steps 13-16 point at through isTutorialTap.
+			else if (tutorial_scene_3_5.Phase >= newtutorial_3_5.TutorialPhase.step13 && tutorial_scene_3_5.Phase <= newtutorial_3_5.TutorialPhase.step16 && root.isTutorialTap)
+			{
+				root.isTutorialTap = false;
+				tutorial_scene_3_5.StepAdd();
+			}
 		}
 
 		switch (_phase)
@@ -163,6 +174,12 @@ public class ui_dollmenu_enhance : ui_template
 		enhance_base_select_dialog.onCancelEvent = new cardSelectDialog.CANCEL_EVENT(baseSelectDialog_Cancel);
 		enhance_base_select_dialog.onOkButtonTapedEvent = new enhanceBaseSelectDialog.OkButtonTapedEvent(onOkButtonTapedEvent);
 		enhance_base_select_dialog.DollboxPlate.text = String.Format("{0}/{1}", UsrData.Unit.Data.Count, UsrData.Status.MainboxSize);
+		// ダイアログのリストをチュートリアル用リスト（ダイアログが作る見本）に入れ替え（ui_dollmenu_rebirth と同じ）
+		if (isTutorialEnhance)
+		{
+			tutorial_unit = enhance_base_select_dialog.tutorial_unit;
+			enhance_base_select_dialog.tutorial_list = tutorial_unit;
+		}
 		enhance_base_select_dialog.show(0, BaseSelect_GrayedUnitCheckEvent);
 		mateUnit.Clear();
 		_phase = ePhase.base_select;
@@ -175,6 +192,12 @@ public class ui_dollmenu_enhance : ui_template
 	public bool onOkButtonTapedEvent(UsrUnitData unit_data)
 	{
 		baseUnit = unit_data;
+		// チュートリアル：素体が選ばれたら次の段階へ（step6 が指す部隊１のドール）
+		if (tutorial_scene_3_5 != null && tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step6)
+		{
+			root.isTutorialTap = false;
+			tutorial_scene_3_5.StepAdd();
+		}
 		fader.fadeOut();
 		_phase = ePhase.material_select_change;
 		return true;
@@ -203,6 +226,10 @@ public class ui_dollmenu_enhance : ui_template
 		enhance_material_select_dialog.onOkButtonTapedEvent = new MaterialOkButtonTapedEvent(onMaterialOkButtonTapedEvent);
 		enhance_material_select_dialog.baseUnit = baseUnit;
 		enhance_material_select_dialog.DollboxPlate.text = String.Format("{0}/{1}", UsrData.Unit.Data.Count, UsrData.Status.MainboxSize);
+		if (isTutorialEnhance)
+		{
+			enhance_material_select_dialog.tutorial_list = tutorial_unit;
+		}
 		enhance_material_select_dialog.show(0, MaterialSelect_GrayedUnitCheckEvent, mateUnit);
 		_phase = ePhase.material_select;
 		fader.fadeIn();
