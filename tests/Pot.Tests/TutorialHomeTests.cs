@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Pot.Tests
 {
-    /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen, the party editor and enhance.</summary>
+    /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen, the party editor, enhance, to step 4.</summary>
     public class TutorialHomeTests : GameSession
     {
         static GameObject Active(string path) => GameObject.Find(path);
@@ -13,10 +13,11 @@ namespace Pot.Tests
         /// <summary>
         /// A player whose step 3 the server keeps (the first battle won) starts from the title: home opens newtutorial_3_1,
         /// each step is given the tap it points at (pictures, text, battle button, the battle menu's quest, home, doll
-        /// menu, party), and the overlay hands on to the party editor; the party tutorial hands on to enhance.
+        /// menu, party), and the overlay hands on to the party editor; the party tutorial hands on to enhance, whose result
+        /// goes home to the limit-break talk (3_7), at whose end step 4 is saved.
         /// </summary>
         [Fact]
-        public void Step3PlayerIsLedFromHomeThroughThePartyEditorToEnhance()
+        public void Step3PlayerGoesThroughChapter3AndStep4IsSaved()
         {
             Start();
             Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
@@ -56,6 +57,33 @@ namespace Pot.Tests
             Tap(Active("ui_topmenu_puppet/items/buttons1"));
             Assert.True(RunUntil(() => Shown("ui_dollmenu_enhance") && ui_dollmenu_enhance.tutorial_scene_3_5 != null
                 && ui_dollmenu_enhance.tutorial_scene_3_5.Phase == newtutorial_3_5.TutorialPhase.step3, 30));
+
+            // Enhance on the samples: the text, the base (step 6), the materials the steps point at (13-16), OK; the
+            // result's overlay (3_6) goes home, where 3_7's picture ends chapter 3 and step 4 is saved.
+            string material = "enhanceMaterialSelectDialogPrefab(Clone)/unitBox/itemBase/unitBoxCard(Clone)";
+            var step = newtutorial_3_5.TutorialPhase.init;
+            Assert.True(RunUntil(() => {
+                newtutorial_3_5 overlay = ui_dollmenu_enhance.tutorial_scene_3_5;
+                step = overlay != null ? overlay.Phase : step;
+                var cards = EngineHost.Roots.Where(r => r != null && r.name == "ui_dollmenu_enhance")
+                    .SelectMany(r => r.GetComponentsInChildren<unitBoxCard>()).ToList();
+                GameObject target = Active("newtutorial_3_7/tap_pictureObject0") ?? Active("newtutorial_3_6/textArea");
+                if (target == null && step == newtutorial_3_5.TutorialPhase.step6) target = cards.FirstOrDefault(c => c.lastIndex == 1)?.gameObject;
+                else if (target == null && step >= newtutorial_3_5.TutorialPhase.step13 && step <= newtutorial_3_5.TutorialPhase.step16)
+                    target = cards.FirstOrDefault(c => c.transform.parent.parent.parent.name.StartsWith("enhanceMaterial") && c.lastIndex == step - newtutorial_3_5.TutorialPhase.step11)?.gameObject;
+                else if (target == null && step == newtutorial_3_5.TutorialPhase.step17) target = EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<Transform>())
+                    .FirstOrDefault(t => t.name == "ok_button" && t.parent.name == "enhanceSelectDialogPrefab(Clone)")?.gameObject;
+                else if (target == null) target = Active("newtutorial_3_5/textArea");
+                if (target != null && !ApiService.isBusy) Tap(target);
+                RunUntil(() => false, 0.5);
+                return Shown("newtutorial_4_1") && !ApiService.isBusy;
+            }, 90), "stopped at " + step);
+            // The server keeps step 4: the game's own progress call reads it back.
+            pot.UsrData.LocalSettings.TutorialStep = 0;
+            bool answered = false;
+            pot.UsrData.tutorialProgress((status, result, data) => answered = true, null);
+            Assert.True(RunUntil(() => answered && !ApiService.isBusy, 30));
+            Assert.Equal(4, pot.UsrData.LocalSettings.TutorialStep);
         }
 
         /// <summary>The button each step of newtutorial_3_1 points at.</summary>
