@@ -98,9 +98,13 @@ namespace Pot.Tests
             RunUntil(() => false, 2);
             // The empty row's first slot opens the material select.
             Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
-            Assert.True(RunUntil(() => Find<rebirthMaterialSelectDialog>() != null));
-            rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            rebirthMaterialSelectDialog materials = null;
+            Assert.True(RunUntil(() => (materials = Find<rebirthMaterialSelectDialog>()) != null));
             RunUntil(() => false, 2);
+            // A fresh card is not selected: the tap picks it, and the material row's OK takes it to the rebirth row.
+            Tap(materials.UnitBox.CardList.First(c => c.UnitData.UnitID == material.UnitID).gameObject);
+            Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => row.gameObject.activeSelf && row.SpendCoin > 0));
             Tap(row.transform.FindChild("rebirth_button").gameObject);
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
 
@@ -169,6 +173,23 @@ namespace Pot.Tests
             // The server's box has lost it too.
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.Null(pot.UsrData.GetUnit(doll.UnitID));
+        }
+
+        [Fact]
+        public void CoopPartyEditorsPageIsTheCoopPartySentOnLeaving()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_multiparty", true);
+            ui_dollmenu_multiparty editor = null;
+            Assert.True(RunUntil(() => (editor = Find<ui_dollmenu_multiparty>()) != null && editor.transform.FindChild("rightArrow") != null));
+            RunUntil(() => false, 2);
+            // The first page is the first co-op party (7); the arrow turns to the next one.
+            Tap(editor.transform.FindChild("rightArrow").gameObject);
+            Assert.True(RunUntil(() => pot.UsrData.Status.MultiParty == 8));
+            Assert.Equal(1, pot.UsrData.Status.DeckID);
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            Assert.True(RunUntil(() => (int)ServerPlayer()["status"]["multi_party_id"] == 8));
         }
     }
 }
