@@ -60,7 +60,6 @@ namespace Pot.Tests
 
             // Enhance on the samples: the text, the base (step 6), the materials the steps point at (13-16), OK; the
             // result's overlay (3_6) goes home, where 3_7's picture ends chapter 3 and step 4 is saved.
-            string material = "enhanceMaterialSelectDialogPrefab(Clone)/unitBox/itemBase/unitBoxCard(Clone)";
             var step = newtutorial_3_5.TutorialPhase.init;
             Assert.True(RunUntil(() => {
                 newtutorial_3_5 overlay = ui_dollmenu_enhance.tutorial_scene_3_5;
