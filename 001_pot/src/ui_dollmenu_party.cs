@@ -25,6 +25,11 @@ public class ui_dollmenu_party : DebugSetParty
 
 	protected override bool TutorialInit()
 	{
+		// 編成チュートリアル未完了：3_1 が切った checkIsTutorial を入れ直す（ui_dollmenu_rebirth と同じ）
+		if (UsrData.LocalSettings.isTutorial && !root.checkTutorial_party)
+		{
+			root.checkIsTutorial = true;
+		}
 		if (!isTutorialParty)
 		{
 			return false;
@@ -45,8 +50,17 @@ public class ui_dollmenu_party : DebugSetParty
 
 	protected override bool TutorialUpdate()
 	{
-		if (tutorial_scene_3_2 != null) tutorial_scene_3_2.doUpdate();
-		if (tutorial_scene_3_4 != null) tutorial_scene_3_4.doUpdate();
+		// The first steps of each overlay hold no handler of their own: they go on at once, as home does for 3_1.
+		if (tutorial_scene_3_2 != null)
+		{
+			tutorial_scene_3_2.doUpdate();
+			if (tutorial_scene_3_2.Phase == newtutorial_3_2.TutorialPhase.step1 || tutorial_scene_3_2.Phase == newtutorial_3_2.TutorialPhase.step2) tutorial_scene_3_2.StepAdd();
+		}
+		if (tutorial_scene_3_4 != null)
+		{
+			tutorial_scene_3_4.doUpdate();
+			if (tutorial_scene_3_4.Phase == newtutorial_3_4.TutorialPhase.step101 || tutorial_scene_3_4.Phase == newtutorial_3_4.TutorialPhase.step102) tutorial_scene_3_4.StepAdd();
+		}
 		return false;
 	}
 
@@ -105,6 +119,9 @@ public class ui_dollmenu_party : DebugSetParty
 				root.checkTutorial_party_now = false;
 				PlayerPrefs.SetInt("checkTutorial_party", 1);
 				PlayerPrefs.Save();
+				// 次は強化チュートリアル：ドールメニューから強化へ（ui_root と TopMenuPuppet のゲートが読む段階）
+				UsrData.LocalSettings.TutorialStep2 = 4;
+				UsrData.LocalSettings.TutorialSubStep = 105;
 				break;
 		}
 	}
