@@ -19,7 +19,8 @@
 // - Sub-assets: AssetBundle.LoadAll gives 64 blank assets of the type asked (a unit's sprite sheet).
 // - Ids: a placeholder in such a collection whose component has the game's int `Id` (Control) gets its index + 1, as the
 //   game numbers its buttons (CommonDialog.eResult button01 = 1 … button04 = 4; ShortcutBar sets buttons[i].Id = i + 1);
-//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it.
+//   a button in a field (or an element: field and index) gets the id control-ids.txt (shipped with the game) gives it
+//   (the line names the field's type, or the object holding the field).
 // - Hit areas: the first 2D collider field of an object without a collider is that object's own collider, not a child;
 //   a box collider field the code switches on to test a point on it itself is an area of the screen, switched off: the
 //   first one of an object covers the whole screen (a battle map's card area: a card dropped on any point of the map is
@@ -341,8 +342,10 @@ namespace UnityEngine
 					cg.AddComponent(named);
 				object value = isGo ? cg : ft == typeof(Transform) ? cg.transform : (object)cg.GetComponent(ft);
 				f.SetValue(c, value);
-				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons).
-				if (value is Component vb && ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) && vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
+				// The id the prefab gives a button the code tells apart by id (control-ids.txt: the Title's buttons), or,
+				// where one type holds buttons of several ids, the object holding it (named after its own field).
+				if (value is Component vb && (ControlIds.TryGetValue(c.GetType().Name + " " + f.Name, out int cid) || ControlIds.TryGetValue(g.name + " " + f.Name, out cid))
+					&& vb.GetType().GetField("Id") is FieldInfo idf && idf.FieldType == typeof(int))
 					idf.SetValue(vb, cid);
 			}
 			if (deep) return;
