@@ -48,8 +48,16 @@ public class TopMenuBattle : TopMenuScene
                 if (filepath == "ui_quest")
                 {
                     ui_root.instance.isTutorialTap = true;
-                    base.onTaped(sender, id, status);
-                    
+                    // Chapter 4 picks the difficulty first (newtutorial_4_2), which then opens ui_quest.
+                    if (pot.UsrData.LocalSettings.TutorialStep == 4)
+                    {
+                        items.hide();
+                        ui_root.instance.fadeToEnd("ui_quest_difficulty_select", "ui_home");
+                    }
+                    else
+                    {
+                        base.onTaped(sender, id, status);
+                    }
                 }
             }            
         }

@@ -183,6 +183,9 @@ public class home : ui_template
 				}
 				break;
 			case 4:
+				// Chapters 4 and 5 (quest, helper, party, battle) run their overlays while checkIsTutorial
+				// is set, as the rebirth screen sets it for its part; newtutorial_5_1 clears it at the end.
+				root.checkIsTutorial = true;
 				newtutorial_4_1.home = this;
 				root.showMenu("newtutorial_4_1");
 				break;
@@ -241,6 +244,12 @@ public class home : ui_template
 		{
 			tutorial_scene_4_1.doUpdate();
 			if (tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step1) tutorial_scene_4_1.StepAdd();
+			// Step 7 (finger on the battle button) goes on when ui_root's gate lets that tap through.
+			if (tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step7 && root.isTutorialTap)
+			{
+				root.isTutorialTap = false;
+				tutorial_scene_4_1.StepAdd();
+			}
 		}
 		if (tutorial_scene_6_1 != null)
 		{
@@ -318,6 +327,7 @@ public class home : ui_template
 
 	public void Tutorial4_FunctionChangeStep(newtutorial_4_1.TutorialPhase step)
 	{
+		UsrData.LocalSettings.TutorialSubStep = (int)step;
 		newtutorial_4_1 t = tutorial_scene_4_1;
 		switch (step)
 		{
