@@ -255,6 +255,12 @@ public class home : ui_template
 		{
 			tutorial_scene_6_1.doUpdate();
 			if (tutorial_scene_6_1.Phase == newtutorial_6_1.TutorialPhase.step1) tutorial_scene_6_1.StepAdd();
+			// Step 3 (finger on the summon button) goes on when ui_root's gate lets that tap through.
+			if (tutorial_scene_6_1.Phase == newtutorial_6_1.TutorialPhase.step3 && root.isTutorialTap)
+			{
+				root.isTutorialTap = false;
+				tutorial_scene_6_1.StepAdd();
+			}
 		}
 		if (tutorial_scene_7_1 != null)
 		{
@@ -349,6 +355,7 @@ public class home : ui_template
 
 	public void Tutorial6_1_FunctionChangeStep(newtutorial_6_1.TutorialPhase step)
 	{
+		UsrData.LocalSettings.TutorialSubStep = (int)step;
 		newtutorial_6_1 t = tutorial_scene_6_1;
 		switch (step)
 		{
