@@ -389,9 +389,12 @@ public class home : ui_template
 			case newtutorial_7_1.TutorialPhase.step8:	t.Step8Init();	break;
 			case newtutorial_7_1.TutorialPhase.step9:	t.Step9Init();	break;
 			case newtutorial_7_1.TutorialPhase.step10:
+				// 終了：名前が決まればチュートリアル完了（newtutorial_5_1 の終わりと同じく step 8 を保存）
 				t.Step10Init();
 				t.SelfDestroy();
 				tutorial_scene_7_1 = null;
+				UsrData.LocalSettings.TutorialFirst = 0;
+				UsrData.tutolialStep(8, 0);
 				break;
 		}
 	}
