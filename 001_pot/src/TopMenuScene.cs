@@ -47,8 +47,8 @@ public class TopMenuBattle : TopMenuScene
                 string filepath = splitOption(scenelist[id], out options);
                 if (filepath == "ui_quest")
                 {
-                    ui_root.instance.isTutorialTap = true;
-                    // Chapter 4 picks the difficulty first (newtutorial_4_2), which then opens ui_quest.
+                    // Chapter 4 picks the difficulty first (newtutorial_4_2, which waits for its own button's
+                    // tap), then ui_quest.
                     if (pot.UsrData.LocalSettings.TutorialStep == 4)
                     {
                         items.hide();
@@ -56,6 +56,7 @@ public class TopMenuBattle : TopMenuScene
                     }
                     else
                     {
+                        ui_root.instance.isTutorialTap = true;
                         base.onTaped(sender, id, status);
                     }
                 }

@@ -1,0 +1,95 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+namespace Pot.Tests
+{
+    /// <summary>A player at the tutorial's step 4 through the game's code: chapter 4's screens and the second battle.</summary>
+    public class TutorialLateTests : GameSession
+    {
+        static GameObject Active(string path) => GameObject.Find(path);
+        static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
+        static int SubStep => pot.UsrData.LocalSettings.TutorialSubStep;
+
+        /// <summary>
+        /// From step 4 saved on the server: home's newtutorial_4_1 to the battle menu, the difficulty select (4_2), the
+        /// quest (4_3), the helper (4_4) and the party (4_5), whose start saves step 5 and starts map 9902; in the battle
+        /// (newtutorial_5_1) the first card on cell 11,4 and the sixth on 8,4, each other step's text tapped, until step 48
+        /// sends the result (game/end) and the clear goes on to ui_gameClear_result.
+        /// </summary>
+        [Fact]
+        public void PlayerAtStep4ReachesTheSecondBattlesResult()
+        {
+            // A new player's first boot; then the server's state set to step 4 of the first run, and a second start.
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            RunUntil(() => false, 3);
+            Assert.True(RunUntil(() => !ApiService.isBusy));
+            JsonObject player = server.Players.Get(pot.UsrData.Status.PlayerID);
+            player["tutorial"] = new JsonObject { ["step"] = 4, ["substep"] = 0, ["endflag"] = 1 };
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            Assert.Equal(4, pot.UsrData.LocalSettings.TutorialStep);
+            RunUntil(() => false, 2);
+            Tap(Active("ui_title/title/back"));
+            Assert.True(RunUntil(() => Shown("newtutorial_4_1"), 30));
+
+            string where = "";
+            // Chapter 4: each overlay's text tapped; the step that points at a button gets that button.
+            Assert.True(RunUntil(() => {
+                if (Shown("main")) return true;
+                GameObject target =
+                    Shown("newtutorial_4_5") ? (SubStep >= 6 ? Active("ui_quest_party_select/questStartButton") : Active("newtutorial_4_5/textArea"))
+                    : Shown("newtutorial_4_4") ? (SubStep == 5 ? Active("ui_quest_friend_select/friendList/friendPrefab(Clone)/button") : SubStep == 7 ? Active("ui_quest_friend_select/ok_button") : Active("newtutorial_4_4/textArea"))
+                    : Shown("newtutorial_4_3") ? (SubStep == 5 ? Active("ui_quest/uiQuestPrefabObject(Clone)/mapSelectSecnePrefab(Clone)/button") : Active("newtutorial_4_3/textArea"))
+                    : Shown("newtutorial_4_2") ? (SubStep == 4 ? Active("ui_quest_difficulty_select/beginner/button") : Active("newtutorial_4_2/textArea"))
+                    : home.tutorial_scene_4_1 != null ? (home.tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step7
+                        ? Active("ui_root/m_shortcutBar/battle_button") : Active("newtutorial_4_1/textArea"))
+                    : Shown("ui_topmenu_battle") ? Active("ui_topmenu_battle/items/buttons0") : null;
+                where = string.Join(",", EngineHost.Roots.Where(r => r != null).Select(r => r.name)) + " sub " + SubStep + " " + (target != null ? target.name : "-");
+                if (target != null) Tap(target);
+                RunUntil(() => false, 0.3);
+                return false;
+            }, 120), where);
+            Assert.Equal(5, pot.UsrData.LocalSettings.TutorialStep);
+
+            // Chapter 5: the overlay's steps up to 48, which sends the result.
+            var last = newtutorial_5_1.TutorialPhase.init;
+            Assert.True(RunUntil(() => {
+                newtutorial_5_1 overlay = MainUpdate.tutorial_scene_5;
+                if (overlay != null && overlay) {
+                    last = overlay.Phase;
+                    if (last == newtutorial_5_1.TutorialPhase.step5) Drop(0, new Vector2(11, 4));
+                    else if (last == newtutorial_5_1.TutorialPhase.step26) Drop(5, new Vector2(8, 4));
+                    else if (last < newtutorial_5_1.TutorialPhase.step48) Tap(Active("newtutorial_5_1/textArea"));
+                    RunUntil(() => false, 0.5);
+                }
+                return last == newtutorial_5_1.TutorialPhase.step48 && !ApiService.isBusy;
+            }, 150), "stopped at " + last);
+            // game/end took map 9902's game off the server's list, which game/start put it on.
+            Assert.Empty((JsonObject)player["games"]);
+            Assert.True(RunUntil(() => {
+                if (!Shown("ui_gameClear_result")) TapScreen();
+                return Shown("ui_gameClear_result");
+            }, 60));
+        }
+
+        static void TapScreen()
+        {
+            EngineHost.SetPointer(new Vector2(100, 1000), true);
+            EngineHost.RunFrames(2);
+            EngineHost.SetPointer(new Vector2(100, 1000), false);
+            EngineHost.RunFrames(30);
+        }
+
+        // A card of the hand dropped on the screen point where the map camera shows the cell.
+        static void Drop(int card, Vector2 cell)
+        {
+            MainCardScreen cards = Find<MainCardScreen>();
+            Vector3 c = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[card].GetComponent<Collider2D>().bounds.center);
+            Vector3 m = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell);
+            Drag(new Vector2(c.x, c.y), new Vector2(m.x, m.y));
+        }
+    }
+}
