@@ -98,9 +98,13 @@ namespace Pot.Tests
             RunUntil(() => false, 2);
             // The empty row's first slot opens the material select.
             Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
-            Assert.True(RunUntil(() => Find<rebirthMaterialSelectDialog>() != null));
-            rebirth.onMaterialOkButtonTapedEvent(new List<pot.UsrUnitData> { material });
+            rebirthMaterialSelectDialog materials = null;
+            Assert.True(RunUntil(() => (materials = Find<rebirthMaterialSelectDialog>()) != null));
             RunUntil(() => false, 2);
+            // A fresh card is not selected: the tap picks it, and the material row's OK takes it to the rebirth row.
+            Tap(materials.UnitBox.CardList.First(c => c.UnitData.UnitID == material.UnitID).gameObject);
+            Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => row.gameObject.activeSelf && row.SpendCoin > 0));
             Tap(row.transform.FindChild("rebirth_button").gameObject);
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
 
@@ -109,6 +113,51 @@ namespace Pot.Tests
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.Equal(1, pot.UsrData.GetUnit(baseUnit.UnitID).LimitBreak);
             Assert.Null(pot.UsrData.GetUnit(material.UnitID));
+        }
+
+        [Fact]
+        public void FirstRebirthVisitsTutorialRunsToItsEndAndIsSaved()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_rebirth", true);
+            newtutorial_3_5 t35 = null;
+            Assert.True(RunUntil(() => (t35 = Find<newtutorial_3_5>()) != null && Find<rebirthBaseSelectDialog>() != null));
+            RunUntil(() => false, 2);
+            Action text35 = () => { Tap(t35.transform.FindChild("textArea").gameObject); RunUntil(() => false, 0.5); };
+            // The player's taps (README): four texts, the second sample doll as base, two texts, the row's slot,
+            // the third sample doll, a text, the material row's OK, the rebirth button.
+            for (int i = 0; i < 4; i++) text35();
+            Tap(Find<rebirthBaseSelectDialog>().GetComponentsInChildren<unitBoxCard>().Where(c => c.name == "unitBoxCard(Clone)").ElementAt(1).gameObject);
+            RunUntil(() => false, 2);
+            text35(); text35();
+            RebirthSelectDialog row = Find<RebirthSelectDialog>();
+            Tap(row.transform.FindChild("card_parent").GetChild(0).gameObject);
+            rebirthMaterialSelectDialog materials = null;
+            Assert.True(RunUntil(() => (materials = Find<rebirthMaterialSelectDialog>()) != null));
+            RunUntil(() => false, 2);
+            Tap(materials.GetComponentsInChildren<unitBoxCard>().Where(c => c.transform.parent.name == "itemBase").ElementAt(2).gameObject);
+            RunUntil(() => false, 2);
+            text35();
+            Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => t35.Phase == newtutorial_3_5.TutorialPhase.step120));
+            Tap(row.transform.FindChild("rebirth_button").gameObject);
+
+            // ui_rebirth_result with newtutorial_3_6: the result's OK opens the doll's status, back goes on to the
+            // three texts, then home with the tutorial saved as ended.
+            DollResultDialog result = null;
+            Assert.True(RunUntil(() => Find<newtutorial_3_6>() != null && (result = Find<DollResultDialog>()) != null));
+            RunUntil(() => false, 2);
+            Tap(result.transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollstatus"));
+            RunUntil(() => false, 2);
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            newtutorial_3_6 t36 = Find<newtutorial_3_6>();
+            Assert.True(RunUntil(() => t36.Phase == newtutorial_3_6.TutorialPhase.step102));
+            for (int i = 0; i < 3; i++) { Tap(t36.transform.FindChild("textArea").gameObject); RunUntil(() => false, 0.5); }
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home"));
+            Assert.True(ui_root.instance.checkTutorial_rebirth);
+            Assert.Equal(1, PlayerPrefs.GetInt("checkTutorial_rebirth", 0));
         }
 
         [Fact]
@@ -169,6 +218,23 @@ namespace Pot.Tests
             // The server's box has lost it too.
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.Null(pot.UsrData.GetUnit(doll.UnitID));
+        }
+
+        [Fact]
+        public void CoopPartyEditorsPageIsTheCoopPartySentOnLeaving()
+        {
+            Start("ui_home");
+            Assert.True(RunUntil(() => Find<home>() != null && pot.UsrData.Deck != null && pot.UsrData.Deck[1].Units[0] != null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_multiparty", true);
+            ui_dollmenu_multiparty editor = null;
+            Assert.True(RunUntil(() => (editor = Find<ui_dollmenu_multiparty>()) != null && editor.transform.FindChild("rightArrow") != null));
+            RunUntil(() => false, 2);
+            // The first page is the first co-op party (7); the arrow turns to the next one.
+            Tap(editor.transform.FindChild("rightArrow").gameObject);
+            Assert.True(RunUntil(() => pot.UsrData.Status.MultiParty == 8));
+            Assert.Equal(1, pot.UsrData.Status.DeckID);
+            Tap(ui_root.instance.commonButtons.backButton.gameObject);
+            Assert.True(RunUntil(() => (int)ServerPlayer()["status"]["multi_party_id"] == 8));
         }
     }
 }
