@@ -47,9 +47,18 @@ public class TopMenuBattle : TopMenuScene
                 string filepath = splitOption(scenelist[id], out options);
                 if (filepath == "ui_quest")
                 {
-                    ui_root.instance.isTutorialTap = true;
-                    base.onTaped(sender, id, status);
-                    
+                    // Chapter 4 picks the difficulty first (newtutorial_4_2, which waits for its own button's
+                    // tap), then ui_quest.
+                    if (pot.UsrData.LocalSettings.TutorialStep == 4)
+                    {
+                        items.hide();
+                        ui_root.instance.fadeToEnd("ui_quest_difficulty_select", "ui_home");
+                    }
+                    else
+                    {
+                        ui_root.instance.isTutorialTap = true;
+                        base.onTaped(sender, id, status);
+                    }
                 }
             }            
         }

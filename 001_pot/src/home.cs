@@ -185,6 +185,9 @@ public class home : ui_template
 				}
 				break;
 			case 4:
+				// Chapters 4 and 5 (quest, helper, party, battle) run their overlays while checkIsTutorial
+				// is set, as the rebirth screen sets it for its part; newtutorial_5_1 clears it at the end.
+				root.checkIsTutorial = true;
 				newtutorial_4_1.home = this;
 				root.showMenu("newtutorial_4_1");
 				break;
@@ -257,11 +260,23 @@ public class home : ui_template
 		{
 			tutorial_scene_4_1.doUpdate();
 			if (tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step1) tutorial_scene_4_1.StepAdd();
+			// Step 7 (finger on the battle button) goes on when ui_root's gate lets that tap through.
+			if (tutorial_scene_4_1.Phase == newtutorial_4_1.TutorialPhase.step7 && root.isTutorialTap)
+			{
+				root.isTutorialTap = false;
+				tutorial_scene_4_1.StepAdd();
+			}
 		}
 		if (tutorial_scene_6_1 != null)
 		{
 			tutorial_scene_6_1.doUpdate();
 			if (tutorial_scene_6_1.Phase == newtutorial_6_1.TutorialPhase.step1) tutorial_scene_6_1.StepAdd();
+			// Step 3 (finger on the summon button) goes on when ui_root's gate lets that tap through.
+			if (tutorial_scene_6_1.Phase == newtutorial_6_1.TutorialPhase.step3 && root.isTutorialTap)
+			{
+				root.isTutorialTap = false;
+				tutorial_scene_6_1.StepAdd();
+			}
 		}
 		if (tutorial_scene_7_1 != null)
 		{
@@ -334,6 +349,7 @@ public class home : ui_template
 
 	public void Tutorial4_FunctionChangeStep(newtutorial_4_1.TutorialPhase step)
 	{
+		UsrData.LocalSettings.TutorialSubStep = (int)step;
 		newtutorial_4_1 t = tutorial_scene_4_1;
 		switch (step)
 		{
@@ -355,6 +371,7 @@ public class home : ui_template
 
 	public void Tutorial6_1_FunctionChangeStep(newtutorial_6_1.TutorialPhase step)
 	{
+		UsrData.LocalSettings.TutorialSubStep = (int)step;
 		newtutorial_6_1 t = tutorial_scene_6_1;
 		switch (step)
 		{
@@ -388,9 +405,12 @@ public class home : ui_template
 			case newtutorial_7_1.TutorialPhase.step8:	t.Step8Init();	break;
 			case newtutorial_7_1.TutorialPhase.step9:	t.Step9Init();	break;
 			case newtutorial_7_1.TutorialPhase.step10:
+				// 終了：名前が決まればチュートリアル完了（newtutorial_5_1 の終わりと同じく step 8 を保存）
 				t.Step10Init();
 				t.SelfDestroy();
 				tutorial_scene_7_1 = null;
+				UsrData.LocalSettings.TutorialFirst = 0;
+				UsrData.tutolialStep(8, 0);
 				break;
 		}
 	}
