@@ -15,11 +15,12 @@ namespace Pot.Tests
         /// <summary>
         /// From step 4 saved on the server: home's newtutorial_4_1 to the battle menu, the difficulty select (4_2), the
         /// quest (4_3), the helper (4_4) and the party (4_5), whose start saves step 5 and starts map 9902; in the battle
-        /// (newtutorial_5_1) the first card on cell 11,4 and the sixth on 8,4, each other step's text tapped, until step 48
-        /// sends the result (game/end) and the clear goes on to ui_gameClear_result.
+        /// (newtutorial_5_1) the first card on cell 11,4 and the sixth on 8,4, each other step's text tapped up to step 47,
+        /// where the battle is won: the clear's tap moves the overlay to step 48, which sends the result (game/end), and the
+        /// first run's result saves step 6 and goes home, where chapter 6 (newtutorial_6_1) opens.
         /// </summary>
         [Fact]
-        public void PlayerAtStep4ReachesTheSecondBattlesResult()
+        public void PlayerAtStep4WinsTheSecondBattleAndStep6IsSaved()
         {
             // A new player's first boot; then the server's state set to step 4 of the first run, and a second start.
             Start();
@@ -54,7 +55,8 @@ namespace Pot.Tests
             }, 120), where);
             Assert.Equal(5, pot.UsrData.LocalSettings.TutorialStep);
 
-            // Chapter 5: the overlay's steps up to 48, which sends the result.
+            // Chapter 5: the overlay's steps up to 47, where the battle is won; the clear's tap moves it to 48, which
+            // sends the result.
             var last = newtutorial_5_1.TutorialPhase.init;
             Assert.True(RunUntil(() => {
                 newtutorial_5_1 overlay = MainUpdate.tutorial_scene_5;
@@ -62,7 +64,8 @@ namespace Pot.Tests
                     last = overlay.Phase;
                     if (last == newtutorial_5_1.TutorialPhase.step5) Drop(0, new Vector2(11, 4));
                     else if (last == newtutorial_5_1.TutorialPhase.step26) Drop(5, new Vector2(8, 4));
-                    else if (last < newtutorial_5_1.TutorialPhase.step48) Tap(Active("newtutorial_5_1/textArea"));
+                    else if (last < newtutorial_5_1.TutorialPhase.step47) Tap(Active("newtutorial_5_1/textArea"));
+                    else if (last == newtutorial_5_1.TutorialPhase.step47 && Find<GameClearEffect>() != null) TapScreen();
                     RunUntil(() => false, 0.5);
                 }
                 return last == newtutorial_5_1.TutorialPhase.step48 && !ApiService.isBusy;
@@ -70,9 +73,66 @@ namespace Pot.Tests
             // game/end took map 9902's game off the server's list, which game/start put it on.
             Assert.Empty((JsonObject)player["games"]);
             Assert.True(RunUntil(() => {
-                if (!Shown("ui_gameClear_result")) TapScreen();
-                return Shown("ui_gameClear_result");
+                if (!Shown("ui_home")) TapScreen();
+                return Shown("newtutorial_6_1");
             }, 60));
+            Assert.Equal(6, (int)player["tutorial"]["step"]);
+        }
+
+        /// <summary>
+        /// From step 6 saved on the server: home's newtutorial_6_1 to the summon screen (6_2, 6_4), the tutorial's draw
+        /// (summon/result, 7-1 saved) and its reveal, home's newtutorial_7_1 and the name dialog (player/name), whose end
+        /// saves step 8; then the other menu's tutorial item (id 9) starts the tutorial again at step 1.
+        /// </summary>
+        [Fact]
+        public void PlayerAtStep6SummonsNamesAndStep8IsSavedThenTheMenuStartsItAgain()
+        {
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            RunUntil(() => false, 3);
+            Assert.True(RunUntil(() => !ApiService.isBusy));
+            JsonObject player = server.Players.Get(pot.UsrData.Status.PlayerID);
+            player["tutorial"] = new JsonObject { ["step"] = 6, ["substep"] = 0, ["endflag"] = 1 };
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            RunUntil(() => false, 2);
+            Tap(Active("ui_title/title/back"));
+            Assert.True(RunUntil(() => Shown("newtutorial_6_1"), 30));
+            RunUntil(() => false, 2);
+
+            TapOn("newtutorial_6_1/textArea");
+            TapOn("ui_root/m_shortcutBar/summon_button", 12);
+            TapOn("newtutorial_6_2/textArea");
+            TapOn("newtutorial_6_2/textArea", 3);
+            TapOn("ui_summon/playButtonUp");
+            TapOn("newtutorial_6_4/textArea");
+            TapOn("newtutorial_6_4/textArea");
+            TapOn("ui_summon/dialogPrefab(Clone)/buttons1", 15);
+            TapOn("ui_summon_direction/screen_button", 8);
+            for (int i = 0; i < 3; i++) TapOn("newtutorial_7_1/textArea");
+            PlayerNameDialog name = null;
+            Assert.True(RunUntil(() => (name = Find<PlayerNameDialog>()) != null, 30));
+            RunUntil(() => false, 2);
+            Tap(name.transform.FindChild("input_button").gameObject);
+            EngineHost.SetKeyboardText("ハル");
+            RunUntil(() => false, 2);
+            Tap(name.transform.FindChild("ok_button").gameObject);
+            RunUntil(() => false, 4);
+            for (int i = 0; i < 4; i++) TapOn("newtutorial_7_1/textArea");
+            Assert.True(RunUntil(() => !ApiService.isBusy && (int)player["tutorial"]["step"] == 8, 20));
+            Assert.Equal("ハル", (string)player["status"]["name"]);
+
+            TapOn("ui_root/m_shortcutBar/menu_button", 3);
+            TapOn("ui_topmenu_menu/items/buttons8");
+            Assert.True(RunUntil(() => Shown("newtutorial_1_1"), 30));
+            Assert.Equal(1, (int)player["tutorial"]["step"]);
+        }
+
+        static void TapOn(string path, double then = 1)
+        {
+            Assert.True(RunUntil(() => Active(path) != null, 30), path);
+            Tap(Active(path));
+            RunUntil(() => false, then);
         }
 
         static void TapScreen()
