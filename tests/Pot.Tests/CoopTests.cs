@@ -31,7 +31,7 @@ namespace Pot.Tests
             return scene != null && typeof(SceneBase).GetField("m_Phase", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(scene).ToString() == "scene_user";
         }
 
-        static GameObject Shown(string path) =>
+        static new GameObject Shown(string path) =>
             EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<Transform>())
                 .Select(t => t.gameObject).FirstOrDefault(g => g.activeInHierarchy && Path(g.transform).EndsWith(path));
 

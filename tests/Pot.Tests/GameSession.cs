@@ -91,6 +91,18 @@ namespace Pot.Tests
             EngineHost.RunFrames(2);
         }
 
+        protected static GameObject Active(string path) => GameObject.Find(path);
+        protected static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
+
+        // A card of the hand dropped on the screen point where the map camera shows the cell.
+        protected static void Drop(int card, Vector2 cell)
+        {
+            MainCardScreen cards = Find<MainCardScreen>();
+            Vector3 c = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[card].GetComponent<Collider2D>().bounds.center);
+            Vector3 m = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell);
+            Drag(new Vector2(c.x, c.y), new Vector2(m.x, m.y));
+        }
+
         protected static T Find<T>() where T : Component =>
             EngineHost.Roots.Where(r => r != null).SelectMany(r => r.GetComponentsInChildren<T>()).FirstOrDefault(c => c != null);
     }

@@ -17,7 +17,7 @@ namespace Pot.Tests
         static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
         /// <summary>The first active object whose path ends with the given one (the player's tap NAME).</summary>
-        static GameObject Active(string path)
+        static new GameObject Active(string path)
         {
             var stack = new System.Collections.Generic.Stack<Transform>(EngineHost.Roots.Where(g => g != null && g.activeSelf).Select(g => g.transform).Reverse());
             while (stack.Count > 0) {

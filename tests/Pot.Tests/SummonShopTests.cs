@@ -15,7 +15,6 @@ namespace Pot.Tests
     /// </summary>
     public class SummonShopTests : GameSession
     {
-        static GameObject Active(string path) => GameObject.Find(path);
 
         /// <summary>The player as the server holds it.</summary>
         JsonObject Player => server.Players.Get(pot.UsrData.Status.PlayerID);

@@ -7,8 +7,6 @@ namespace Pot.Tests
     /// <summary>A new player's tutorial through the game's code: the title, chapter 1 and the first battle.</summary>
     public class TutorialBattleTests : GameSession
     {
-        static GameObject Active(string path) => GameObject.Find(path);
-        static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
 
         /// <summary>
         /// The terms answered, chapter 1's pictures tapped, and the first battle (map 9901): each step's text tapped, the
@@ -72,13 +70,5 @@ namespace Pot.Tests
             EngineHost.RunFrames(2);
         }
 
-        // A card of the hand pressed, moved in steps and lifted on the screen point where the map camera shows the cell.
-        static void Drop(int card, Vector2 cell)
-        {
-            MainCardScreen cards = Find<MainCardScreen>();
-            Vector3 c = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[card].GetComponent<Collider2D>().bounds.center);
-            Vector3 m = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell);
-            Drag(new Vector2(c.x, c.y), new Vector2(m.x, m.y));
-        }
     }
 }

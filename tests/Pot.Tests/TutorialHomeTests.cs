@@ -7,8 +7,6 @@ namespace Pot.Tests
     /// <summary>A new player's tutorial, chapter 3, through the game's code: home, the battle menu, the quest screen, the party editor, enhance, to step 4.</summary>
     public class TutorialHomeTests : GameSession
     {
-        static GameObject Active(string path) => GameObject.Find(path);
-        static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
 
         /// <summary>
         /// A player whose step 3 the server keeps (the first battle won) starts from the title: home opens newtutorial_3_1,

@@ -8,8 +8,6 @@ namespace Pot.Tests
     /// <summary>A player at the tutorial's step 4 through the game's code: chapter 4's screens and the second battle.</summary>
     public class TutorialLateTests : GameSession
     {
-        static GameObject Active(string path) => GameObject.Find(path);
-        static bool Shown(string scene) => EngineHost.Roots.Any(r => r != null && r.name == scene);
         static int SubStep => pot.UsrData.LocalSettings.TutorialSubStep;
 
         /// <summary>
@@ -22,18 +20,7 @@ namespace Pot.Tests
         [Fact]
         public void PlayerAtStep4WinsTheSecondBattleAndStep6IsSaved()
         {
-            // A new player's first boot; then the server's state set to step 4 of the first run, and a second start.
-            Start();
-            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
-            RunUntil(() => false, 3);
-            Assert.True(RunUntil(() => !ApiService.isBusy));
-            JsonObject player = server.Players.Get(pot.UsrData.Status.PlayerID);
-            player["tutorial"] = new JsonObject { ["step"] = 4, ["substep"] = 0, ["endflag"] = 1 };
-            Start();
-            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
-            Assert.Equal(4, pot.UsrData.LocalSettings.TutorialStep);
-            RunUntil(() => false, 2);
-            Tap(Active("ui_title/title/back"));
+            JsonObject player = StartAtStep(4);
             Assert.True(RunUntil(() => Shown("newtutorial_4_1"), 30));
 
             string where = "";
@@ -87,16 +74,7 @@ namespace Pot.Tests
         [Fact]
         public void PlayerAtStep6SummonsNamesAndStep8IsSavedThenTheMenuStartsItAgain()
         {
-            Start();
-            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
-            RunUntil(() => false, 3);
-            Assert.True(RunUntil(() => !ApiService.isBusy));
-            JsonObject player = server.Players.Get(pot.UsrData.Status.PlayerID);
-            player["tutorial"] = new JsonObject { ["step"] = 6, ["substep"] = 0, ["endflag"] = 1 };
-            Start();
-            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
-            RunUntil(() => false, 2);
-            Tap(Active("ui_title/title/back"));
+            JsonObject player = StartAtStep(6);
             Assert.True(RunUntil(() => Shown("newtutorial_6_1"), 30));
             RunUntil(() => false, 2);
 
@@ -128,6 +106,24 @@ namespace Pot.Tests
             Assert.Equal(1, (int)player["tutorial"]["step"]);
         }
 
+        // A new player's first boot; then the server's state set to the step of the first run, a second start and the
+        // title's tap.
+        JsonObject StartAtStep(int step)
+        {
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            RunUntil(() => false, 3);
+            Assert.True(RunUntil(() => !ApiService.isBusy));
+            JsonObject player = server.Players.Get(pot.UsrData.Status.PlayerID);
+            player["tutorial"] = new JsonObject { ["step"] = step, ["substep"] = 0, ["endflag"] = 1 };
+            Start();
+            Assert.True(RunUntil(() => Active("ui_title/title/back") != null));
+            Assert.Equal(step, pot.UsrData.LocalSettings.TutorialStep);
+            RunUntil(() => false, 2);
+            Tap(Active("ui_title/title/back"));
+            return player;
+        }
+
         static void TapOn(string path, double then = 1)
         {
             Assert.True(RunUntil(() => Active(path) != null, 30), path);
@@ -143,13 +139,5 @@ namespace Pot.Tests
             EngineHost.RunFrames(30);
         }
 
-        // A card of the hand dropped on the screen point where the map camera shows the cell.
-        static void Drop(int card, Vector2 cell)
-        {
-            MainCardScreen cards = Find<MainCardScreen>();
-            Vector3 c = ui_root.instance.controlCamera.WorldToScreenPoint(cards.contorlCard.CardList[card].GetComponent<Collider2D>().bounds.center);
-            Vector3 m = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)cell);
-            Drag(new Vector2(c.x, c.y), new Vector2(m.x, m.y));
-        }
     }
 }

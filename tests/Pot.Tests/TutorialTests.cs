@@ -10,7 +10,6 @@ namespace Pot.Tests
     /// <summary>The new player's tutorial from the title, through the game's code, against the server stand-in.</summary>
     public class TutorialTests : GameSession
     {
-        static GameObject Active(string path) => GameObject.Find(path);
 
         [Fact]
         public void NewPlayerAcceptsTheTermsAndTheTutorialStepIsSavedOnTheServer()
