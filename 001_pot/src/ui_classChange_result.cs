@@ -23,6 +23,8 @@ public class ui_classChange_result : ui_template
 		result = UsrData.ClassChangeResult;
 		RuntimeData.requestLoadCard(result.AfterUnitData.MstUnitData, null);
 		RuntimeData.requestLoadDoll(result.AfterUnitData.MstUnitData, null);
+		// The doll's status in onInit shows its unit sprite (dollstatus_smallChara).
+		RuntimeData.requestLoadUnit(result.AfterUnitData.MstUnitData, null);
 		StartCoroutine(RuntimeData.loadResource());
 		return true;
 	}

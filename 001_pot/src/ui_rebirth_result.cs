@@ -30,6 +30,8 @@ public class ui_rebirth_result : ui_template
 		result = UsrData.RebirthResult;
 		RuntimeData.requestLoadCard(result.AfterUnitData.MstUnitData, null);
 		RuntimeData.requestLoadDoll(result.AfterUnitData.MstUnitData, null);
+		// The doll's status in onInit shows its unit sprite (dollstatus_smallChara).
+		RuntimeData.requestLoadUnit(result.AfterUnitData.MstUnitData, null);
 		StartCoroutine(RuntimeData.loadResource());
 		return true;
 	}

@@ -183,6 +183,12 @@ namespace Pot.Tests
             Assert.True(RunUntil(() => (check = cc.GetComponentsInChildren<CommonDialog>().FirstOrDefault(d => d.name.StartsWith("classChangeCheck"))) != null && check.isStay));
             Tap(check.transform.FindChild("buttons2").gameObject); // yes
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_classChange_result"));
+            // The before/after dialog opens on the new doll's status; its OK goes back to the class change.
+            DollResultDialog result = null;
+            Assert.True(RunUntil(() => (result = Find<DollResultDialog>()) != null));
+            RunUntil(() => false, 2);
+            Tap(result.transform.FindChild("ok_button").gameObject);
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollmenu_classChange"));
 
             Assert.Equal(14000800, pot.UsrData.ClassChangeResult.AfterUnitData.MstID);
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
