@@ -28,6 +28,12 @@ public class ui_rebirth_result : ui_template
 	protected override bool onLoad()
 	{
 		result = UsrData.RebirthResult;
+		// The materials were used up by the rebirth: they leave the box (as DollEnhance_Result and
+		// DollEvolveResult drop theirs). The tutorial's sample ids are not in the box.
+		foreach (long id in result.MateUnitID)
+		{
+			UsrData.removeUnit(UsrData.GetUnit(id));
+		}
 		RuntimeData.requestLoadCard(result.AfterUnitData.MstUnitData, null);
 		RuntimeData.requestLoadDoll(result.AfterUnitData.MstUnitData, null);
 		// The doll's status in onInit shows its unit sprite (dollstatus_smallChara).

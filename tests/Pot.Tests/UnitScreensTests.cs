@@ -106,7 +106,9 @@ namespace Pot.Tests
             Tap(materials.GetComponentInChildren<RebirthSelectDialog>().transform.FindChild("ok_button").gameObject);
             Assert.True(RunUntil(() => row.gameObject.activeSelf && row.SpendCoin > 0));
             Tap(row.transform.FindChild("rebirth_button").gameObject);
-            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result"));
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_rebirth_result" && Find<DollResultDialog>() != null));
+            // The result drops the used material from the client's box, with no call of its own.
+            Assert.Null(pot.UsrData.GetUnit(material.UnitID));
 
             Assert.Equal(1, pot.UsrData.RebirthResult.AfterUnitData.LimitBreak);
             Assert.Equal(coin - StatusCalculate.RebirthCoin(baseUnit), pot.UsrData.Status.Coin);
