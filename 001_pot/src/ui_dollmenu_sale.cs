@@ -197,6 +197,8 @@ public class ui_dollmenu_sale : ui_template
 	public override void dispose()
 	{
 		this.commonButtons.onSortEvent = null;
+		// showUnitBox builds the first box with no parent (sale_select had none before it): it goes with the screen.
+		Destroy(sale_select.unitBox.gameObject);
 		UsrData.kickServerData();
 		base.dispose();
 	}

@@ -201,7 +201,8 @@ namespace Pot.Tests
         public void SaleSellsThePickedDollForItsPrice()
         {
             Start("ui_home");
-            pot.UsrUnitData doll = FreeTwoDolls()[0];
+            List<pot.UsrUnitData> freed = FreeTwoDolls();
+            pot.UsrUnitData doll = freed[0];
             int coin = pot.UsrData.Status.Coin;
             ui_root.instance.fadeToEnd("ui_dollmenu_sale", true);
             ui_sale_select select = null;
@@ -226,6 +227,19 @@ namespace Pot.Tests
             // The server's box has lost it too.
             Reload(cb => pot.UsrData.loadPlayerUnit(cb, null, true));
             Assert.Null(pot.UsrData.GetUnit(doll.UnitID));
+
+            // Leaving takes the screen's box with it; a second visit sells the other freed doll from its own box.
+            unitBox box = Find<ui_sale_select>().unitBox;
+            Tap(GameObject.Find("ui_root/m_shortcutBar/home_button"));
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home" && box == null));
+            ui_root.instance.fadeToEnd("ui_dollmenu_sale", true);
+            Assert.True(RunUntil(() => (select = Find<ui_sale_select>()) != null && select.unitBox != null && select.unitBox.CardList.Count > 0 && EngineHost.ActiveScene == "ui_dollmenu_sale"));
+            RunUntil(() => false, 2);
+            Tap(select.unitBox.CardList.First(c => c.UnitData.UnitID == freed[1].UnitID).gameObject);
+            Find<SaleBar>().okButton.onTapedEvent(null, 0, 0);
+            Assert.True(RunUntil(() => (confirm = Find<DollSaleDialog>()) != null && confirm.Dialog.isStay));
+            Tap(confirm.Dialog.transform.FindChild("yes_button").gameObject);
+            Assert.True(RunUntil(() => pot.UsrData.GetUnit(freed[1].UnitID) == null));
         }
 
         [Fact]
