@@ -1,6 +1,7 @@
 // Stand-in for the game server's master data and content delivery: reads the plain JSON tables in
 // data/master/, and packs them with their catalogues (and, for the asset bundles the catalogue names, the
-// map text in data/bundles/ or a blank placeholder) into the content ZIP that resource/contents announces.
+// map text in data/bundles/ or a blank placeholder) into the content ZIP that resource/contents announces for
+// division 2; division 1's ZIP holds only its catalogue.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +18,7 @@ namespace PotServer
     class MasterData
     {
         // Catalogue files the client reads at fixed places (one per content division; 3 = all).
+        internal const string CatalogueDiv1 = "f4/f4580372fef01d5408909009517676a1";
         internal const string CatalogueDiv2 = "f9/f96d9d7be7bc53b4a82b361234f8823c";
         internal const string CatalogueAll = "91/918a8043a371a3f4798b7a4e51c0d43a";
 
@@ -82,13 +84,13 @@ namespace PotServer
             return new JsonObject { ["version"] = Version, ["date"] = Date.ToString("yyyy-MM-dd HH:mm:ss"), ["data"] = data }.ToJsonString();
         }
 
-        public string PackageName => "contents_2_" + Version + ".zip";
+        public string PackageName(int div) => "contents_" + div + "_" + Version + ".zip";
 
-        /// <summary>The division-2 package for a platform, cut into parts of at most 1 MiB.</summary>
-        public List<byte[]> Package(string platform)
+        /// <summary>A division's package (1 or 2) for a platform, cut into parts of at most 1 MiB.</summary>
+        public List<byte[]> Package(string platform, int div)
         {
             lock (packages) {
-                if (packages.TryGetValue(platform, out var parts)) return parts;
+                if (packages.TryGetValue(platform + div, out var parts)) return parts;
                 var ms = new MemoryStream();
                 using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true)) {
                     void Add(string path, string text)
@@ -98,45 +100,49 @@ namespace PotServer
                         w.Write(text);
                     }
                     string catalogue = Catalogue();
-                    Add(CatalogueDiv2, catalogue);
-                    Add(CatalogueAll, catalogue);
-                    foreach (var t in tables) Add(PathOf(t.Key), t.Value);
-                    foreach (var b in BundleNames()) {
-                        string file = Path.Combine(DataDirOf, "bundles", b + ".xml");
-                        Add(PathOf(b), File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "");
+                    Add(div == 1 ? CatalogueDiv1 : CatalogueDiv2, catalogue);
+                    if (div == 2) {
+                        Add(CatalogueAll, catalogue);
+                        foreach (var t in tables) Add(PathOf(t.Key), t.Value);
+                        foreach (var b in BundleNames()) {
+                            string file = Path.Combine(DataDirOf, "bundles", b + ".xml");
+                            Add(PathOf(b), File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "");
+                        }
                     }
                 }
                 byte[] all = ms.ToArray();
                 parts = new List<byte[]>();
                 for (int i = 0; i < all.Length; i += 1 << 20)
                     parts.Add(all.Skip(i).Take(Math.Min(1 << 20, all.Length - i)).ToArray());
-                packages[platform] = parts;
+                packages[platform + div] = parts;
                 return parts;
             }
         }
 
         public byte[] PackagePart(string platform, string file)
         {
-            var parts = Package(platform);
-            for (int i = 0; i < parts.Count; i++)
-                if (file == PackageName + "." + i.ToString("000")) return parts[i];
+            foreach (int div in new[] { 1, 2 }) {
+                var parts = Package(platform, div);
+                for (int i = 0; i < parts.Count; i++)
+                    if (file == PackageName(div) + "." + i.ToString("000")) return parts[i];
+            }
             return null;
         }
 
-        /// <summary>resource/contents: division 2 carries the package; the others have none.</summary>
+        /// <summary>resource/contents: divisions 1 and 2 carry a package; the others have none.</summary>
         public JsonObject Contents(int div, string platform, string baseUrl)
         {
             var split = new JsonArray();
-            if (div != 2)
+            if (div != 1 && div != 2)
                 return new JsonObject { ["version"] = 0, ["name"] = "", ["length"] = 0, ["date"] = Date.ToString("yyyy-MM-dd HH:mm:ss"), ["crc32"] = 0, ["split_files"] = split };
-            var parts = Package(platform);
+            var parts = Package(platform, div);
             long length = 0;
             for (int i = 0; i < parts.Count; i++) {
-                split.Add(new JsonObject { ["name"] = PackageName + "." + i.ToString("000"), ["length"] = parts[i].Length, ["crc32"] = (int)Crc32(parts[i]) });
+                split.Add(new JsonObject { ["name"] = PackageName(div) + "." + i.ToString("000"), ["length"] = parts[i].Length, ["crc32"] = (int)Crc32(parts[i]) });
                 length += parts[i].Length;
             }
             return new JsonObject {
-                ["version"] = Version, ["name"] = PackageName, ["length"] = length,
+                ["version"] = Version, ["name"] = PackageName(div), ["length"] = length,
                 ["date"] = Date.ToString("yyyy-MM-dd HH:mm:ss"),
                 ["crc32"] = (int)Crc32(parts.SelectMany(p => p).ToArray()),
                 ["url"] = baseUrl + "/contents/" + platform + "/",
