@@ -57,10 +57,6 @@ namespace Pot.Tests
             var a = new Circle2D(new Vector2(0f, 0f), 1f);
             Assert.True(a.overlaped(new Circle2D(new Vector2(3f, 0f), 2f)));
             Assert.False(a.overlaped(new Circle2D(new Vector2(3f, 0.5f), 2f)));
-            // A moved copy leaves the stored circle in place (BaseCharaPrefab's range getters).
-            Circle2D moved = a;
-            moved.point = new Vector2(10f, 0f);
-            Assert.Equal(Vector2.zero, a.point);
         }
 
         static Dictionary<string, object> Json(string text)

@@ -52,36 +52,25 @@ namespace Pot.Tests
         }
 
         [Fact]
-        public void HostMakesARoomAndStartsTheCoopBattleAlone()
-        {
-            HostsARoom();
-            long roomId = long.Parse(PhotonNetwork.room.name);
-            long player = pot.UsrData.Status.PlayerID;
-            int stamina = pot.UsrData.Status.Stamina;
-            JsonNode room = Call("multi/roomdata", "room_id=" + roomId);
-            Assert.Equal(player, (long)room["first"]["player_id"]);
-            Assert.Equal(4, room["first"]["party"].AsArray().Count);
-
-            TapWhenShown("ui_multi_room/button1");
-            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_multi_battle_main"));
-            // multi/start closed the room and took the map's stamina (4).
-            Assert.Equal(1, (int)Call("multi/roomdata", "room_id=" + roomId)["status"]);
-            Assert.Equal(stamina - 4, (int)Call("player/data", "player_id=" + player)["player"]["stamina"]);
-            Assert.False(PhotonNetwork.room.open);
-        }
-
-        [Fact]
         public void HostAloneWinsTheCoopBattleWithPlacedUnitsToTheResult()
         {
             HostsARoom();
             long roomId = long.Parse(PhotonNetwork.room.name);
             long player = pot.UsrData.Status.PlayerID;
             int exp = (int)Call("player/data", "player_id=" + player)["player"]["exp"];
+            int stamina = pot.UsrData.Status.Stamina;
+            JsonNode room = Call("multi/roomdata", "room_id=" + roomId);
+            Assert.Equal(player, (long)room["first"]["player_id"]);
+            Assert.Equal(4, room["first"]["party"].AsArray().Count);
             TapWhenShown("ui_multi_room/button1");
             ui_multi_battle_main battle = null;
             MainCardScreen cards = null;
             Assert.True(RunUntil(() => (battle = Find<ui_multi_battle_main>()) != null && (cards = Find<MainCardScreen>()) != null
                 && cards.contorlCard.CardList.Count == 4 && cards.contorlCard.CardList.All(c => c.CardUse)));
+            // multi/start closed the room and took the map's stamina (4).
+            Assert.Equal(1, (int)Call("multi/roomdata", "room_id=" + roomId)["status"]);
+            Assert.Equal(stamina - 4, (int)Call("player/data", "player_id=" + player)["player"]["stamina"]);
+            Assert.False(PhotonNetwork.room.open);
             // Three cards dragged onto cells beside the road, each in the host's turn (a placement ends it; alone, the next is the host's).
             MainBattleChara units = Find<MainBattleChara>();
             Vector2[] cells = { new Vector2(5, 3), new Vector2(5, 1), new Vector2(4, 3) };

@@ -203,6 +203,8 @@ namespace Pot.Tests
             EngineHost.SetPointer(new Vector2(320, 568), false);
             // ui_root starts again and loads the moved player's data.
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_title" && pot.UsrData.Status != null && pot.UsrData.Status.PlayerID == player, 90));
+            // The restart downloaded and installed division 1's package (ui_root.BundleTest): its catalogue is in place.
+            Assert.True(pot.Env.exists("f4/f4580372fef01d5408909009517676a1"));
         }
     }
 }
