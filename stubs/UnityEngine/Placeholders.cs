@@ -1,5 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): placeholders for scene and prefab content, which is not in the repo.
-// Beside DESIGN.md's rules (a child per null GameObject/Component field, at most 6 levels here, made on the spot by Find/GetComponent):
+// An object made in place of that content (a scene root's serialized fields, Resources.Load, AssetBundle.LoadAsset, and their
+// clones) is a placeholder: each null serialized or public field of a GameObject or Component type gets a child placeholder
+// named after the field, holding that component (at most 6 levels deep; a kind already on the path is not made again), and a
+// child or component asked of a placeholder by Find/GetComponent is made on the spot. Beside that:
 // - Layout: each placeholder child that gets a 2D collider, and each clone of a placeholder made without a position, gets a
 //   world spot of its own (a grid 2 units apart), as laid-out content would; their colliders don't overlap, so a tap on one
 //   reaches that one. Other placeholder children stay at their parent's origin, as a new GameObject does.
