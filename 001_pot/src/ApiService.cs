@@ -275,8 +275,8 @@ public class ApiService : MonoBehaviour {
 				    ServerResult result;
 
                     // A false return with a null result means the body was not a JSON object.
-                    // Nothing is shown and retry stays true, so the same request is sent again at
-                    // once.
+                    // An error dialog is shown and retry stays true, so the same request is sent
+                    // again after the dialog closes.
                     if (response(www, out result)) {
 						if (www.text.Length < 1024) {
 							Logger.api.log(www.text);
@@ -342,12 +342,19 @@ public class ApiService : MonoBehaviour {
 
                         // Response() always sets a result when it returns false for an HTTP
                         // failure. A null result here only comes from a JSON parse failure, which
-                        // therefore retries with no dialog.
+                        // shows the error dialog for the 200 response before retrying.
                         if (result != null)
                         {
                             Logger.api.log(result.error);
 
                             showNetworkError(result.response_code);
+                            do {
+                                yield return new WaitForSeconds(1f);
+                            } while(dlgNetworkError != null);
+                        }
+                        else
+                        {
+                            showNetworkError(200);
                             do {
                                 yield return new WaitForSeconds(1f);
                             } while(dlgNetworkError != null);
@@ -650,10 +657,10 @@ public class ApiService : MonoBehaviour {
     }
 
 	static private IEnumerator _resume(){
-        instance._isResume = true;
 		Logger.api.log("resume - request");
 		long player_id = pot.Env.PlayerID;
 		if( player_id != 0 ) {
+            instance._isResume = true;
             // Keeps trying the login every 5 seconds until a successful response contains
             // session_id. isResume stays true the whole time, and stays false throughout when
             // there is no player id.
