@@ -438,7 +438,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
             {
                 return true;
             }
-            return (this.skil_usages_max < this.skil_usages);
+            return (0 < this.skil_usages);
         }
     }
 
