@@ -231,13 +231,13 @@ public partial class BaseCharaPrefab : MonoBehaviour
 		vec.Normalize();
 		
 		// Reaching the target this frame stops exactly on it and returns true. goal_remnant is
-		// then reduced by the leftover distance, not by the distance walked.
+		// then reduced by the distance walked.
 		if( dist <= move_factor ) //このフレームで到達するなら
 		{
 			rest = move_factor-dist;
 			after = now + vec * dist;
 			
-			goal_remnant -= rest;
+			goal_remnant -= dist;
 			return true;
 		}
 		else
@@ -894,7 +894,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
         {
 			// Removal happens in a second pass because a List cannot be changed while it is being
 			// enumerated.
-			if(chara != null && chara.isDead && chara.isPickup){
+			if(chara != null && (chara.isDead || chara.isPickup)){
 				tmpCharaList.Add(chara);
 			}
 		}
