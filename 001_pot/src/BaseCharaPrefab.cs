@@ -361,8 +361,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 	protected int evade_rate;
 	/// <summary>
 	/// Snaps to the route point nearest the assigned position and aims at the one after it. If the
-	/// nearest point is the last in the route, route_pos equals route.points.Count and the index
-	/// throws.
+	/// nearest point is the last in the route, it aims at that last point.
 	/// </summary>
 	public Vector3 Position { get{ return this._locationCenter; } set{
 			Calrivio.ResRoute route = getCharaParameter().route;
@@ -382,7 +381,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 			}
 			// Plus one so the unit heads to the next waypoint rather than the one it is already
 			// standing on. A nearest index of 2 gives route_pos 3.
-			route_pos = near_route + 1;
+			route_pos = Mathf.Min (near_route + 1, route.points.Length - 1);
 			
 			Calrivio.Point2 target_point = route.points[route_pos];
 			_targetLocation = resMap.Attribute.convertLocation (target_point.x, target_point.y);
