@@ -726,7 +726,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
     /// </summary>
     private Calrivio.Point2 RaptoresPoint(Vector2 value){
         Vector2 target_location = value;
-        uint[] res_atri = res_map_data.Attribute.Data;
+        uint[] res_atri = resMap.Attribute.Data;
         if (null == res_atri)
         {
             return new Calrivio.Point2(-1,-1);
@@ -739,7 +739,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
         foreach (uint atribute in res_atri)
         {
             //リソースマップ座標
-            Calrivio.Point2 mapPoint = new Calrivio.Point2((hit_num)%(int)res_map_data.Attribute.Width,(hit_num)/(int)res_map_data.Attribute.Height);
+            Calrivio.Point2 mapPoint = new Calrivio.Point2((hit_num)%(int)resMap.Attribute.Width,(hit_num)/(int)resMap.Attribute.Width);
             //移動対象からの座標XYを取得
             Vector2 now_location = resMap.Attribute.convertLocation(mapPoint.x, mapPoint.y);
             // 空いている地盤か計算
