@@ -243,8 +243,12 @@ public partial class BaseCharaPrefab : MonoBehaviour {
         //エンド処理開始
         case ECondStepSkil.skil_attack_end:
             CondStep = ECondStep.skil_outro;
-            // The end step reads skil_target[0], so it relies on the target list still holding the
-            // copied unit at that point.
+            // The end step reads skil_target[0] for the copied unit. With no target left it only
+            // turns the unit back on.
+            if (skil_target == null || skil_target.Count < 1 || skil_target[0] == null) {
+                this.gameObject.SetActive(true);
+                break;
+            }
             MstUnitData unit_data = skil_target[0].baseData.charaParameter.mstUnit;
             UsrUnitData unit_record = baseData.charaParameter.usrUnit;
             // Builds the stats from the target's master unit at the target's level, but keeps this
