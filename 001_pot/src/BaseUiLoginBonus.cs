@@ -144,6 +144,7 @@ public class BaseUiLoginBonus : ui_template {
 		switch(Phase) {
 		case ePhase.continuity_login: {
 				if(pot.UsrData.LoginBonus.ContinuetyBonus == null) {
+					PhaseChangeCheck();
 					return;
 				}
 				else {
