@@ -92,7 +92,7 @@ namespace Calrivio.peripheral {
 		/// <param name="num">ID</param>
 		public override bool isHold(int num) {
 			// ここの判定も同じｗ
-			return this.touchData[num].pressed;
+			return this.touchData[num].touched;
 		}
 
 		/// <summary>
