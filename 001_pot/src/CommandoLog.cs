@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using pot;
 
 public class CommandoLog {
@@ -224,9 +225,9 @@ public class CommandoLog {
                     {
                         continue;
                     }
-                    // Positions travel as quoted strings; float.Parse uses the current culture, so
-                    // a decimal comma on one side breaks the parse on the other.
-                    pos_array.Add(float.Parse((string)vl));
+                    // Positions travel as quoted strings written and parsed with the invariant
+                    // culture.
+                    pos_array.Add(float.Parse((string)vl, CultureInfo.InvariantCulture));
                 }
                 // With fewer than three usable entries pos is left unchanged rather than partly
                 // overwritten.
@@ -309,9 +310,9 @@ public class CommandoLog {
             jsonStr.Append(",");
         }
         jsonStr.Append("\"pos\":[");
-        jsonStr.AppendFormat("\"{0}\",", pos.x);
-        jsonStr.AppendFormat("\"{0}\",", pos.y);
-        jsonStr.AppendFormat("\"{0}\"" , pos.z);
+        jsonStr.AppendFormat(CultureInfo.InvariantCulture, "\"{0}\",", pos.x);
+        jsonStr.AppendFormat(CultureInfo.InvariantCulture, "\"{0}\",", pos.y);
+        jsonStr.AppendFormat(CultureInfo.InvariantCulture, "\"{0}\"" , pos.z);
         jsonStr.Append("],");
         if(attribute != 0)
         {
@@ -382,7 +383,7 @@ public class CommandoLog {
         {
             // No comma follows key because it is the last field; if key is empty a comma from an
             // earlier field is left before the closing brace.
-            jsonStr.AppendFormat(JsonValue.encode("key", key));
+            jsonStr.Append(JsonValue.encode("key", key));
         }
         jsonStr.Append("}");
         return jsonStr.ToString();
