@@ -189,9 +189,8 @@ public class CommonDialog : MonoBehaviour {
 		GameObject obj = GameObject.Instantiate(prefab) as GameObject;
 		CommonDialog script = obj.GetComponent<CommonDialog>();
 
-		// The sprite is only replaced when the prefab already shows one; this throws if
-		// value_sprite is unset.
-		if (script.VauleSprite.sprite != null) {
+		// The sprite is set whenever the prefab has a sprite renderer assigned.
+		if (script.VauleSprite != null) {
 			script.VauleSprite.sprite = sprite;
 		}
 
@@ -256,11 +255,13 @@ public class CommonDialog : MonoBehaviour {
 		for(int i = 0; i < childCount; ++i) {
 			Transform child = obj.transform.GetChild(i);
 
-			// Sprite children get a fresh SpriteAlpha even if they already have one; text children
-			// only get one if they have none.
+			// Sprite and text children only get a SpriteAlpha if they have none; a sprite child's
+			// own SpriteAlpha is initialised as well.
 			if(child.GetComponent<SpriteRenderer>() != null ||
 			   (child.GetComponent<TextMesh>() != null && child.gameObject.GetComponent<SpriteAlpha>() == null)) {
-				child.gameObject.AddComponent<SpriteAlpha>();
+				if(child.gameObject.GetComponent<SpriteAlpha>() == null) {
+					child.gameObject.AddComponent<SpriteAlpha>();
+				}
 				child.gameObject.GetComponent<SpriteAlpha>().Init();
 			}
 
