@@ -190,13 +190,13 @@ public class ControlCard : MonoBehaviour
 			{
 				BattleCardPrefab card = BattleCardPrefab.show(cardObject, single);
 				GameObjectCommon.ObjectParent(gameObject, card.gameObject);
-                // cardNumber and button Ids use the position in charaPara, counting null entries,
-                // so they can differ from the index in cardPrefab when a null is skipped.
+                // cardNumber uses the position in charaPara, counting null entries, while the
+                // button Ids use the index in cardPrefab.
                 card.cardNumber = i;
 				card.EscapeButton.controlOnTaped += onEscapeButton;
 				card.SkillButton.controlOnTaped += onSkillButton;
-				card.EscapeButton.Id = i;
-				card.SkillButton.Id = i;
+				card.EscapeButton.Id = cardPrefab.Count;
+				card.SkillButton.Id = cardPrefab.Count;
                 cardPrefab.Add(card);
 			}
             ++i;
