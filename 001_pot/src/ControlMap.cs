@@ -426,7 +426,7 @@ public class ControlMap : MonoBehaviour
 				
 				// 消す処理
 				if (MapHandDropCheck(hcp)) {
-					resul_go = ControlMap.HoldCharaReleseKind.on_outof_release;
+					return;
 				}
 				
 				resul_go = ControlMap.HoldCharaReleseKind.on_outof_release;
@@ -434,8 +434,8 @@ public class ControlMap : MonoBehaviour
 			cardArea.enabled = false;
 			
 			// 消す処理
-			if (MapHandDropCheck(hcp)) {
-				resul_go = ControlMap.HoldCharaReleseKind.on_outof_release;
+			if (resul_go == ControlMap.HoldCharaReleseKind.none && MapHandDropCheck(hcp)) {
+				return;
 			}
 		}
 
@@ -737,7 +737,7 @@ public class ControlMap : MonoBehaviour
 				// どれかが
 				int n = 0;
 				// If no corner lies inside, n ends at 4 and the switch leaves refpos at zero. The
-				// posList[n] read below would then be out of range.
+				// overlap is then taken from the intersection of the two rects.
 				foreach(var pos in posList) {
 					if(w_bound_Area.Contains(pos))
 					{
@@ -765,12 +765,12 @@ public class ControlMap : MonoBehaviour
 				
 				// 矩形の 幅と高さ情報
 
-				float l = System.Math.Abs( posList[n].x );
-				float r = System.Math.Abs( refpos.x );
+				float l = (n < posList.Count) ? posList[n].x : Mathf.Max( m.rect.xMin, w_bound_Area.xMin );
+				float r = (n < posList.Count) ? refpos.x : Mathf.Min( m.rect.xMax, w_bound_Area.xMax );
 				result_rect.width = System.Math.Abs( l - r );
 				
-				l = System.Math.Abs( posList[n].y );
-				r = System.Math.Abs( refpos.y );
+				l = (n < posList.Count) ? posList[n].y : Mathf.Max( m.rect.yMin, w_bound_Area.yMin );
+				r = (n < posList.Count) ? refpos.y : Mathf.Min( m.rect.yMax, w_bound_Area.yMax );
 				result_rect.height = System.Math.Abs( l -r );
 				
 				float v = result_rect.width * result_rect.height;
