@@ -41,8 +41,10 @@ public class CostNumber : ShowValueNumber {
   
   // 数字変化
   public override void ValueChange(int num) {
-    if (value == num)
+    if (value == num) {
+      insideValue = num;
       return;
+    }
 
     // Stops Update from animating while the target and speed are half set.
     actFlag = false;
