@@ -58,14 +58,17 @@ public class DebugBoxCard : MonoBehaviour
 			usr_unit =  pot.UsrUnitData.createBookUnitData(mst.Id,-1);
 		}
 		
+		if(mst_unit == null){
+			return;
+		}
+
 		//カードプレハブの配置
 		card_prefab = CardPrefab.show(cardObject,
 		                              pot.UsrUnitData.createStandalone(mst.Id, 0),
 		                              false);
-		card_prefab.transform.localPosition = Vector3.zero;
-		// The position is set before reparenting, so it is interpreted in world space first and
-		// then kept in world terms under card_parent.
+		// The position is set after reparenting, so it is interpreted relative to card_parent.
 		card_prefab.transform.parent = card_parent;
+		card_prefab.transform.localPosition = Vector3.zero;
 		card_prefab.ColliderHit = false;
 	}
 }
