@@ -197,6 +197,10 @@ public class DebugLocalParty : ui_template
             case ePhase.main:
                 // While a shuffle button is held, a new random party is generated about every 0.03
                 // seconds and checked for duplicate entries.
+                if(hold && !Input.GetMouseButton(0) && Input.touchCount == 0)
+                {
+                    hold = false;
+                }
                 if(hold)
                 {
                     if(delay < timer)
