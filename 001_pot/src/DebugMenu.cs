@@ -746,8 +746,10 @@ public class DebugMenu : ui_template
 		foreach( var item in UsrData.Deck.Data )
 		{
 			int	n = 0;
+			int	slot = -1;
 			foreach( var unit in item.Units )
 			{
+				slot++;
 				if( unit == null )
 				{
 					continue;
@@ -764,7 +766,7 @@ public class DebugMenu : ui_template
 				}
 				else
 				{
-					item.setUnit( n ,null );
+					item.setUnit( slot ,null );
 					n++;
 				}
 			}
