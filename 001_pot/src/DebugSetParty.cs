@@ -441,7 +441,7 @@ public class DebugSetParty : ui_template
             int dolly_index = now_page - center_index + i + 1;
             if (dolly_index < 0)
             {
-                dolly_index = (int)dollParty.Length + (dolly_index + i - 1);
+                dolly_index = (int)dollParty.Length + dolly_index;
             }
 
             dolly_index %= dollParty.Length;
