@@ -230,6 +230,8 @@ public class DebugStatusMake : ui_template
         int colNum = 5;        
 
         int cnt = 0;
+        List<UsrUnitData> units = DeckUnits;
+        units.RemoveAll(x => x == null);
         foreach (UnitDetail u in unit_detail)
         {
             if (u == null)
@@ -241,9 +243,9 @@ public class DebugStatusMake : ui_template
             u.transform.localPosition = zero;
             zero.x = offSetPos.x + rowOffSet * ((cnt + 1) % colNum);
             zero.y = offSetPos.x + cellOffSet * ((cnt + 1) / colNum);
-                // Assumes unit_detail and DeckUnits share order and length; a null view skips
+                // Views were created in deck order for the non-empty slots only; a null view skips
                 // ++cnt and shifts later units.
-                u.SetUnitData(DeckUnits[cnt]);
+                u.SetUnitData(units[cnt]);
                 if (u.UnitData != null && dps == true)
                 {
                     // Debug stat figures are shown in place of the usual stat fields when dps is
@@ -364,7 +366,9 @@ public class DebugStatusMake : ui_template
         foreach (var d in DeckUnits)
         {
             // Units at max level still advance cnt so that check box indexes stay in step.
-            if (d == null || d.isLevelMax == true)
+            if (d == null)
+                continue;
+            if (d.isLevelMax == true)
             {
                 cnt++;
                 continue;
@@ -391,7 +395,9 @@ public class DebugStatusMake : ui_template
         foreach (var d in DeckUnits)
         {
             // Level never goes below 1.
-            if (d == null || d.Level <= 1)
+            if (d == null)
+                continue;
+            if (d.Level <= 1)
             {
                 cnt++;
                 continue;
