@@ -104,6 +104,7 @@ public class DollEnhance_old : ui_template {
         baseUnit = objCard.UnitData;
         InitReset();
         dlg.hide();
+        dlg = null;
         this.gameObject.GetComponent<Animator>().SetInteger("state",0);
     }
     protected override bool onUpdate() {
