@@ -38,9 +38,9 @@ public class DropObjectPrefab : MonoBehaviour {
 				case pot.ItemKind.orb:
 						if(attribute == pot.CharaAttributeKind._none_) {
 								// With no attribute given, one roll of 0 to 99 steps the attribute
-								// up once per 20: 0 stays None, 1 to 20 gives one step, and 81 to
+								// up once per 20: 0 to 19 gives one step, and 80 to
 								// 99 gives five.
-								for(int i = pot.Env.Random.Next(0, 100); i > 0; i -= 100/5) {
+								for(int i = pot.Env.Random.Next(0, 100); i >= 0; i -= 100/5) {
 									attribute = (pot.CharaAttributeKind)((int)attribute+1);
 								}
 						}
