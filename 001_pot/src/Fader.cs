@@ -115,7 +115,7 @@ public class Fader : MonoBehaviour {
 	
 	public void fadeIn()
 	{
-		if( state == State.fadeIn && state == State.stay ) return;
+		if( state == State.fadeIn || state == State.stay ) return;
 
 		// Reversing partway through starts from the mirrored progress, so the alpha does not jump.
 		if( state == State.fadeOut ) time = Mathf.Clamp( 1f - time , 0 , 1 );
