@@ -173,12 +173,20 @@ public class GaugeRise
 		// Skip runs the remaining level-ups at once, but only the last one raises the effect flag.
 		while( surplus_exp + exp_bar.value > 1f ){
 			surplus_exp--;
-			onLevelUpEvent();
 			unit_levelUp = true;
+			if( onLevelUpEvent() <= 0 ){
+				exp_bar.value = 1f;
+				surplus_exp = 0f;
+				break;
+			}
 		}
 		exp_bar.value+=surplus_exp;
 		surplus_exp = 0f;
 		setTextValue( result_exp );
+		
+		if( get_exp_text != null ){
+			get_exp_text.setValue( get_exp );
+		}
 		
 		if (get_exp_textMesh != null){
 			get_exp_textMesh.text = get_exp.ToString("#,0");
