@@ -88,7 +88,7 @@ public class HomePartyView : MonoBehaviour
 			// Leftover spin decays by a factor of 1.25 per frame.
 			verocity /= 1.25f;
 			var verocity2 = -verocity - div;
-			var verocity3 = verocity2 * (2.25f);
+			var verocity3 = verocity2 * (-2.25f);
 			var angl = verocity3 * (-0.75f);
 
 
