@@ -39,7 +39,6 @@ public class LevelLabel : MonoBehaviour
         }
         if (value >= 10)
         {
-            width = 1.296875f;
             numbers[i].sprite = res.spriteNumbers[(value / 10) % 10];
             i++;
         }
@@ -49,6 +48,10 @@ public class LevelLabel : MonoBehaviour
         }
         numbers[i].sprite = res.spriteNumbers[(value / 1) % 10];
         i++;
+        for (int j = 0; j < i; j++)
+        {
+            numbers[j].enabled = true;
+        }
 
         // Unused digit renderers are hidden.
         for (; i < numbers.Length; i++)
