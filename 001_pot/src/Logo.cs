@@ -122,9 +122,8 @@ public class Logo : MonoBehaviour
                 {
                     items[pics[pic].res_name].GetComponent<SpriteRenderer>().enabled = false;
                     pic++;
-                    // The end test counts collected children, not pics entries, so the two must
-                    // match or pics[pic] goes out of range.
-                    if (pic >= items.Keys.Count)
+                    // The end test counts pics entries, so pics[pic] stays in range.
+                    if (pic >= pics.Length)
                     {
                         fader.covered();
                         state = State.end;
@@ -150,7 +149,7 @@ public class Logo : MonoBehaviour
                 {
                     items[pics[pic].res_name].GetComponent<SpriteRenderer>().enabled = false;
                     pic++;
-                    if (pic >= items.Keys.Count)
+                    if (pic >= pics.Length)
                         state = State.end;
                     else
                     {
