@@ -40,6 +40,10 @@ public class MainOtherPlayerOrder : MonoBehaviour
                         card.gameObject.transform.localScale = new Vector3(1,1,1);
                         card.CardAlphaSet(true);
                     }
+                    else
+                    {
+                        cardPrefab.Add(null);
+                    }
 					break;
                 }
 				// cardNum counts the filled slots, and the layout loop walks indices 0 to
@@ -101,12 +105,12 @@ public class MainOtherPlayerOrder : MonoBehaviour
             {
                 if( existencePlayerManager[i])
                 {
-                    cardPrefab[i].CardAlphaSet(true);
+                    if (cardPrefab[i] != null) cardPrefab[i].CardAlphaSet(true);
                     orderNumSprite[i].color = new Color(1.0f,1.0f,1.0f,1);
                 }
                 else
                 {
-                    cardPrefab[i].CardAlphaSet(false);
+                    if (cardPrefab[i] != null) cardPrefab[i].CardAlphaSet(false);
                     orderNumSprite[i].color = new Color(1.0f,1.0f,1.0f,0.5f);
                 }
             }
