@@ -1103,6 +1103,10 @@ public class MapCamera : MonoBehaviour
                     t0 = all_map_camera.ScreenToWorldPoint (t0);
                     Vector2 t1 = touchScript.getPosition (1);
                     t1 = all_map_camera.ScreenToWorldPoint (t1);
+
+                    backDist = 0;
+                    isMapScroll = false;
+                    pinch_active = true;
                 }
                 //ピンチ中は移動を止める
                 else if (pinch_timer != 0)
@@ -1115,6 +1119,7 @@ public class MapCamera : MonoBehaviour
         } else if (pinch_active)
         {
             pinch_active = false;
+            isMapScroll = true;
         }
 
     }
