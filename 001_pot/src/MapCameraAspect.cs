@@ -93,7 +93,7 @@ public class MapCameraAspect : CameraAspectCalss
         } else
         {
             a = baseWidth / baseHeight;
-            rec.height *= a;
+            rec.width *= a;
             a = Size / a;
             rec.height *= a;
         }
@@ -112,7 +112,7 @@ public class MapCameraAspect : CameraAspectCalss
         } else
         {
             a = baseWidth / baseHeight;
-            rec.height *= a;
+            rec.width *= a;
             a = Size / a;
             rec.height *= a;
         }
