@@ -16,7 +16,7 @@ public class MapPrefab : MonoBehaviour
     private DollSetCursor doll_set_cursor;
     bool doll_set_show;
     /// <summary>
-    /// Write-only; setting it toggles dollSetTransform, which must be assigned even when the cursor
+    /// Write-only; setting it toggles dollSetTransform, or the cursor itself when the cursor
     /// was parented to the tile.
     /// </summary>
     bool DollSetShow
@@ -24,13 +24,14 @@ public class MapPrefab : MonoBehaviour
         set
         {
             doll_set_show = value;
+            GameObject target = dollSetTransform != null ? dollSetTransform.gameObject : doll_set_cursor.gameObject;
             if (doll_set_show)
             {
-                dollSetTransform.gameObject.SetActive(true);
+                target.SetActive(true);
             }
             else
             {
-                dollSetTransform.gameObject.SetActive(false);
+                target.SetActive(false);
             }
         }
     }
