@@ -161,6 +161,7 @@ public class MenuPlate : MonoBehaviour {
 			}
 			menuPlates[0].show();
 			textSprite = null;
+			textMesh.text = text;
 			animator.SetInteger("state",1);
 		}else{
 			nextText = text;
