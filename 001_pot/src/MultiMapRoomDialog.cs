@@ -167,6 +167,10 @@ public class MultiMapRoomDialog : MonoBehaviour
 			// Adding 2.75 (half a step) rounds to the nearest panel; e.g. y = 8.5 gives (8.5 +
 			// 2.75) / 5.5 = 2.04, which truncates to index 2.
 			int num = (int)((OriginPos.y+2.75f)/separator_scroll);
+			int stageMax = StageAllNumGet();
+			if(num > stageMax){
+				num = stageMax;
+			}
 			ScrollPosSet(num, eNumberPanel.stage);
 			
 			// Changing the stage can change how many maps exist, so the map wheel is rebuilt when
@@ -188,7 +192,7 @@ public class MultiMapRoomDialog : MonoBehaviour
 			Vector3 OriginPos = mapScroll.origin.localPosition;
 			int num = (int)((OriginPos.y+2.75f)/separator_scroll);
 			int mapMax = MapAllNumGet(stage_id_select);
-			// The stage wheel is not clamped here, but the map wheel is, so it cannot rest on a
+			// As with the stage wheel, the map wheel is clamped here, so it cannot rest on a
 			// padding panel.
 			if(num > mapMax){
 				num = mapMax;
