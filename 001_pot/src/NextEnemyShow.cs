@@ -229,10 +229,11 @@ public class NextEnemyShow : MonoBehaviour
     int enemyNum = 0;
     public void EnemyCnt(int nowEnemyNum)
     {
-        // A rise in count only does nothing; a drop clears that many previews, e.g. 5 to 3 removes
+        // A rise in count only records the new count; a drop clears that many previews, e.g. 5 to 3 removes
         // two.
         if (enemyNum < nowEnemyNum)
         {
+            enemyNum = nowEnemyNum;
             return;
         }
         this.ObjClear(enemyNum - nowEnemyNum);
