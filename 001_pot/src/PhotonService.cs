@@ -428,6 +428,8 @@ public class PhotonService : Photon.MonoBehaviour
 	void OnPhotonRandomJoinFailed()
 	{
 		Debug.Log("PhotonService::OnPhotonRandomJoinFailed()");
+		if (PhotonRandomJoinFailed != null)
+			PhotonRandomJoinFailed();
 		if (PhotonJoinRoomFailed != null)
 			PhotonJoinRoomFailed();
 	}
