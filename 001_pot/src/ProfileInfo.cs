@@ -64,7 +64,7 @@ public class ProfileInfo : MonoBehaviour
 				MstData.LibraryQuestStage.getMap(map).Title );          // マップ
 		}
 		
-		stage_names.text						= stage1;
+		stage_names.text						= stage1 + "\n" + stage2 + "\n" + stage3;
 		copy_button.gameObject.SetActive(false);
 		invite.gameObject.SetActive(false);
 		
