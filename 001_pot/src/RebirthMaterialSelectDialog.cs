@@ -508,6 +508,8 @@ public class rebirthMaterialSelectDialog : Control
     //
     void unitBox_onSelectCard(long idCard, unitBoxCard objCard)
     {
+        temp_id_card = idCard;
+
         switch (select_mode)
         {
             case SelectMode.multiple:
