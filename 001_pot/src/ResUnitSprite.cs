@@ -27,7 +27,7 @@ public class ResUnitSprite
 		atack_r, atack_r_1, atack_r_2, 
 		atack_rd, atack_rd_1, atack_rd_2, 
 		/// <summary>
-		/// weapon is value 41, which SpriteWeapon reads directly from sprites[41].
+		/// weapon is value 39, which SpriteWeapon reads directly from sprites[39].
 		/// </summary>
 		damage_r, damage_l, weapon,
 		weapon_1, weapon_2, weapon_3, weapon_4,
@@ -285,11 +285,11 @@ public class ResUnitSprite
 	}
 
 	public Sprite SpriteWeapon {
-		// A sheet with 41 or fewer sprites has no weapon frame, so null is returned instead of
+		// A sheet with 39 or fewer sprites has no weapon frame, so null is returned instead of
 		// reading past the array.
-		get { if ( sprites.Length <= 41 ) {
+		get { if ( sprites.Length <= (int)ESprite.weapon ) {
 				return null; }
-			return sprites[41]; }
+			return sprites[(int)ESprite.weapon]; }
 	}
 
 	public Texture2D Texture {
