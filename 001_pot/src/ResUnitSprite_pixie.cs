@@ -270,7 +270,7 @@ public class ResUnitSprite_pixie
         new Anim.SPRITE_KEYFRAME(0.5f, 5), // <ATLAS=play_anims, SPRITE=05>
         new Anim.SPRITE_KEYFRAME(0.60000002f, 6), // <ATLAS=play_anims, SPRITE=06>
         new Anim.SPRITE_KEYFRAME(0.7f, 7), // <ATLAS=play_anims, SPRITE=07>
-        new Anim.SPRITE_KEYFRAME(0.7f, 8), // <ATLAS=play_anims, SPRITE=08>
+        new Anim.SPRITE_KEYFRAME(0.8f, 8), // <ATLAS=play_anims, SPRITE=08>
         new Anim.SPRITE_KEYFRAME(0.9f, 9), // <ATLAS=play_anims, SPRITE=09>
         new Anim.SPRITE_KEYFRAME(1.0f, 10), // <ATLAS=play_anims, SPRITE=0a>
         new Anim.SPRITE_KEYFRAME(1.1f, 11), // <ATLAS=play_anims, SPRITE=0b>
