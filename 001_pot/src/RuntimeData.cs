@@ -230,9 +230,8 @@ public class RuntimeData
                 // unit's mst_id.
                 var frm_name	= getCardFrameResName(getCardFrameID(mst_id));
 
-                // Indexing "card" directly throws KeyNotFoundException if only "card_01" is
-                // loaded.
-                sprite = libraryBundles["card"].Load(frm_name, typeof(Sprite)) as Sprite;
+                // "card" is looked in only when it is loaded.
+                sprite = libraryBundles.ContainsKey("card") ? libraryBundles["card"].Load(frm_name, typeof(Sprite)) as Sprite : null;
                 if (sprite != null)
                 {
                     resSpr = new ResCardSprite(res, null, sprite);
@@ -584,7 +583,7 @@ public class RuntimeData
                     AssetBundle	bundle;
 
                     // Loops until a bundle exists; if the placeholder "0000_mc" cannot be found
-                    // either, this never ends.
+                    // either, it gives up.
                     while(true)
                     {
                         if (libraryBundles.ContainsKey(path)) {
@@ -608,6 +607,9 @@ public class RuntimeData
                                     // retry and then again with the sprite.
                                     req.callback(0, mst_unit.Id, 0);
                                 }
+                                if (path == "0000_mc") {
+                                    break;
+                                }
                                 path = "0000_mc";
                                 continue;
                             }
@@ -616,6 +618,9 @@ public class RuntimeData
                         {
                             if (req.callback != null) {
                                 req.callback(0, mst_unit.Id, 0);
+                            }
+                            if (path == "0000_mc") {
+                                break;
                             }
                             path = "0000_mc";
                             continue;
@@ -669,7 +674,10 @@ public class RuntimeData
                         Debug.Log(" is not found dp sprite");
 
                         var frm_name	= getCardFrameResName(getCardFrameID(req.mst_id));
-                        spr = libraryBundles["card"].Load(frm_name, typeof(Sprite)) as Sprite;
+                        if (GetBundle("card") != null)
+                        {
+                            spr = libraryBundles["card"].Load(frm_name, typeof(Sprite)) as Sprite;
+                        }
                         if (spr != null)
                         {
                             sprite = new ResCardSprite(res, null, spr);
@@ -708,9 +716,9 @@ public class RuntimeData
                             if (req.callback != null) {
                                 req.callback(0, req.mst_id, 0);
                             }
-                            // yield break ends the whole coroutine, leaving the rest of the queue
-                            // waiting and busyLoading stuck at true.
-                            yield break;
+                            // break leaves the switch, so this request is dropped and the rest of
+                            // the queue is still served.
+                            break;
                         }
                     }
                     libraryUnitSpriteDP.Add(req.mst_id, sprite);
@@ -752,6 +760,9 @@ public class RuntimeData
                                 }
                                 // On failure it falls back to the placeholder doll bundle and
                                 // loops again.
+                                if (path == "XX_hn_0000") {
+                                    break;
+                                }
                                 path = "XX_hn_0000"; // dummy
                                 continue;
                             }
@@ -762,6 +773,9 @@ public class RuntimeData
                                 req.callback(0, mst_unit.Id, 0);
                             }
 
+                            if (path == "XX_hn_0000") {
+                                break;
+                            }
                             path = "XX_hn_0000"; // dummy
                             continue;
                         }
