@@ -87,9 +87,9 @@ public class SkillOrbManager : MonoBehaviour {
         }
         foreach( SkillOrb skill_orb in delList )
         {
-            // A destroyed orb compares equal to null in Unity, so skill_orb.gameObject may be
-            // reached on an entry that is already gone.
-            GameObject.Destroy(skill_orb.gameObject);
+            // A destroyed orb compares equal to null in Unity, so only live entries are destroyed
+            // here; gone entries are just removed.
+            if (skill_orb != null) GameObject.Destroy(skill_orb.gameObject);
             skill_orb_list.Remove(skill_orb);
         }
         // Repositions only when something was removed, so an idle frame does no layout work.
