@@ -68,8 +68,6 @@ public class StageSelectFrame : MonoBehaviour
 			kAind = stage_ins.ConnectionKind;
 		}
 		
-		kAind = pot.StageConnectionKind.plural_select;
-
 		List<GameObject> caption_list = new List<GameObject>();
 
 		foreach( var x in msd.Data)
@@ -93,8 +91,6 @@ public class StageSelectFrame : MonoBehaviour
 				}
 				break;
 			}
-			act = true;
-
 			var map = MapCaption.show( mapCaptionPrefab
 			                          ,x
 			                          ,MapCaption.eShowMode.stage
