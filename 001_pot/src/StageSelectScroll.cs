@@ -398,8 +398,8 @@ public class StageSelectScroll : MonoBehaviour {
 
 
 		// The character snaps onto the scene once it is within 0.1 units of it.
-		if( pos_ch.x+0.1f > (indent) * scene_spaec && pos_ch.x-0.1f < (indent) * scene_spaec ){
-			pos_ch.x = (indent) * scene_spaec;
+		if( pos_ch.x+0.1f > (target_indent_rev) * scene_spaec && pos_ch.x-0.1f < (target_indent_rev) * scene_spaec ){
+			pos_ch.x = (target_indent_rev) * scene_spaec;
 			wait_chara = true;
 			support_chara.SupportCharaSprite.AnimId = ResUnitSprite.EAnim.STAND_L_ANIM;
 		}
