@@ -41,7 +41,7 @@ public static class StatusCalculate
 	
 	public static int ToNextExp( UsrUnitData unit )
 	{
-		return SurplusMaxExp( unit ) - unit.NextExp;
+		return SurplusMaxExp( unit ) - unit.Exp;
 	}
 	
 	public static int ToMaxExp( UsrUnitData unit )
