@@ -542,11 +542,14 @@ public class UiQuestPrefab : MonoBehaviour {
 		System.DateTime startTime = stageGroupDataList [select_stage_indent].Data [id].StratDateTime;
 		System.DateTime endTime = stageGroupDataList [select_stage_indent].Data [id].EndDateTime;
 
-		// The button is only ever grayed here, never re-enabled; a later in-window map depends on
-		// the new MapSelectScene's initial state.
+		// The button is grayed outside the map's period and enabled again inside it.
 		if( startTime > now || now > endTime )
 		{
 			map_select_scene.AdvButton.Grayed = true;
+		}
+		else
+		{
+			map_select_scene.AdvButton.Grayed = false;
 		}
 
 
