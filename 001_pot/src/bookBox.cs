@@ -215,9 +215,8 @@ public class bookBox : Control
             go.transform.parent = this.itemBase.transform;
             go.transform.localPosition = position;
             go.layer = this.itemBase.layer;
-            // The bound comes from this.transform's child count but the indexing is on the card,
-            // so the card prefab needs at least that many children.
-            for( int i = 0, end = this.transform.childCount;  i< end; i++)
+            // The bound comes from the card's own child count, matching the indexing on the card.
+            for( int i = 0, end = go.transform.childCount;  i< end; i++)
             {
                 Transform child = go.transform.GetChild(i);
                 child.gameObject.layer = this.itemBase.layer;
