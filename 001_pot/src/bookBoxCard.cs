@@ -331,9 +331,9 @@ public class bookBoxCard : Control
 
 	public SortDialog.eResult StatusValue {
 		set {
-            // Only the favorite mode keeps the star's object active; no branch turns it back on,
-            // so after any other mode it stays hidden.
-            if (value  != SortDialog.eResult.favorite) { star_mark.gameObject.SetActive(false); } 
+            // Only the favorite mode keeps the star's object active; every other mode hides it,
+            // and switching back to favorite shows it again.
+            star_mark.gameObject.SetActive(value == SortDialog.eResult.favorite);
 			switch (value) {
 
             case SortDialog.eResult.number:
