@@ -268,7 +268,7 @@ public class card_0 : Control
     {
         // Ignored during the tutorial. The statics of ui_party_set are filled before the fade, and
         // the root object name is stored for the return.
-        if(ui_root.instance.checkIsTutorial != true)
+        if(ui_root.instance.checkIsTutorial != true && deckData != null)
         {
             ui_party_set._edit_party = deckData.DeckID;
             ui_party_set.card_Id = card.Id;
