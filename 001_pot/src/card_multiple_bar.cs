@@ -90,6 +90,7 @@ public class card_multiple_bar : Control
 	{
 		// Writes the chosen unit into the deck slot and redraws the slots from deck_unit_data.
 		deck.setUnit(index, pot.UsrData.GetUnit(idCard));
+		deck_unit_data [index] = pot.UsrData.GetUnit(idCard);
 		
 		update ();
 		
