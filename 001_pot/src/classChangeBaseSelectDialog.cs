@@ -325,7 +325,7 @@ public class classChangeBaseSelectDialog	:Control
 		foreach (var card in multipleCard) {
 			// Skips empty slots, so each card shows the index of the next filled slot; with [null,
 			// A, B] the cards get 1 and 2.
-			for(; multipleChara[temp] == null && temp < multipleChara.Count; ++temp){
+			for(; temp < multipleChara.Count && multipleChara[temp] == null; ++temp){
 			}
 			if(party_select){
 				card.PartySelectNumberShow (temp);
