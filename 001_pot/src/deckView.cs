@@ -27,7 +27,7 @@ public class deckView : Control
 			item.transform.localPosition = pos;
 			item.layer = 1;
 			unitBoxCard	card = item.GetComponent<unitBoxCard>();
-			card.Id = i;
+			card.Id = items.Count;
 			card.UnitData = d;
 			card.onTapedEvent += card_onTaped;
 			// Five columns 9 apart: x runs -18 to 18, then resets as y drops 14.
