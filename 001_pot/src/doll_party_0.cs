@@ -69,11 +69,11 @@ public class doll_party_0 : Control
 	private int[] tutorialFirstPartyUnitID2 = new int[]{23000500, 31000800, 11000200, 21000500, 21000500};
 	/// <summary>
 	/// deckNum selects a deck from deckdata, or from the player's own decks when deckdata is null.
-	/// In the tutorial, deck 0 is replaced by a generated deck.
+	/// In the tutorial, until the quest-2 tutorial flag is set, deck 0 is replaced by a generated deck.
 	/// </summary>
 	public void init (int deckNum, bool change = true, UsrLibraryDeckData deckdata = null)//デッキ情報初期化。
 	{
-        if (ui_root.instance.checkIsTutorial == true && deckNum == 0)
+        if (ui_root.instance.checkIsTutorial == true && deckNum == 0 && ui_root.instance.checkTutorial_quest_2 == false)
         {
 			//チュートリアル用のデッキを作成
 			if(ui_root.instance.checkTutorial_quest_2 == false)
