@@ -103,7 +103,9 @@ public class dollstatus : SceneBase {
 
 	protected override bool onStart()
 	{
-		selectUnit = s_data;
+		if (selectUnit == null) {
+			selectUnit = s_data;
+		}
 		return base.onStart();
 	}
 
@@ -831,13 +833,13 @@ public class dollstatus_statusvlaue : MonoBehaviour {
 			farTarget = farAtkData.AttackTarget;
 		}
 		
-		// A target of "all" on either attack wins. Otherwise the two targets are added as
-		// flag-like values; for example, ground 1 plus air 2 gives 3, so a unit hitting both shows
+		// A target of "all" on either attack wins. Otherwise the two targets are combined as
+		// flag-like values; for example, ground 1 with air 2 gives 3, so a unit hitting both shows
 		// the combined kind.
 		if (nearTarget == pot.PlaceType.all || farTarget == pot.PlaceType.all) {
 			placeTarget = pot.PlaceType.all;
 		} else {
-			placeTarget = (pot.PlaceType)((int)nearTarget + (int)farTarget);
+			placeTarget = (pot.PlaceType)((int)nearTarget | (int)farTarget);
 		}
 		PlaceType = (int)placeTarget;
 	}
