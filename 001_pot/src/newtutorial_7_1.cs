@@ -415,6 +415,7 @@ public class newtutorial_7_1 : MonoBehaviour {
     // Step8
     public void Step8Init() {
 		princessOff ();
+		tap_pictureObject[0].gameObject.SetActive(true);
 
     }
 
