@@ -555,8 +555,8 @@ namespace pot
 				return material;
 			}
 			// This reduces to the base material: thread 1, scissors 2, cloth 3. Example:
-			// thread_water (5) % 5 = 0.
-			int val = ((int)material) % 5;	// 属性なし用
+			// thread_water (5) gives 1.
+			int val = ((int)material) < 5 ? (int)material : ((int)material - 5) % 3 + 1;	// 属性なし用
 
 			switch(attribute)
 			{
