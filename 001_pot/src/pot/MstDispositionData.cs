@@ -65,9 +65,9 @@ namespace pot
 				{
 					s.Append(",");
 				}
-				// Truncates rather than rounds, so values below 0.01 are lost. 1.5 is written as
+				// Rounds to the nearest percent, so values below 0.005 are lost. 1.5 is written as
 				// 150.
-				s.AppendFormat("{0}",(int)(values[i]*100));
+				s.AppendFormat("{0}",Mathf.RoundToInt(values[i]*100));
 			}	
 			s.Append("]");
 			s.Append("}");
