@@ -102,14 +102,14 @@ namespace pot
 		{
             if ( table==0 ) { table=1; } // 濾過チェック
 			MstDropItem[] items = data.Where( obj=>obj.TableNumber==table ).ToArray();
-            // num is 0 to 99 inclusive. Because the test is n >= num, an entry with ratio 0 still
-            // wins when num is 0. With ratios 30 and 70, draws 0 to 30 pick the first entry and 31
+            // num is 0 to 99 inclusive. Because the test is n > num, an entry with ratio 0 is
+            // never picked. With ratios 30 and 70, draws 0 to 29 pick the first entry and 30
             // to 99 pick the second.
             int num = Env.Random.Next(0, 100);
 			int n   = 0;
 			foreach (MstDropItem item in items) {
 				n += item.Ratio;
-				if ( n >= num ) {
+				if ( n > num ) {
 					return item;
 				}
 			}
