@@ -194,6 +194,7 @@ namespace pot
             {
                 Debug.LogError(string.Format("MstEnhanceExpData.Get()", new object[0]));
                 Debug.Break();
+                return null;
             }
 
             //添字範囲確認
@@ -223,6 +224,7 @@ namespace pot
             {
                 Debug.LogError(string.Format("MstEnhanceExpData.Get()", new object[0]));
                 Debug.Break();
+                return null;
             }
 
             System.Random rand = new System.Random();
