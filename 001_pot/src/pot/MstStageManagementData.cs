@@ -169,8 +169,9 @@ namespace pot
 			// save and reload.
 			sb.Append( JsonValue.encode( "auto_strat_time", auto_strat_time.ToString("HH:mm:ss") ) ); sb.Append( "," );
 			sb.Append( JsonValue.encode( "auto_end_time", auto_end_time.ToString("HH:mm:ss") ) ); sb.Append( "," );
-			// The stamina-half times are never written, so a reloaded record falls back to the
-			// fixed past instant and has no half-stamina window.
+			// The stamina-half times are written under the keys that loadJson reads.
+			sb.Append( JsonValue.encode( "stamina_half_start_time", quest_staminaHalf_start_time ) ); sb.Append( "," );
+			sb.Append( JsonValue.encode( "stamina_half_end_time", quest_staminaHalf_end_time ) ); sb.Append( "," );
 			sb.Append( JsonValue.encode( "ranking", ranking ) );
 			sb.Append( "}" );
 			return sb.ToString();
@@ -336,10 +337,10 @@ namespace pot
 			{
 				var sheet_id = RankingSheetID;
 
-				// Find returns null when no row of the sheet has Ranking > 0, and the next line
-				// then throws; this includes the case where RankingSheetID returns 0.
+				// Find returns null when no row of the sheet has Ranking > 0, and 0 is then
+				// returned; this includes the case where RankingSheetID returns 0.
 				var row = data.Find((d) => d.SheetId == sheet_id && d.Ranking > 0);
-				return row.ReferenceMapID;
+				return row != null ? row.ReferenceMapID : 0;
 			}
 		}
 		public int RankingID
@@ -349,7 +350,7 @@ namespace pot
 				var sheet_id = RankingSheetID;
 
 				var row = data.Find((d) => d.SheetId == sheet_id && d.Ranking > 0);
-				return row.Ranking;
+				return row != null ? row.Ranking : 0;
 			}
 		}
 
