@@ -29,7 +29,7 @@ namespace pot {
 		}
 
 		/// <summary>
-		/// m_sprite and m_renderer are never assigned here, so sprite and renderer stay null after
+		/// m_sprite is never assigned here, so sprite stays null after
 		/// Create.
 		/// </summary>
 		static public UnitSprite Create(long unit_id) {
@@ -39,7 +39,7 @@ namespace pot {
 			obj.m_unitData				= UsrData.GetUnit( unit_id );
 
 			obj.m_gameObject			= new GameObject();
-			obj.m_gameObject.AddComponent<SpriteRenderer>();
+			obj.m_renderer				= obj.m_gameObject.AddComponent<SpriteRenderer>();
 
 
 			return obj;
