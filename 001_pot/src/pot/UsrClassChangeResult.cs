@@ -35,9 +35,9 @@ namespace pot
             for (int i = 0; i < num; ++i)
             {
                 mate_amaount[i] = list[i].Amount;
-                // Get returns null for a material not held, and the next line then throws.
+                // Get returns null for a material not held, and that material is skipped.
                 UsrCcMaterialData data = UsrData.CcMaterial.Get((CC_Material)(i + 1));
-                data.Num -= mate_amaount[i];
+                if (data != null) { data.Num -= mate_amaount[i]; }
             }
 
             MstClassChangeAfterData after = MstData.LibraryClassChangeAfterData.Get(beforeUnit_data.MstID);
