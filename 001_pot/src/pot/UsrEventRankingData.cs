@@ -33,7 +33,7 @@ public class UsrEventRankingData {
 	public string toJson(){
 		StringBuilder builder = new StringBuilder();
 		builder.Append("{");
-		builder.AppendFormat("\"my_rank\":{0}", my_rank);
+		builder.AppendFormat("\"my_rank\":{0},", my_rank.toJson());
 		builder.Append("\"all_rank\":[");
 		{
 			var first = true;
