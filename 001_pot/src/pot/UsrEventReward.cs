@@ -114,7 +114,7 @@ public class UsrEventRewardData {
 	public string toJson(){
 		StringBuilder builder = new StringBuilder();
 		builder.Append("{");
-		builder.AppendFormat("\"my_rank_reward\":{0}", my_rank_reward);
+		builder.AppendFormat("\"my_rank_reward\":{0},", my_rank_reward.toJson());
 		builder.Append("\"all_rank_reward\":[");
 		{
 			var first = true;
@@ -124,7 +124,7 @@ public class UsrEventRewardData {
 				first = false;
 			}
 		}
-		builder.Append("]");
+		builder.Append("],");
 		builder.Append("\"all_ratio_reward\":[");
 		{
 			var first = true;
