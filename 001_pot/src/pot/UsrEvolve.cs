@@ -112,6 +112,7 @@ public class UsrEvolveResult {
 		}
 		// This shares the request's list; it is not a copy.
 		mateUnit_id = request.MateUnitID;
+		compose_result = request.ComposeReulst;
 	}
 
 	public UsrEvolveResult(Dictionary<string, object> json){
