@@ -1076,6 +1076,7 @@ namespace pot
                 builder.AppendFormat("\"chip_items\":{0},", this.chip_items.toJson());
             }
 
+            builder.Length -= 1;
             builder.Append("}");
 
             return builder.ToString();
