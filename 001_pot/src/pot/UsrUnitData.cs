@@ -553,48 +553,48 @@ namespace pot
 			// Cost is written under the key "cost", but loadJson reads "soul_chip", so a round
 			// trip through this JSON does not bring the cost back.
 			jsonstr.Append(JsonValue.encode("cost"                 , cost));
-			jsonstr.Append(",");
-			// Omitted values still leave their separating comma behind. For example, with ex_hp at
-			// 0 the output contains ",,".
+			// Each optional value writes its own separating comma, so omitted values leave none
+			// behind.
 			if (date_get > DateTime.MinValue)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("date_insert"          , date_get));
 			}
-			jsonstr.Append(",");
 			if (date_update > DateTime.MinValue)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("date_update"          , date_update));
 			}
-			jsonstr.Append(",");
 			// Only positive bonuses are written. Zero or negative values are dropped and read back
 			// as 0.
 			if (ex_hp > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_hp"                ,ex_hp));
 			}
-			jsonstr.Append(",");
 			if (ex_atk > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_atk"               ,ex_atk));
 			}
-			jsonstr.Append(",");
 			if (ex_def > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_def"               ,ex_def));
 			}
-			jsonstr.Append(",");
 			if (ex_mdef > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_mdef"              ,ex_mdef));
 			}
-			jsonstr.Append(",");
 			if (ex_lv > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_lv"                ,ex_lv));
 			}
-			jsonstr.Append(",");
 			if (ex_wt > 0)
 			{
+				jsonstr.Append(",");
 				jsonstr.Append(JsonValue.encode("ex_wt"                ,ex_wt));
 			}
 			jsonstr.Append("}");
