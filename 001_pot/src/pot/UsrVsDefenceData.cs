@@ -36,6 +36,7 @@ namespace pot{
 			if (friend_unit != null) {
 				unit_id[5] = friend_unit.UnitID;
 				unit_data.Add(friend_unit.UnitID,friend_unit);
+				friend_id = friend_unit.PlayerID;
 			}
 		}
 		private int map_id = 100001;
@@ -139,6 +140,8 @@ namespace pot{
 			// map_id is required; a missing key throws. JSON integers arrive as long, hence the
 			// double cast.
 			map_id = (int)(long)json["map_id"];
+			if(json.ContainsKey("friend_id"))
+				friend_id = (long)json["friend_id"];
 			if(json.ContainsKey("unit_layout")){
 				unit_layout = new System.Collections.Generic.List<UsrVsDefenceUnit>();
 				System.Collections.Generic.List<object> layouts = (System.Collections.Generic.List<object>)json["unit_layout"];
