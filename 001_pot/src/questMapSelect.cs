@@ -286,10 +286,12 @@ public class questMapSelect : Control
 
         Bounds pb = new Bounds();
         pb = new Bounds();
-        // This reads titleSprite from every row, so every row must have a title sprite set.
+        // This reads titleSprite from every row; rows without a title sprite are skipped.
         foreach (GameObject row in rows)
 		{
-            Bounds b = row.GetComponent<stageLabel>().titleSprite.bounds;
+            var title = row.GetComponent<stageLabel>().titleSprite;
+            if (title == null) continue;
+            Bounds b = title.bounds;
             pb.Encapsulate(b);
         }
 
