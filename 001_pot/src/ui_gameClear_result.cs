@@ -1212,7 +1212,7 @@ public class ui_gameClear_result : SceneBase {
 				friend = null;
 			}
 			if( friend == null ) {
-				step_phase = StepPhase.end;
+				step_phase = StepPhase.next;
 			} else {
 				DialogCreate( DialogKind.Helper, StepPhase.wait );
 			}
