@@ -85,13 +85,15 @@ public class ui_menu_buttonSelect : Control
 		// Each row is 8 tall. With 5 buttons the collider is 40.8 by 40 with center y = -16.
 		size.y = buttons.Count * 8;
 
-		// bg is used here without a null check, although the block above checks it.
-		bg.GetComponent<BoxCollider2D>().size = size;
+		// bg is null-checked here, as in the block above.
+		if( bg != null ) {
+			bg.GetComponent<BoxCollider2D>().size = size;
 
-		size.x = 0;
-		size.y = buttons.Count * -4 + 4;
+			size.x = 0;
+			size.y = buttons.Count * -4 + 4;
 
-		bg.GetComponent<BoxCollider2D>().center = size;
+			bg.GetComponent<BoxCollider2D>().center = size;
+		}
 
 		base.onStart();
 	}
