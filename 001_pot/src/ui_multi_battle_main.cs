@@ -1395,7 +1395,11 @@ public class ui_multi_battle_main : SceneBase
     /// </summary>
     private void initParameterCheck()
     {
-        AutoSkillParameter(this.multi_deck[0].Units[0]);
+        foreach (MultiBattleDeck deck in this.multi_deck)
+        {
+            if (deck == null || deck.Units.Count == 0 || deck.Units[0] == null) continue;
+            AutoSkillParameter(deck.Units[0]);
+        }
     }
 
     /// <summary>
