@@ -473,6 +473,10 @@ public class ui_multi_host_select : SceneBase
                     // 条件を満たしているので、Photonの初期化処理を開始
                     ChangePhase(Phase.InitializePhoton);
                 }
+                else
+                {
+                    ChangePhase(Phase.HostSelect);
+                }
             }
             else
             {
@@ -493,6 +497,10 @@ public class ui_multi_host_select : SceneBase
                         // 満室なのでダイアログを表示する
                         ShowRoomPlayerMaxDialog();
                     }
+                }
+                else
+                {
+                    ChangePhase(Phase.HostSelect);
                 }
             }
         }, null);
