@@ -484,8 +484,7 @@ public class ui_multi_party_select : ui_template
 		m_phase = PHASE.initHostSetting_wait;
 		pot.UsrData.gameMulti(pot.UsrData.GameRequest, delegate(int sv_status, object result, object usr_data)
 		{
-			// On a status other than 1 the phase returns to stay, but the touch guard stays
-			// active.
+			// On a status other than 1 an error dialog is shown and the phase returns to stay.
 			if (sv_status == 1)
 			{
 				pot.UsrGameSettings usrGameSettings = result as pot.UsrGameSettings;
@@ -494,6 +493,7 @@ public class ui_multi_party_select : ui_template
 			}
 			else
 			{
+				ShowErrorDialog();
 				m_phase = PHASE.stay;
 			}
 		});
@@ -505,8 +505,7 @@ public class ui_multi_party_select : ui_template
 		pot.UsrData.CreateMultiRoom(gameSettings.GameID, gameRequest.RoomPin, gameRequest.RoomRank, gameRequest.RoomCondition, gameRequest.DeckID, delegate(int sv_status, object result, object usr_data)
 		{
 			Debug.Log((object)("UsrData.CreateMultiRoom sv_status: " + sv_status));
-			// On a status other than 1 the phase stays at initHostCreateRoom_wait and nothing more
-			// happens.
+			// On a status other than 1 an error dialog is shown and the phase returns to stay.
 			if (sv_status == 1)
 			{
 				Dictionary<string, object> dictionary = result as Dictionary<string, object>;
@@ -514,6 +513,11 @@ public class ui_multi_party_select : ui_template
 				long num2 = m_roomID = (long)dictionary["room_id"];
 				Debug.Log((object)("RoomID: " + num2));
 				m_phase = PHASE.initPhotonCreateRoom;
+			}
+			else
+			{
+				ShowErrorDialog();
+				m_phase = PHASE.stay;
 			}
 		});
 	}
