@@ -782,8 +782,9 @@ public class ui_multi_room : SceneBase
 
 				break;
 			case ePhase.main:
-				if (PhotonNetwork.connectionState == ConnectionState.Disconnecting ||
-				    PhotonNetwork.connectionState == ConnectionState.Disconnected)
+				if (_dialogShowAction == null &&
+				    (PhotonNetwork.connectionState == ConnectionState.Disconnecting ||
+				    PhotonNetwork.connectionState == ConnectionState.Disconnected))
 				{
 					if (RuntimeData._multi_kind == RuntimeData.MultiKind.host)
 					{
