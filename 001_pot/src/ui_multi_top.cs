@@ -244,9 +244,9 @@ public class ui_multi_top : ui_template
 
             case ePhase.exit:
             {
-                // Exit stays the phase until the screen ends, so this block runs on every update
-                // until then.
+                // The exit work runs once; the phase then moves to none until the screen ends.
                 root.restart_lock();
+                Phase = ePhase.none;
                 switch( RuntimeData._multi_kind )
                 {
                     case RuntimeData.MultiKind.host:
