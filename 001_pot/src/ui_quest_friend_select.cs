@@ -119,7 +119,7 @@ public class ui_quest_friend_select : ui_template
 		headerBar.onInit();
 		commonButtons.show(global::commonButtons.eState.friend_select);
 		root.telopBar.Text = pot.MstData.LibraryTelopData.GetTelopData(pot.MstLibraryTelopData.SecenKind.Quest).Sentence;
-		if (ui_root.instance.checkIsTutorial && !ui_root.instance.checkTutorial_quest_2)
+		if (ui_root.instance.checkIsTutorial)
 		{
 			friendList.create(tutofriend);
 		}
@@ -162,7 +162,7 @@ public class ui_quest_friend_select : ui_template
 
 	protected override bool onLoad()
 	{
-		if (ui_root.instance.checkIsTutorial && !ui_root.instance.checkTutorial_quest_2)
+		if (ui_root.instance.checkIsTutorial)
 		{
 			foreach (pot.UsrFriendStatus datum in tutofriend.Data)
 			{
