@@ -366,7 +366,7 @@ public class ui_quest_party_select : ui_template
             cardFriend.friendStateOff();
         }
 
-        if (ui_root.instance.checkIsTutorial == true)
+        if (ui_root.instance.checkIsTutorial == false)
         {
             if (leftArrow != null)
             {
@@ -677,13 +677,13 @@ public class ui_quest_party_select : ui_template
         {
             // This places slot i at PAGE_W * i, starting one slot before the current page. The
             // extra +4 and modulo rotate which deck object fills each slot. With 6 decks and
-            // now_page 0, slot 0 gets id -1, which becomes 6-1+0-1 = 4, then (4+4)%6 = 2.
+            // now_page 0, slot 0 gets id -1, which becomes 6-1 = 5, then (5+4)%6 = 3.
             int id = now_page - Numberu + i + 1;
 
             //負数は下ません。
             if (id < 0)
             {
-                id = dollParty.Length + id + i - 1;
+                id = dollParty.Length + id;
             }
 
             id = id % (int)dollParty.Length;
