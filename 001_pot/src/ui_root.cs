@@ -548,6 +548,7 @@ public class ui_root : MonoBehaviour
 				flowQue.Enqueue( new FlowReq( eFlow.authorization ) );
 				flowQue.Enqueue( new FlowReq( eFlow.load_usrdata ) );
 				Application.LoadLevel (0);
+				m_flow = eFlow._none_;
 				break;
 		// The first pass only shows the dialog. After it is closed, the full reload is queued,
 		// ending on ui_home.
