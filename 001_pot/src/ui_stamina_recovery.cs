@@ -47,8 +47,8 @@ public class ui_stamina_recovery : ui_template
 				// spent through shopStamina.
 				pot.UsrItemInfo item = pot.UsrData.Status.UsrItemData.getItemData(pot.ItemKind.stamina_max);
 				if(item != null && item.Num>0){
-					// When the item use does not return status 1, no dialog is opened, so
-					// MainTaped has nothing to poll and the screen stays idle.
+					// When the item use does not return status 1, the ask dialog is opened again
+					// so the player can retry or cancel.
 					pot.UsrData.UsedItem( item.UseID,(status,result,usr_data)=>{
 						if ( status == 1 ){
 							//ダイアログを表示に変更
@@ -59,6 +59,13 @@ public class ui_stamina_recovery : ui_template
 								this.dialog.text_label.text		= pot.MstData.LibraryTextData["dt2902"];
 							}
 						}else{
+							if( this.dialog == null ){
+								main_pahse	= Phase.ask;
+								this.dialog	= CommonDialog.show( ask_dialog );
+								this.dialog.transform.parent	= gameObject.transform;
+								this.dialog.title_label.text	= pot.MstData.LibraryTextData["dt2901t"];
+								this.dialog.text_label.text		= pot.MstData.LibraryTextData["dt2901"].Replace("聖魂石",item.Name);
+							}
 						}
 					},null);
 				}else{
@@ -126,7 +133,7 @@ public class ui_stamina_recovery : ui_template
 		this.dialog.transform.parent	= gameObject.transform;
 		this.dialog.title_label.text	= pot.MstData.LibraryTextData["dt2901t"];
 		pot.UsrItemInfo item = pot.UsrData.Status.UsrItemData.getItemData(pot.ItemKind.stamina_max);
-		if(item != null){
+		if(item != null && item.Num>0){
 			// When a stamina item is held, its name replaces the stone word in the prompt.
 			this.dialog.text_label.text		= pot.MstData.LibraryTextData["dt2901"].Replace("聖魂石",item.Name);
 		}else{
@@ -288,7 +295,7 @@ public class ui_stamina_recovery : ui_template
 				this.dialog.transform.parent	= gameObject.transform;
 				this.dialog.title_label.text	= pot.MstData.LibraryTextData["dt2901t"];
 				pot.UsrItemInfo item = pot.UsrData.Status.UsrItemData.getItemData(pot.ItemKind.stamina_max);
-				if(item != null){
+				if(item != null && item.Num>0){
 					this.dialog.text_label.text		= pot.MstData.LibraryTextData["dt2901"].Replace("聖魂石",item.Name);
 				}else{
 					this.dialog.text_label.text		= pot.MstData.LibraryTextData["dt2901"];
