@@ -1329,6 +1329,8 @@ public class ui_summon : ui_template {
 
 		// Cost and draw count are recomputed from current holdings just before showing, so changes
 		// from a shop visit are picked up.
+		draw = 0;
+		point_type = SummonDialog.PointTypes.stone;
 		gachaStateCheck(gachaData);
 
 		// draw 0 means not even one draw is affordable, which leads to the shortage dialogs below.
@@ -1437,7 +1439,7 @@ public class ui_summon : ui_template {
 			return false;
 		}
 
-		return !(pot.UsrData.Status.Stone < gachaData.payLimitGachaUseStone_up);
+		return !(pot.UsrData.Status.Stone < gachaData.Stone);
 	}
 
 	// 有償石の残量が消費できるかチェック返す
@@ -1448,7 +1450,7 @@ public class ui_summon : ui_template {
 			return false;
 		}
 
-		return !(pot.UsrData.Status.Stone < gachaData.payLimitGachaUseStone_up);
+		return !(pot.UsrData.Status.payStone < gachaData.payLimitGachaUseStone_up);
 	}
 	// 有償石の残量が消費できるかチェック返す
 	private bool checkPayHolyStoneNum_down(UsrSummonMenuItem gachaData)
@@ -1458,7 +1460,7 @@ public class ui_summon : ui_template {
 			return false;
 		}
 
-		return !(pot.UsrData.Status.Stone < gachaData.payLimitGachaUseStone_down);
+		return !(pot.UsrData.Status.payStone < gachaData.payLimitGachaUseStone_down);
 	}
 
 	// チケットの残量が消費できるかチェック返す
