@@ -230,9 +230,8 @@ public class ui_summon_nomal : ui_template {
             text = string.Format(MstData.LibraryTextData["dt1902"], draw, unit_price * draw, ticket_or_stone).Replace("1回：200ガチャポイント", "1回：" + unit_price + "ガチャポイント");
         }
 
-        // continuity_point is multiplied by draw a second time, so the value shown to the player
-        // is unit_price × draw².
-        continuity_point = continuity_point * draw;
+        // continuity_point is the total cost of the draws shown to the player, unit_price × draw.
+        continuity_point = unit_price * draw;
         // With zero draws affordable, a "cannot summon" dialog is shown in place of the
         // confirmation.
         if (draw >= 1)
@@ -374,8 +373,8 @@ public class ui_summon_nomal : ui_template {
                                     UsrData.Status.FriendPoint -= unit_price * draw;
                                     break;
                                 case SummonDialog.PointTypes.stone://コモンガチャ
-                                    // Stone draws subtract nothing here; returnStoneNum only moves
-                                    // free stones into Stone when the cost is larger than them.
+                                    // Stone draws take the cost off Stone, the free stones first
+                                    // and then the paid ones, through returnStoneNum.
                                     returnStoneNum(UsrData.Status.Stone, UsrData.Status.freeStone, unit_price * draw);
                                     break;
                                 case SummonDialog.PointTypes.ticket://レアガチャ
@@ -588,13 +587,18 @@ public class ui_summon_nomal : ui_template {
     /// <param name="freeStone"></param>
     public void returnStoneNum(int stone,int freeStone,int useStone)
     {
-        // Only when the cost is more than the free stones are they folded into Stone and set to
-        // zero; the cost itself is not taken off here.
+        // Stone holds the total, so it drops by the whole cost; the free stones go first and any
+        // remainder comes from the paid ones.
         int sumStone = freeStone - useStone;
+        UsrData.Status.Stone -= useStone;
         if(sumStone < 0)
         {
-            UsrData.Status.Stone += freeStone;
+            UsrData.Status.payStone += sumStone;
             UsrData.Status.freeStone = 0;
+        }
+        else
+        {
+            UsrData.Status.freeStone = sumStone;
         }
     }
 
