@@ -36,9 +36,9 @@ public class ui_summon_rare : ui_template {
         if (UsrData.Status.RaregachaTicket >= needTicket)
         {
             havePoint = UsrData.Status.RaregachaTicket;
-            // Each draw is counted at one ticket however many needTicket is, so the draw count
-            // equals the ticket count.
-            draw = havePoint / 1;
+            // Each draw costs needTicket tickets, so the draw count is the ticket count divided
+            // by that cost.
+            draw = havePoint / needTicket;
             continuity_point = needTicket;
             if (draw > 10)
             {
