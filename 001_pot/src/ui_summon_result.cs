@@ -121,6 +121,7 @@ public class ui_summon_result : dollstatus {
         if (phase != Phase.show) {
             return;
         }
+        MainPhase = Phase.exit;
         // Only a unit new to the book is added; a duplicate gives no book reward.
         if (!UsrData.Book.contains(gacha_unit.MstID)) {
             //ビブリオにユニット情報を格納
@@ -185,6 +186,9 @@ public class ui_summon_result : dollstatus {
 
     
     public override void onBackTaped() {
+        if (phase == Phase.exit || phase == Phase.end) {
+            return;
+        }
         // SceneChange runs before the phase is set to end, and it may already have started a scene
         // change.
         SceneChange();
@@ -192,10 +196,17 @@ public class ui_summon_result : dollstatus {
     }
 
     public void SkipButton_onTaped(Control sender, int id, int status) {
-        // Skipping adds every unit not yet shown to the book, but appendUnit is never called for
-        // those units.
+        if (phase == Phase.exit || phase == Phase.end) {
+            return;
+        }
+        MainPhase = Phase.end;
+        // Skipping adds every unit not yet shown to the book and to the player's units.
         if (summon_result != null)
         {
+            for (int i = gacha_number + 1; i < summon_result.Units.Length; i++)
+            {
+                if (summon_result.Units[i] != null) UsrData.appendUnit(summon_result.Units[i]);
+            }
             foreach (UsrUnitData unit in summon_result.Units)
             {
                 if (unit == null) continue;
