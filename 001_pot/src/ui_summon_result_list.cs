@@ -241,9 +241,9 @@ public class ui_summon_result_list : ui_template
                     shortcutBar.show();
                     for (int i = 0; i < puppetCard.Length; i++)
                     {
-                        // Every slot has to hold a card, because a null unit leaves its slot
-                        // empty.
-                        puppetCard[i].ButtonEntable = true;
+                        // A null unit leaves its slot empty, so empty slots are passed over.
+                        if (puppetCard[i] != null)
+                            puppetCard[i].ButtonEntable = true;
                     }
                     // From here a screen tap leaves the result screen.
                     typeJump = true;
@@ -259,11 +259,16 @@ public class ui_summon_result_list : ui_template
 
     private void OpenPuppeto()
     {
-        // New units go through the direction scene; the others only have their puppet hidden and
-        // are skipped after the delay.
+        // New units go through the direction scene; other units only have their puppet hidden, and
+        // null units are passed over, before the walk continues after the delay.
         if (puppetoNum < puppetoMax)
         {
-            if (summon_result.Units[puppetoNum].NewFlag)
+            if (summon_result.Units[puppetoNum] == null)
+            {
+                MainPhase = Phase.init;
+                puppetoNum++;
+            }
+            else if (summon_result.Units[puppetoNum].NewFlag)
             {
                 MainPhase = Phase.show;
             }
