@@ -109,7 +109,7 @@ public class unitBox : Control
 				if(mcc == null){
 					continue;
 				}
-				UnityEngine.Object.Destroy(mcc);
+				UnityEngine.Object.Destroy(mcc.gameObject);
 			}
 			materialList.Clear();
 		}
@@ -495,8 +495,8 @@ public class unitBox : Control
                     else if(pot.UsrData.LocalSettings.TutorialSubStep >= 6) return;
                 }
 			}
-			// For a material card card is null here, so UnitData is read from a null reference.
-			if (onSelectCardEvent != null)
+			// For a material card card is null here, so no select event is raised.
+			if (onSelectCardEvent != null && card != null)
 				onSelectCardEvent(card.UnitData.UnitID, card);
 			return;
 		}
