@@ -609,7 +609,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
 			attackCircleObj.destroy();
 			attackCircleObj = null;
 		}
-		attackCircleObj = CircleObject.CircleCreate( attackCirclePrefab, baseData.charaParameter.attackRange, roop, this.transform, res_map_data );
+		attackCircleObj = CircleObject.CircleCreate( attackCirclePrefab, baseData.charaParameter.attackRange, roop, this.transform, resMap );
 		// 攻撃可能範囲表示時に作成する攻撃可能範囲サークルオブジェクト
 	}
 	
@@ -621,7 +621,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
 			skillCircleObj = null;
 		}
 		// 攻撃可能範囲表示時に作成する発動範囲サークルオブジェクト
-		skillCircleObj = CircleObject.CircleCreate( skillCirclePrefab, baseData.charaParameter.mstUnit.SkillData.Range, true, this.transform, res_map_data );
+		skillCircleObj = CircleObject.CircleCreate( skillCirclePrefab, baseData.charaParameter.mstUnit.SkillData.Range, true, this.transform, resMap );
 	}
 	
 
