@@ -139,6 +139,43 @@ namespace Pot.Tests
             Assert.Equal(units + 1, pot.UsrData.Unit.Data.Count(u => u != null));
         }
 
+        /// <summary>
+        /// Party 1 with its second slot left empty (its unit moved to the fifth): the card after the gap, placed and told
+        /// to escape from its command, takes its own unit back.
+        /// </summary>
+        [Fact]
+        public void EscapeOnTheCardAfterAnEmptySlotTakesItsUnitBack()
+        {
+            Home();
+            pot.UsrDeckData deck = pot.UsrData.currentDeck;
+            deck.setUnit(4, deck.Units[1]);
+            deck.setUnit(1, null);
+            pot.UsrData.kickEditParty();
+            Assert.True(RunUntil(() => !deck.invalidate && !ApiService.isBusy, 30));
+            Quest();
+
+            MainCardScreen cards = null;
+            MainBattleChara battle = null;
+            Assert.True(RunUntil(() => (cards = Find<MainCardScreen>()) != null && (battle = Find<MainBattleChara>()) != null
+                && cards.contorlCard.CardList.Count > 1 && cards.contorlCard.CardList[1].CardUse, 30));
+            MapPrefab cell = Find<ControlMap>().MapPrefabData.First(m => m.placeKind == MapConst.PlaceKind.SetTower && OnScreen(m));
+            Drop(1, cell.boundLayout.center);
+            Assert.True(RunUntil(() => battle.TowerExistenceCount() == 1, 10));
+            BattleCardPrefab card = cards.contorlCard.CardList[1];
+            RunUntil(() => false, 1.5);
+            Tap(card.gameObject);
+            Assert.True(RunUntil(() => card.CommandObjActive, 5));
+            Tap(card.EscapeButton.gameObject);
+            // Its unit is taken back: the card is out of the sortie (ready again, or recovering when hurt).
+            Assert.True(RunUntil(() => card.Phase != BattleCardPrefab.ePhase.sortie, 10));
+        }
+
+        static bool OnScreen(MapPrefab m)
+        {
+            Vector3 p = GameObjectCommon.MapCamera.WorldToScreenPoint(GameObjectCommon.gameScreenObj.transform.position + (Vector3)m.boundLayout.center);
+            return p.x > 0 && p.x < Screen.width && p.y > 0 && p.y < Screen.height;
+        }
+
         [Fact]
         public void LostBattleContinuesWithStonesThenGoesToTheShop()
         {
