@@ -769,11 +769,10 @@ public class ui_multi_host_select : SceneBase
         else if (_phase == Phase.InitializePhoton || _phase == Phase.ConnectPhotonRoom)
         {// Photon接続処理中
             // Photonが無効な場合
-            if (PhotonNetwork.connectionState == ConnectionState.Disconnecting || PhotonNetwork.connectionState == ConnectionState.Disconnected)
+            if (_dialogShowAction == null && (PhotonNetwork.connectionState == ConnectionState.Disconnecting || PhotonNetwork.connectionState == ConnectionState.Disconnected))
             {
-                // This branch keeps appending while Photon stays disconnected. When the queued
-                // action runs, ShowErrorDialog switches the phase to DialogStay, which ends this
-                // branch.
+                // Only one action is queued while Photon stays disconnected. When it runs,
+                // ShowErrorDialog switches the phase to DialogStay, which ends this branch.
                 _dialogShowAction += () => ShowErrorDialog((dialogResult) =>
                 {
                     // 接続できなかった場合、ルーム退室APIを呼ぶ
