@@ -105,7 +105,7 @@ public class ui_box_extension : ui_template
         // since that item is used first.
         string text = string.Format(pot.MstData.LibraryTextData["dt2701"], pot.UsrData.Status.MainboxSize);
         pot.UsrItemInfo usr_item_info = pot.UsrData.Status.UsrItemData.getItemData(pot.ItemKind.box_extend);
-        if (usr_item_info != null)
+        if (usr_item_info != null && usr_item_info.Num > 0)
         {
             //聖魂石を「xx」に置き換える
             text = text.Replace("聖魂石", usr_item_info.Name);
@@ -268,7 +268,7 @@ public class ui_box_extension : ui_template
             this.dialog.title_label.text = pot.MstData.LibraryTextData["dt2701t"];
             string text = string.Format(pot.MstData.LibraryTextData["dt2701"], pot.UsrData.Status.MainboxSize);
             pot.UsrItemInfo usr_item_info = pot.UsrData.Status.UsrItemData.getItemData(pot.ItemKind.box_extend);
-            if (usr_item_info != null)
+            if (usr_item_info != null && usr_item_info.Num > 0)
             {
                 //聖魂石を「xx」に置き換える
                 text = text.Replace("聖魂石", usr_item_info.Name);
