@@ -38,14 +38,20 @@ namespace Pot.Tests
         static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
         /// <summary>The host's path from ui_multi_top to its room on the co-op sheet's map 3001.</summary>
-        void HostsARoom()
+        void HostsARoom(bool setupRefused = false)
         {
             PhotonNetwork.Disconnect();
+            if (setupRefused) server.Answer("game/multi", -1);
             Start("ui_multi_top");
             TapWhenShown("ui_multi_top/button0");
             TapWhenShown("hostSettingDialogPrefab(Clone)/searchButton");
             TapWhenShown("mapSelectSecnePrefab(Clone)/button");
             TapWhenShown("ui_multi_party_select/button0");
+            if (setupRefused) {
+                // The refused game/multi shows the error dialog and the party's button is taken again.
+                Assert.True(RunUntil(() => Shown("ui_multi_party_select/_multiOkDialog(Clone)") != null));
+                TapWhenShown("ui_multi_party_select/button0");
+            }
             // game/multi, multi/create, the Photon room named by the room id; then game/settings makes the host ready.
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_multi_room" && PhotonNetwork.inRoom
                 && PhotonNetwork.player.customProperties.ContainsKey("IsRoomReady") && (bool)PhotonNetwork.player.customProperties["IsRoomReady"]));
@@ -95,6 +101,9 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void ARefusedHostSetupShowsTheErrorAndTheHostTriesAgain() => HostsARoom(setupRefused: true);
+
+        [Fact]
         public void GuestAsksToJoinAListedRoomAndGetsTheGonePhotonRoomsAnswer()
         {
             PhotonNetwork.Disconnect();
@@ -107,7 +116,12 @@ namespace Pot.Tests
             Start("ui_multi_top");
             TapWhenShown("ui_multi_top/button1");
             TapWhenShown("ui_multi_party_select/button1");
-            // multi/list shows the room; its plate's ok asks to join it (multi/join), then Photon's join.
+            // multi/list shows the room; its plate's ok asks to join it (multi/join), then Photon's join. A join refused
+            // with no room error gives the list back, and the ok is taken again.
+            server.Answer("multi/join", -1);
+            TapWhenShown("panelPrefab(Clone)/joinedPlate/okButton");
+            RunUntil(() => false, 2);
+            Assert.True(RunUntil(() => !ApiService.isBusy));
             TapWhenShown("panelPrefab(Clone)/joinedPlate/okButton");
             Assert.True(RunUntil(() => Shown("ui_multi_host_select/multiOkDialog(Clone)") != null));
 
