@@ -2422,7 +2422,7 @@ public class ui_summon : ui_template {
 		//使用数が無償石の所持数より多いとき
 		if (pot.UsrData.Status.freeStone < useNum)
 		{
-			pot.UsrData.Status.Stone -= pot.UsrData.Status.freeStone - useNum;
+			pot.UsrData.Status.Stone -= useNum;
 		}else
 		{
 			pot.UsrData.Status.Stone -= useNum;
