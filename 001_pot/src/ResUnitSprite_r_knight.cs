@@ -295,7 +295,7 @@ public class ResUnitSprite_r_knight
 			
             new Anim.SPRITE_KEYFRAME(0.600f, 6),//6-6f / 0-t
             new Anim.SPRITE_KEYFRAME(0.700f, 7),//7-7f / 1-t
-            new Anim.SPRITE_KEYFRAME(0.700f, 8),//8-8f / 2-t
+            new Anim.SPRITE_KEYFRAME(0.800f, 8),//8-8f / 2-t
 			
             new Anim.SPRITE_KEYFRAME(0.900f, 9),//9-9f / 0-t
             new Anim.SPRITE_KEYFRAME(1.000f, 10),//10-10f / 1-t
