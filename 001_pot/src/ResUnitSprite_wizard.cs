@@ -247,7 +247,7 @@ public class ResUnitSprite_wizard
         new Anim.SPRITE_KEYFRAME(0.5f, 5),
         new Anim.SPRITE_KEYFRAME(0.6f, 6),
         new Anim.SPRITE_KEYFRAME(0.7f, 7),
-        new Anim.SPRITE_KEYFRAME(0.7f, 8),
+        new Anim.SPRITE_KEYFRAME(0.8f, 8),
         new Anim.SPRITE_KEYFRAME(0.9f, 9),
         new Anim.SPRITE_KEYFRAME(ANIM_FRAME_3, 10),
         new Anim.SPRITE_KEYFRAME(1.1f, 11),
