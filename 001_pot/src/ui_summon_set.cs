@@ -91,7 +91,7 @@ public class ui_summon_set : ui_template {
         {
             string str = string.Empty;
 
-            if (puppetObject[i] != null)
+            if (puppetObject[i] != null && summon_result.Units[i] != null)
             {
                 puppetObject[i].SetActive(true);
                 str = GetObjectName(summon_result.Units[i].Rarity);
