@@ -154,9 +154,8 @@ public class RuntimeData
             return libraryCCMaterialSprite[path];
         }
 
-        // Looks in "card" first, then "card_01"; GetBundle returns null for a bundle that is not
-        // loaded, so Load would then throw.
-        Sprite sprite = GetBundle("card").Load(path, typeof(Sprite)) as Sprite;
+        // Looks in "card" first, when it is loaded, then "card_01".
+        Sprite sprite = GetBundle("card") != null ? GetBundle("card").Load(path, typeof(Sprite)) as Sprite : null;
         if (sprite != null)
         {
             libraryCCMaterialSprite.Add(path, sprite);
