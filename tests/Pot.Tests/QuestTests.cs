@@ -230,6 +230,20 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void PartyArrowTurnsToTheNextParty()
+        {
+            Home();
+            TapWhenShown("ui_root/m_shortcutBar/battle_button");
+            TapWhenShown("ui_topmenu_battle/items/buttons0");
+            TapWhenShown("mapSelectSecnePrefab(Clone)/button");
+            TapWhenShown("friendPrefab(Clone)/button");
+            TapWhenShown("ui_quest_friend_select/ok_button");
+            Assert.Equal(1, pot.UsrData.Status.DeckID);
+            TapWhenShown("ui_quest_party_select/rightArrow");
+            Assert.True(RunUntil(() => pot.UsrData.Status.DeckID == 2, 10));
+        }
+
+        [Fact]
         public void EventQuestStartsFromTheEventMenu()
         {
             Home();
