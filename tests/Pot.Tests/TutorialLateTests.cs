@@ -96,7 +96,10 @@ namespace Pot.Tests
             RunUntil(() => false, 2);
             Tap(name.transform.FindChild("ok_button").gameObject);
             RunUntil(() => false, 4);
-            for (int i = 0; i < 4; i++) TapOn("newtutorial_7_1/textArea");
+            // Steps 6 and 7 go on with the text, step 8 with its picture, step 9 with the text.
+            for (int i = 0; i < 2; i++) TapOn("newtutorial_7_1/textArea");
+            TapOn("newtutorial_7_1/tap_pictureObject0");
+            TapOn("newtutorial_7_1/textArea");
             Assert.True(RunUntil(() => !ApiService.isBusy && (int)player["tutorial"]["step"] == 8, 20));
             Assert.Equal("ハル", (string)player["status"]["name"]);
 
