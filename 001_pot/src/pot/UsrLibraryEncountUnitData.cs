@@ -72,12 +72,12 @@ namespace pot
 				}else if (same_ratio_zero){
 					sel=same;	// 確率指定ゼロの場合は、全てを出します
 				}else{
-					// Ratios add up until they reach the roll. With ratios 30 and 70, rolls 0 to
-					// 30 pick the first and 31 to 99 the second.
+					// Ratios add up until they pass the roll. With ratios 30 and 70, rolls 0 to
+					// 29 pick the first and 30 to 99 the second.
 					int accu = 0;
 					foreach(MstMapEncountData em in same ){
 						accu+=em.Ratio;
-						if(accu>=urare){		// 見つけた！
+						if(accu>urare){		// 見つけた！
 							sel=new MstMapEncountData[]{em};
 							break;
 						}
