@@ -426,6 +426,7 @@ public class enhanceMaterialSelectDialog : Control
 
     private void unitBox_onSelectCard(long idCard, unitBoxCard objCard)
 	{
+		this.temp_id_card = idCard;
 		switch (this.select_mode) {
 		case SelectMode.multiple:
 			{
