@@ -65,6 +65,8 @@ namespace Pot.Tests
             dollstatus_details details = null;
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_dollstatus" && (details = Find<dollstatus_details>()) != null));
             RunUntil(() => false, 2);
+            // Both attacks of a new player's dolls hit the ground, and so does the doll's shown target.
+            Assert.Equal((int)pot.PlaceType.ground, Find<dollstatus_statusvlaue>().PlaceType);
             Tap(details.transform.FindChild("favoriteButton").gameObject);
             Assert.True(pot.UsrData.GetUnit(id).Favorite);
             // Leaving the doll's status sends the mark (puppetbox/favorite).
