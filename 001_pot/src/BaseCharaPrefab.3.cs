@@ -231,13 +231,13 @@ public partial class BaseCharaPrefab : MonoBehaviour
 		vec.Normalize();
 		
 		// Reaching the target this frame stops exactly on it and returns true. goal_remnant is
-		// then reduced by the leftover distance, not by the distance walked.
+		// then reduced by the distance walked.
 		if( dist <= move_factor ) //このフレームで到達するなら
 		{
 			rest = move_factor-dist;
 			after = now + vec * dist;
 			
-			goal_remnant -= rest;
+			goal_remnant -= dist;
 			return true;
 		}
 		else
@@ -609,7 +609,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
 			attackCircleObj.destroy();
 			attackCircleObj = null;
 		}
-		attackCircleObj = CircleObject.CircleCreate( attackCirclePrefab, baseData.charaParameter.attackRange, roop, this.transform, res_map_data );
+		attackCircleObj = CircleObject.CircleCreate( attackCirclePrefab, baseData.charaParameter.attackRange, roop, this.transform, resMap );
 		// 攻撃可能範囲表示時に作成する攻撃可能範囲サークルオブジェクト
 	}
 	
@@ -621,7 +621,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
 			skillCircleObj = null;
 		}
 		// 攻撃可能範囲表示時に作成する発動範囲サークルオブジェクト
-		skillCircleObj = CircleObject.CircleCreate( skillCirclePrefab, baseData.charaParameter.mstUnit.SkillData.Range, true, this.transform, res_map_data );
+		skillCircleObj = CircleObject.CircleCreate( skillCirclePrefab, baseData.charaParameter.mstUnit.SkillData.Range, true, this.transform, resMap );
 	}
 	
 
@@ -894,7 +894,7 @@ public partial class BaseCharaPrefab : MonoBehaviour
         {
 			// Removal happens in a second pass because a List cannot be changed while it is being
 			// enumerated.
-			if(chara != null && chara.isDead && chara.isPickup){
+			if(chara != null && (chara.isDead || chara.isPickup)){
 				tmpCharaList.Add(chara);
 			}
 		}
