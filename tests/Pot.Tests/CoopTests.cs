@@ -7,7 +7,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// Co-op (issue 19) from ui_multi_top, as a player taps it, against the server stand-in's rooms and the in-process
+    /// Co-op from ui_multi_top, as a player taps it, against the server stand-in's rooms and the in-process
     /// Photon stand-in.
     /// </summary>
     public class CoopTests : GameSession

@@ -9,7 +9,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// Issue 18: friends between players on one server stand-in. The player of this data folder goes through the
+    /// Friends between players on one server stand-in. The player of this data folder goes through the
     /// friend screens; the other players are made and act through the server's own routes, as their clients call them.
     /// </summary>
     public class FriendsTests : GameSession

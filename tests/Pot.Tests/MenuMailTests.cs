@@ -7,7 +7,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// Issue 17: mail and the login bonus from home, the other menu's screens and the data transfer, each screen loaded
+    /// Mail and the login bonus from home, the other menu's screens and the data transfer, each screen loaded
     /// as the editor starts it or reached from scene 0, against the server stand-in.
     /// </summary>
     public class MenuMailTests : GameSession

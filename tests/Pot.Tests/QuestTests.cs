@@ -7,7 +7,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// Issue 14's quests, for a player past the tutorial, from home through the battle menu: a won battle to the result
+    /// The quests, for a player past the tutorial, from home through the battle menu: a won battle to the result
     /// and back, a lost one continued with stones, one given up, a quest with too little stamina, an event quest.
     /// </summary>
     public class QuestTests : GameSession

@@ -8,7 +8,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// ui_root's own jobs (issue 20): the day change, pause and resume, the back key, the server's statuses and the
+    /// ui_root's own jobs: the day change, pause and resume, the back key, the server's statuses and the
     /// title's other buttons, through the game's code against the server stand-in.
     /// </summary>
     public class RootTests : GameSession

@@ -10,7 +10,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// The screens of issue 10 (home, party slot, enhance), each loaded by its scene name as the editor starts a scene
+    /// The home, party slot and enhance screens, each loaded by its scene name as the editor starts a scene
     /// (the scene loads ui_root itself, which boots, logs in and loads the user data), against the server stand-in.
     /// </summary>
     public class ScreensTests : GameSession

@@ -9,7 +9,7 @@ using static PotServer.Json;
 namespace Pot.Tests
 {
     /// <summary>
-    /// Summon and the shop (issue 15) for a player past the tutorial, from ui_home through the shortcut bar, against
+    /// Summon and the shop for a player past the tutorial, from ui_home through the shortcut bar, against
     /// the server stand-in: draws, the stone shortage, a full box, a purchase the store answers not paid, the box
     /// extension and the stamina refill.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace Pot.Tests
 {
     /// <summary>
-    /// The unit screens of issue 16 (doll box and a doll's status, rebirth, sale, class change), each reached as the
+    /// The unit screens (doll box and a doll's status, rebirth, sale, class change), each reached as the
     /// game reaches it, against the server stand-in.
     /// </summary>
     public class UnitScreensTests : GameSession
