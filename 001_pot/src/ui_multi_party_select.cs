@@ -243,7 +243,7 @@ public class ui_multi_party_select : ui_template
 
 	private void AddPhotonEvents()
 	{
-		Debug.Log((object)"イベントの設定:AddPhotonEvents");
+		Debug.Log("イベントの設定:AddPhotonEvents");
 		PhotonService.Instance.ConnectionFail += PhotonConnectionFailed;
 		PhotonService.Instance.FailedToConnectToPhoton += FailedToConnectToPhoton;
 		PhotonService.Instance.PhotonCreateRoomFailed += PhotonCreateRoomFailed;
@@ -252,7 +252,7 @@ public class ui_multi_party_select : ui_template
 
 	private void RemovePhotonEvents()
 	{
-		Debug.Log((object)"イベントの破棄:RemovePhotonEvents");
+		Debug.Log("イベントの破棄:RemovePhotonEvents");
 		PhotonService.Instance.ConnectionFail -= PhotonConnectionFailed;
 		PhotonService.Instance.FailedToConnectToPhoton -= FailedToConnectToPhoton;
 		PhotonService.Instance.PhotonCreateRoomFailed -= PhotonCreateRoomFailed;
@@ -414,7 +414,7 @@ public class ui_multi_party_select : ui_template
 			_pageLerpTime = 0f;
 			_pageMoveType = -1;
 			_pageBeginSlideOffset = Vector3.zero;
-			Debug.Log((object)("PageIndex : " + _pageIndex));
+			Debug.Log("PageIndex : " + _pageIndex);
 		}
 	}
 
@@ -426,7 +426,7 @@ public class ui_multi_party_select : ui_template
 			_pageLerpTime = 0f;
 			_pageMoveType = 1;
 			_pageBeginSlideOffset = Vector3.zero;
-			Debug.Log((object)("PageIndex : " + _pageIndex));
+			Debug.Log("PageIndex : " + _pageIndex);
 		}
 	}
 
@@ -488,7 +488,7 @@ public class ui_multi_party_select : ui_template
 			if (sv_status == 1)
 			{
 				pot.UsrGameSettings usrGameSettings = result as pot.UsrGameSettings;
-				Debug.Log((object)string.Format("{0}:{1}:{2}\n{3}:{4}:{5}\n{6}", pot.UsrData.GameRequest.RoomCondition, pot.UsrData.GameRequest.RoomPin, pot.UsrData.GameRequest.RoomRank, usrGameSettings.GameID, usrGameSettings.MapID, pot.Env.PlayerID, pot.Env.networkVersionString));
+				Debug.Log(string.Format("{0}:{1}:{2}\n{3}:{4}:{5}\n{6}", pot.UsrData.GameRequest.RoomCondition, pot.UsrData.GameRequest.RoomPin, pot.UsrData.GameRequest.RoomRank, usrGameSettings.GameID, usrGameSettings.MapID, pot.Env.PlayerID, pot.Env.networkVersionString));
 				m_phase = PHASE.initPhotonPlayer;
 			}
 			else
@@ -504,14 +504,14 @@ public class ui_multi_party_select : ui_template
 		m_phase = PHASE.initHostCreateRoom_wait;
 		pot.UsrData.CreateMultiRoom(gameSettings.GameID, gameRequest.RoomPin, gameRequest.RoomRank, gameRequest.RoomCondition, gameRequest.DeckID, delegate(int sv_status, object result, object usr_data)
 		{
-			Debug.Log((object)("UsrData.CreateMultiRoom sv_status: " + sv_status));
+			Debug.Log("UsrData.CreateMultiRoom sv_status: " + sv_status);
 			// On a status other than 1 an error dialog is shown and the phase returns to stay.
 			if (sv_status == 1)
 			{
 				Dictionary<string, object> dictionary = result as Dictionary<string, object>;
 				// The server's room id becomes the Photon room name in CreateRoom.
 				long num2 = m_roomID = (long)dictionary["room_id"];
-				Debug.Log((object)("RoomID: " + num2));
+				Debug.Log("RoomID: " + num2);
 				m_phase = PHASE.initPhotonCreateRoom;
 			}
 			else
@@ -525,7 +525,7 @@ public class ui_multi_party_select : ui_template
 	private void CreateRoom(pot.UsrGameRequest gameRequest, pot.UsrGameSettings gameSettings)
 	{
 		pot.UsrMultiPlayerInfo usrMultiPlayerInfo = new pot.UsrMultiPlayerInfo();
-		Debug.Log((object)usrMultiPlayerInfo.toJson());
+		Debug.Log(usrMultiPlayerInfo.toJson());
 		Hashtable hashtable = new Hashtable
 		{
 			{
@@ -573,8 +573,8 @@ public class ui_multi_party_select : ui_template
 	private void PhotonPlayerInitialize()
 	{
 		pot.UsrMultiPlayerInfo usrMultiPlayerInfo = new pot.UsrMultiPlayerInfo();
-		Debug.Log((object)usrMultiPlayerInfo.toJson());
-		Debug.Log((object)pot.Env.networkVersionString);
+		Debug.Log(usrMultiPlayerInfo.toJson());
+		Debug.Log(pot.Env.networkVersionString);
 		string appVersion = pot.Env.networkVersionString;
 		long playerID = pot.UsrData.Status.PlayerID;
 		string userid = playerID.ToString();

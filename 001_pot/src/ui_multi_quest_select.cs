@@ -63,7 +63,7 @@ public class ui_multi_quest_select : SceneBase
 
 	public override void onBackTaped()
 	{
-		UnityEngine.Debug.Log((object)"onBackTaped");
+		UnityEngine.Debug.Log("onBackTaped");
 		fadeToEnd("ui_home");
 	}
 

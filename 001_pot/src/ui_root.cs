@@ -1947,9 +1947,9 @@ public class ui_root : MonoBehaviour
 		StartCoroutine (pot.MstData.loadAndCheckAssetsContents( (result)=>
 		                                                      {
 			m_contentsResult = result;
-			if( m_contentsResult < 0 ){		Debug.LogError( (object)(" Error!! " +  m_contentsResult)); }
+			if( m_contentsResult < 0 ){		Debug.LogError( " Error!! " +  m_contentsResult); }
 			else {
-				Debug.LogError ( (object)( " Loaded " +  m_contentsResult ) );
+				Debug.LogError ( " Loaded " +  m_contentsResult );
 				contentsDownloadTest();
 			}
 		},MstData.AssetVersion.assets_01) );
@@ -1966,7 +1966,7 @@ public class ui_root : MonoBehaviour
 		loadingText.text = "downloading...0%";
 		updateInfoText.text = string.Format( "dat.{0}", MstData.contentsInfo.VersionString );
 
-		Debug.LogError((object)MstData.contentsInfo.Url);
+		Debug.LogError(MstData.contentsInfo.Url);
 		ApiService.contentsDownload( MstData.contentsInfo, ( int status, object result, object usr_data ) => {
 			switch( status )
 			{
@@ -1977,7 +1977,7 @@ public class ui_root : MonoBehaviour
 				loadingText.text = string.Format( "downloading...{0:0.0}%", progress / MstData.contentsInfo.Length * 100f );
 			} break;
 			case ApiService.Contents.STATUS_DOWNLOADED: 	{
-				Debug.LogError ( (object)( " download compleated !") );
+				Debug.LogError ( " download compleated !" );
 				progressBar.gameObject.SetActive( false );
 				loadingText.text = string.Empty;
 				loadingText.gameObject.SetActive ( false );
@@ -2012,7 +2012,7 @@ public class ui_root : MonoBehaviour
 			    progressBar.Value = progressBar.Max;
 				loadingText.text = string.Format( "installing...100%" );
 			    if( contentFile != null ) {
-					Debug.LogError ( (object)( " content File is " + contentFile ) );}
+					Debug.LogError ( " content File is " + contentFile );}
 				progressBar.gameObject.SetActive( false );
 				loadingText.gameObject.SetActive ( false );
 				updateInfoText.gameObject.SetActive ( false );
