@@ -145,7 +145,7 @@ public class PhotonService : Photon.MonoBehaviour
 			ExitGames.Client.Photon.Hashtable properties = new ExitGames.Client.Photon.Hashtable();
 			foreach (var key in hashtable.Keys)
 			{
-				object value = (object)hashtable[key];
+				object value = hashtable[key];
 				properties.Add(key, value);
 			}
 			PhotonNetwork.SetPlayerCustomProperties(properties);
@@ -191,7 +191,7 @@ public class PhotonService : Photon.MonoBehaviour
 		options.customRoomProperties = new ExitGames.Client.Photon.Hashtable();
 		foreach (var key in hashtable.Keys)
 		{
-			object value = (object)hashtable[key];
+			object value = hashtable[key];
 			options.customRoomProperties.Add(key, value);
 		}
 

@@ -22,16 +22,16 @@ public class SummonButton : MonoBehaviour
 			switch (data.GachaID/1000)
 			{
 			case 1:
-				dialog.button.text_image.sprite	= dialog.text_types[(int)1];
+				dialog.button.text_image.sprite	= dialog.text_types[1];
 				break;
 			case 2:
-				dialog.button.text_image.sprite	= dialog.text_types[(int)2];
+				dialog.button.text_image.sprite	= dialog.text_types[2];
 				break;
 			case 3:
 				dialog.button.Text				= data.Name;
 				break;
 			default:
-				dialog.button.text_image.sprite = dialog.text_types[(int)2];
+				dialog.button.text_image.sprite = dialog.text_types[2];
 				break;
 			}
 			
@@ -43,7 +43,7 @@ public class SummonButton : MonoBehaviour
 			//モンスターGETだÖローチャレンジの時はたすの表示を使わない
 			if ( getPointTypes(data) == SummonDialog.PointTypes.free ) {
 				dialog.cost.gameObject.SetActive(false);
-				dialog.button.text_image.sprite	= dialog.text_types[(int)0];
+				dialog.button.text_image.sprite	= dialog.text_types[0];
 			}
 			
 			v.gameObject.SetActive(true);

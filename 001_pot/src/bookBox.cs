@@ -29,8 +29,8 @@ public class bookBox : Control
     [SerializeField] private float horizontaGap = (9f);
     [SerializeField] private float virticalGap = (9f);
     private List<bookBoxCard> cardList = new List<bookBoxCard>();
-    private Vector3 top = (Vector3)Vector3.zero;
-    private Vector3 end = (Vector3)Vector3.zero;
+    private Vector3 top = Vector3.zero;
+    private Vector3 end = Vector3.zero;
     private Rect rect;
     [SerializeField]
     private Scrollbar scrollbar;

@@ -22,7 +22,7 @@ public class deckView : Control
 		Vector3	pos = new Vector3(-18f, -0, 0);
 
 		foreach(pot.UsrUnitData d in pot.UsrData.Deck.Data[0].Units){
-			GameObject	item = (GameObject)GameObject.Instantiate(cardPrefab) as GameObject;
+			GameObject	item = GameObject.Instantiate(cardPrefab) as GameObject;
 			item.transform.parent = itemBase;
 			item.transform.localPosition = pos;
 			item.layer = 1;

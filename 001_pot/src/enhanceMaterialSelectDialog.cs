@@ -266,7 +266,7 @@ public class enhanceMaterialSelectDialog : Control
 	{
 		GameObject obj = Instantiate (prefab, Vector3.zero, Quaternion.identity) as GameObject;
 
-		enhanceMaterialSelectDialog dialog = (enhanceMaterialSelectDialog)obj.GetComponent<enhanceMaterialSelectDialog> ();
+		enhanceMaterialSelectDialog dialog = obj.GetComponent<enhanceMaterialSelectDialog> ();
 		dialog.Init ();
 
 		return dialog;

@@ -318,7 +318,7 @@ public class partyCardSelectDialog : Control
 	private void show_init(  int subboxNum )
 	{
 		dialogBase.SetActive(true);
-		select_mode = (SelectMode)SelectMode.single;
+		select_mode = SelectMode.single;
 		lastSortResult = pot.UsrData.LocalSettings.UsrCardSortMode;
 		unitBox.showBox((int)unitBox.CardStatus.base_datekama, subboxNum, lastSortResult);
 		SelectCardDress();

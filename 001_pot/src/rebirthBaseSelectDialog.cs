@@ -251,7 +251,7 @@ public class rebirthBaseSelectDialog : Control
 	private void show_init(  int subboxNum )
 	{
 		dialogBase.SetActive(true);
-		select_mode = (SelectMode)SelectMode.single;
+		select_mode = SelectMode.single;
 
 		// In the tutorial the box is filled from tutorial_list only while checkTutorial_rebirth is
 		// false; otherwise showBox is not called here.
