@@ -189,9 +189,9 @@ public class ui_multi_party_select : ui_template
 		_partyPanelList = new List<GameObject>();
 		// Panel i shows page i+1 but sits at slot (i+1)%6, so with page index 0 panel 0 is at slot
 		// 1 (x = 0) and the last panel wraps to slot 0 (x = -margin).
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < PageIndexMax; i++)
 		{
-			int num = (i + 1) % 6;
+			int num = (i + 1) % PageIndexMax;
 			Vector3 position = new Vector3((0f - _partyPanelMargin) + _partyPanelMargin * (float)num, 0f, 0f);
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(_partyPanelPrefab, position, Quaternion.identity);
 			gameObject.transform.parent = _partyParentObject.transform;
@@ -385,7 +385,7 @@ public class ui_multi_party_select : ui_template
 			GameObject gameObject = _partyPanelList[i];
 			// Slot of panel i for the current page. For example, page 2, panel 1: (1+1+4)%6 = 0,
 			// the slot left of centre.
-			int num = (i + 1 + (6 - _pageIndex)) % 6;
+			int num = (i + 1 + (PageIndexMax - _pageIndex)) % PageIndexMax;
 			float[] array = new float[3]
 			{
 				0f - _partyPanelMargin,
@@ -410,7 +410,7 @@ public class ui_multi_party_select : ui_template
 	{
 		if (!IsScrollActive)
 		{
-			_pageIndex = (_pageIndex + -1 + 6) % 6;
+			_pageIndex = (_pageIndex + -1 + PageIndexMax) % PageIndexMax;
 			_pageLerpTime = 0f;
 			_pageMoveType = -1;
 			_pageBeginSlideOffset = Vector3.zero;
@@ -422,7 +422,7 @@ public class ui_multi_party_select : ui_template
 	{
 		if (!IsScrollActive)
 		{
-			_pageIndex = (_pageIndex + 1) % 6;
+			_pageIndex = (_pageIndex + 1) % PageIndexMax;
 			_pageLerpTime = 0f;
 			_pageMoveType = 1;
 			_pageBeginSlideOffset = Vector3.zero;
@@ -446,28 +446,28 @@ public class ui_multi_party_select : ui_template
 	{
 		// Drag is measured in panel widths; more than 0.2 of a width (16 units) either way turns
 		// the page.
-		float num = _dragOffset.x / 80f;
+		float num = _dragOffset.x / PartyPanelWidth;
 		int pageMoveType = 0;
-		if (num > 0.2f)
+		if (num > NewPageDragRange)
 		{
 			pageMoveType = 1;
 		}
-		else if (num < -0.2f)
+		else if (num < -NewPageDragRange)
 		{
 			pageMoveType = -1;
 		}
 		_pageBeginSlideOffset = _dragOffset;
 		// Only the remainder within one panel width is kept as the slide start, so long drags do
 		// not start far off screen.
-		_pageBeginSlideOffset.x = _pageBeginSlideOffset.x % 80f;
+		_pageBeginSlideOffset.x = _pageBeginSlideOffset.x % PartyPanelWidth;
 		if (pageMoveType < 0)
 		{
-			_pageIndex = (_pageIndex + -1 + 6) % 6;
+			_pageIndex = (_pageIndex + -1 + PageIndexMax) % PageIndexMax;
 			_pageMoveType = -1;
 		}
 		else if (pageMoveType > 0)
 		{
-			_pageIndex = (_pageIndex + 1) % 6;
+			_pageIndex = (_pageIndex + 1) % PageIndexMax;
 			_pageMoveType = 1;
 		}
 		else
