@@ -510,8 +510,8 @@ public class ui_multi_party_select : ui_template
 			{
 				Dictionary<string, object> dictionary = result as Dictionary<string, object>;
 				// The server's room id becomes the Photon room name in CreateRoom.
-				long num2 = m_roomID = (long)dictionary["room_id"];
-				Debug.Log("RoomID: " + num2);
+				m_roomID = (long)dictionary["room_id"];
+				Debug.Log("RoomID: " + m_roomID);
 				m_phase = PHASE.initPhotonCreateRoom;
 			}
 			else
@@ -526,7 +526,7 @@ public class ui_multi_party_select : ui_template
 	{
 		pot.UsrMultiPlayerInfo usrMultiPlayerInfo = new pot.UsrMultiPlayerInfo();
 		Debug.Log(usrMultiPlayerInfo.toJson());
-		Hashtable hashtable = new Hashtable
+		Hashtable initProperties = new Hashtable
 		{
 			{
 				"RoomCondition",
@@ -565,7 +565,6 @@ public class ui_multi_party_select : ui_template
 				usrMultiPlayerInfo.Json
 			}
 		};
-		Hashtable initProperties = hashtable;
 		// The room is opened with a maximum of 4 players, named after the server room id.
 		PhotonService.CreateRoom(initProperties, m_roomID.ToString(), 4);
 	}
@@ -576,9 +575,8 @@ public class ui_multi_party_select : ui_template
 		Debug.Log(usrMultiPlayerInfo.toJson());
 		Debug.Log(pot.Env.networkVersionString);
 		string appVersion = pot.Env.networkVersionString;
-		long playerID = pot.UsrData.Status.PlayerID;
-		string userid = playerID.ToString();
-		Hashtable hashtable = new Hashtable
+		string userid = pot.UsrData.Status.PlayerID.ToString();
+		Hashtable userProperties = new Hashtable
 		{
 			{
 				"PlayerID",
@@ -597,7 +595,6 @@ public class ui_multi_party_select : ui_template
 				usrMultiPlayerInfo.Json
 			}
 		};
-		Hashtable userProperties = hashtable;
 		// Both flags are cleared before subscribing and connecting, so a flag left over from an
 		// earlier attempt cannot let the wait phase pass.
 		b_connectToPhoton = false;
