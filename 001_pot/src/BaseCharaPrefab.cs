@@ -151,7 +151,7 @@ public partial class BaseCharaPrefab : MonoBehaviour {
 
 	//ホバータイミング用変数
 	float hovering_height;
-	float hovering_speed = 4.0f;
+	float hovering_speed = BASE_HOVERING_SPEED;
 	const float BASE_HOVERING_SPEED = 4.0f;
 	eHoveringCond _hovering_cond;
 	eHoveringKind _hovering_kind;
