@@ -471,7 +471,7 @@ public class ui_gameClear_result : SceneBase {
 
 
 		//フレンドの設定
-		if( (int)RuntimeData._multi_kind != 0 && multiBattle == true )
+		if( RuntimeData._multi_kind != RuntimeData.MultiKind.host && multiBattle == true )
 		{
 		}else{
 			//イベントステージの開放チェック
