@@ -33,7 +33,7 @@ namespace pot
 		/// <summary>
 		/// A stored value of 0 is reported as wood, so an unset container still has a box kind.
 		/// </summary>
-		public ContainerKind containerKind { get { return ((int)container_kind == 0) ? (ContainerKind.wood) : (container_kind); } set { container_kind = value; } }
+		public ContainerKind containerKind { get { return (container_kind == ContainerKind._none_) ? (ContainerKind.wood) : (container_kind); } set { container_kind = value; } }
 		public ItemKind itemKind { get { return item_kind; } }
 		public int itemAmount { get { return item_value; } }
 		/// <summary>
