@@ -191,8 +191,8 @@ public class ui_multi_party_select : ui_template
 		// 1 (x = 0) and the last panel wraps to slot 0 (x = -margin).
 		for (int i = 0; i < PageIndexMax; i++)
 		{
-			int num = (i + 1) % PageIndexMax;
-			Vector3 position = new Vector3((0f - _partyPanelMargin) + _partyPanelMargin * (float)num, 0f, 0f);
+			int slot = (i + 1) % PageIndexMax;
+			Vector3 position = new Vector3((0f - _partyPanelMargin) + _partyPanelMargin * (float)slot, 0f, 0f);
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(_partyPanelPrefab, position, Quaternion.identity);
 			gameObject.transform.parent = _partyParentObject.transform;
 			GameObject gameObject2 = gameObject.transform.FindChild("base/pageText").gameObject;
@@ -385,7 +385,7 @@ public class ui_multi_party_select : ui_template
 			GameObject gameObject = _partyPanelList[i];
 			// Slot of panel i for the current page. For example, page 2, panel 1: (1+1+4)%6 = 0,
 			// the slot left of centre.
-			int num = (i + 1 + (PageIndexMax - _pageIndex)) % PageIndexMax;
+			int slot = (i + 1 + (PageIndexMax - _pageIndex)) % PageIndexMax;
 			float[] array = new float[3]
 			{
 				0f - _partyPanelMargin,
@@ -394,11 +394,11 @@ public class ui_multi_party_select : ui_template
 			};
 			// _pageMoveType of -1, 0 or 1 selects a start offset of -margin, 0 or +margin, so
 			// panels slide in from the side they moved away from.
-			float num2 = array[_pageMoveType + 1];
-			Vector3 to = new Vector3((0f - _partyPanelMargin) + _partyPanelMargin * (float)num, 0f, 0f);
+			float startOffset = array[_pageMoveType + 1];
+			Vector3 to = new Vector3((0f - _partyPanelMargin) + _partyPanelMargin * (float)slot, 0f, 0f);
 			// Subtracting the release offset lets a dragged slide continue from where the finger
 			// left the panels.
-			Vector3 vector = to + new Vector3(num2, 0f, 0f) - _pageBeginSlideOffset;
+			Vector3 vector = to + new Vector3(startOffset, 0f, 0f) - _pageBeginSlideOffset;
 			Vector3 vector2 = new Vector3(Mathf.SmoothStep(vector.x, to.x, _pageLerpTime), Mathf.SmoothStep(vector.y, to.y, _pageLerpTime), Mathf.SmoothStep(vector.z, to.z, _pageLerpTime)) - _dragOffset;
 			gameObject.transform.localPosition = vector2;
 		}
@@ -446,13 +446,13 @@ public class ui_multi_party_select : ui_template
 	{
 		// Drag is measured in panel widths; more than 0.2 of a width (16 units) either way turns
 		// the page.
-		float num = _dragOffset.x / PartyPanelWidth;
+		float dragPanels = _dragOffset.x / PartyPanelWidth;
 		int pageMoveType = 0;
-		if (num > NewPageDragRange)
+		if (dragPanels > NewPageDragRange)
 		{
 			pageMoveType = 1;
 		}
-		else if (num < -NewPageDragRange)
+		else if (dragPanels < -NewPageDragRange)
 		{
 			pageMoveType = -1;
 		}
