@@ -348,17 +348,14 @@ public class ApiService : MonoBehaviour {
                             Logger.api.log(result.error);
 
                             showNetworkError(result.response_code);
-                            do {
-                                yield return new WaitForSeconds(1f);
-                            } while(dlgNetworkError != null);
                         }
                         else
                         {
                             showNetworkError(200);
-                            do {
-                                yield return new WaitForSeconds(1f);
-                            } while(dlgNetworkError != null);
                         }
+                        do {
+                            yield return new WaitForSeconds(1f);
+                        } while(dlgNetworkError != null);
 					  
 					}
 					hideConnection();
