@@ -2419,13 +2419,6 @@ public class ui_summon : ui_template {
 	}
 	public void checkFreeStoneUseState(int useNum)
 	{
-		//使用数が無償石の所持数より多いとき
-		if (pot.UsrData.Status.freeStone < useNum)
-		{
-			pot.UsrData.Status.Stone -= useNum;
-		}else
-		{
-			pot.UsrData.Status.Stone -= useNum;
-		}
+		pot.UsrData.Status.Stone -= useNum;
 	}
 }
