@@ -832,10 +832,10 @@ public class BattleStatusEffect
 		// 完成したCpをもらう版を一つ割りあて
 
 		int	wrk = setCp.MaxHp - doll.CharaPara.MaxHp;		//ＭＡＸＨＰ増加分
-		// Only a gain in max HP touches current HP, and Hp is set to the gain itself, not raised
-		// by it; a drop in max HP leaves Hp unchanged.
+		// Only a gain in max HP touches current HP, which is raised by the gain; a drop in max HP
+		// leaves Hp unchanged.
 		if( wrk > 0 ) {										// 追加されたとき
-			doll.CharaPara.Hp = wrk;
+			doll.CharaPara.Hp += wrk;
 		}
 		doll.CharaPara.MaxHp = setCp.MaxHp;
 		doll.CharaPara.attack = setCp.attack;

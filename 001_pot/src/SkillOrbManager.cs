@@ -157,9 +157,9 @@ public class SkillOrbManager : MonoBehaviour {
     public void OrbAdd( pot.CharaAttributeKind zokusei  ){
         if ( !CanOrbAdd( zokusei ) ) return;        
 
-        // The count includes orbs already flagged for erase but not yet cleaned up, so the list
+        // Only live orbs count: those flagged for erase stay in the list until cleanup, so it
         // can briefly hold more than maxOrb entries.
-        if ( maxOrb <= skill_orb_list.Count ) {
+        if ( maxOrb <= OrbCount() ) {
             OldOrbDelete();    //すでに配置してあるスキルオーブが最大数の場合、消えるスキルオーブを探す
         }
         //通常のスキルオーブ追加

@@ -205,6 +205,20 @@ namespace Pot.Tests
             Drag(from, to);
 
             Assert.True(RunUntil(() => battle.TowerExistenceCount() == 1, 10));
+
+            // A max HP gain (the overthrow effect, +50 %) raises the placed unit's HP by the gain.
+            BaseCharaPrefab doll = battle.controlTowerChara.GetComponentInChildren<BaseCharaPrefab>();
+            int hp = doll.CharaPara.Hp, max = doll.CharaPara.MaxHp;
+            doll.BattleStatusEffectAppend(BattleStatusEffect.GetOverthrowParameterData(0.5f));
+            Assert.Equal(max + max / 2, doll.CharaPara.MaxHp);
+            Assert.Equal(hp + max / 2, doll.CharaPara.Hp);
+
+            // An orb added while another waits for cleanup, flagged for erase, takes its room: the full count stays.
+            SkillOrbManager orbs = Find<SkillOrbManager>();
+            while (orbs.OrbCount() < orbs.MaxOrb) orbs.OrbAdd(CharaAttributeKind.Fire);
+            orbs.OldOrbDelete();
+            orbs.OrbAdd(CharaAttributeKind.Fire);
+            Assert.Equal(orbs.MaxOrb, orbs.OrbCount());
         }
 
         static Vector2 MapPoint(MapPrefab m)
