@@ -136,6 +136,40 @@ namespace Pot.Tests
             Assert.Equal(2, UsrData.GetUnit(601).Level);
         }
 
+        /// <summary>A random unit (the summon result a screen opened without a draw shows) can be the last of its rarity.</summary>
+        [Fact]
+        public void ARandomUnitCanBeTheLastOfItsRarity()
+        {
+            LoadMasters();
+            var field = typeof(Env).GetField("__random__", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object random = field.GetValue(null);
+            field.SetValue(null, new LastPick());
+            try {
+                UsrUnitData unit = UsrSummonResult.random(1, RarityKind.N, GachaKind.nomal).Units[0];
+                Assert.Equal(11000200, unit.MstID); // the N fighters are 11000100 and 11000200
+            } finally {
+                field.SetValue(null, random);
+            }
+        }
+
+        /// <summary>Draws that always take the highest value allowed.</summary>
+        class LastPick : System.Random
+        {
+            public override int Next(int maxValue) => System.Math.Max(0, maxValue - 1);
+        }
+
+        /// <summary>Clears of one map as the game end records them: each collectible earned stays, and the two make all.</summary>
+        [Fact]
+        public void StageClearKeepsEachCollectibleEarned()
+        {
+            var clear = new UsrStageClearData(1, 1000101, System.DateTime.Now);
+            clear.clear(System.DateTime.Now, EAchievement.ACHEVEMENT_1 | EAchievement.ACHEVEMENT_2);
+            clear.clear(System.DateTime.Now, EAchievement.ACHEVEMENT_1);
+            Assert.Equal(EAchievement.ACHEVEMENT_1 | EAchievement.ACHEVEMENT_2, clear.Achievements);
+            clear.clear(System.DateTime.Now, EAchievement.ACHEVEMENT_1 | EAchievement.ACHEVEMENT_3);
+            Assert.Equal(EAchievement.ACHEVEMENT_ALL, clear.Achievements);
+        }
+
         [Fact]
         public void ZipExtractsThePackageWithItsStatuses()
         {

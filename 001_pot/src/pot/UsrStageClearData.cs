@@ -154,9 +154,9 @@ namespace pot {
 			// 比較：メモリ負荷を減らしつつ計算コストをかけないよう(&)演算利用
 			//==============================================
 			if(this.achievements == EAchievement.ACHEVEMENT_ALL)	return;
-			// A result with a collectible replaces the stored achievements outright.
+			// A result with a collectible adds its achievements to the stored ones.
 			if((achievements & (EAchievement.ACHEVEMENT_2 | EAchievement.ACHEVEMENT_3)) != 0){
-				this.achievements = achievements;
+				this.achievements |= achievements;
 			}
 			// A result without collectibles replaces the stored value only when no collectible has
 			// been earned yet, so a plain clear never erases one.

@@ -831,8 +831,7 @@ namespace pot
         {
             System.Random rand = Env.Random;
             var temp = MstData.LibraryUnit.Data.Where(u => (int)u.Rarity <= (int)kind && test(u)).ToList();
-            // Next(Count - 1) never returns the last index. It also throws when temp is empty.
-            int index = rand.Next(temp.Count - 1);
+            int index = rand.Next(temp.Count);
             MstUnitData mst = temp[index];
             // The starting experience is random, somewhere below LevelupExp × MaxLevel.
             return new UsrUnitData(owner_id, mst.Id,rand.Next(mst.LevelupExp * mst.MaxLevel));
