@@ -78,6 +78,11 @@ public class ui_mail_receiving : ui_template
 				{
 					mail_list = (result as UsrLibraryMailData);
 				}
+				else
+				{
+					fadeToBack();
+					Destroy(gameObject);
+				}
 			},
 			null
 		);
@@ -88,8 +93,7 @@ public class ui_mail_receiving : ui_template
 	//request中かどうか
 	protected override bool onRequesting()
 	{
-		// If the load never reports status 1, mail_list stays null and the screen never leaves the
-		// requesting step.
+		// A failed load leaves the screen, which is then destroyed, with mail_list still null.
 		return mail_list != null;
 	}
 

@@ -179,8 +179,8 @@ public class ui_summon : ui_template {
 		//ガチャメニューの取得
 		//---------------------------------
 		pot.UsrData.loadPlayerStatus(null, null);
-		// The callback only stores the menu. onRequesting keeps the screen waiting until it is
-		// non-null, so a result that is not a UsrSummonMenu keeps it waiting.
+		// The callback stores the menu, which onRequesting waits for; a failed request leaves the
+		// screen instead.
 		pot.UsrData.gachaMenu(
 			(int status, System.Object result, System.Object obj) =>
 			{
@@ -188,6 +188,7 @@ public class ui_summon : ui_template {
 				//結果を退避
 				//---------------------------------
 				summonMenu = result as pot.UsrSummonMenu;
+				if (summonMenu == null) { fadeToBack(); Destroy(gameObject); }
 			},
 			this
 		);

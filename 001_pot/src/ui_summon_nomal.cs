@@ -60,8 +60,9 @@ public class ui_summon_nomal : ui_template {
             UsrData.gachaMenu(new ApiService.API_EVENT((status, result, obj) =>
             {
                 UsrSummonMenu Menu = result as UsrSummonMenu;
-                // Throws if the menu has no item 1000001, and then gachaData stays null and
-                // loading never finishes.
+                // A failed request or a menu without item 1000001 leaves the screen, which would
+                // otherwise wait for gachaData forever.
+                if (Menu == null || !Menu.Items.ContainsKey(1000001)) { fadeToBack(); Destroy(gameObject); return; }
                 gachaData = Menu.Items[1000001];//ノーマルガチャ決め打ち
             }), this);
         }

@@ -63,6 +63,15 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void AMailboxTheServerRefusesGoesBackHome()
+        {
+            server.Answer("mail/list", -1);
+            Start("ui_mail_receiving");
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home" && Find<home>() != null));
+            Assert.Null(Obj("ui_mail_receiving/mailList/list_parent/mailPrefab(Clone)"));
+        }
+
+        [Fact]
         public void TheFirstLoginOfADayShowsTheBonusOnce()
         {
             PlayerPastTheTutorial();

@@ -72,6 +72,18 @@ namespace Pot.Tests
         }
 
         [Fact]
+        public void ASummonMenuTheServerRefusesGoesBackHomeAndTheNextVisitShowsIt()
+        {
+            Home();
+            server.Answer("summon/list", -1);
+            Assert.True(TapWhenShown("ui_root/m_shortcutBar/summon_button"));
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_summon"));
+            Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home" && Find<home>() != null));
+            RunUntil(() => false, 3);
+            Summon();
+        }
+
+        [Fact]
         public void TooFewStonesLeadToTheStoneShop()
         {
             Home();
