@@ -189,13 +189,11 @@ public class FriendSelectBox : MonoBehaviour
 
         if (unitCardButton != null)
         {
-            // The hold handler is null-checked but the next line is not, so a plate without
-            // unitCardButton throws here.
             unitCardButton.onHoldedEvent = UnitCard_onHolded;
+            // A tap on the leader card acts like a tap on the whole plate; this copies whatever
+            // handler button holds at this moment.
+            unitCardButton.onTapedEvent = button.onTapedEvent;
         }
-        // A tap on the leader card acts like a tap on the whole plate; this copies whatever
-        // handler button holds at this moment.
-        unitCardButton.onTapedEvent = button.onTapedEvent;
 
         card_prefab.Init( f.Unit, false );
     }
@@ -254,8 +252,8 @@ public class FriendSelectBox : MonoBehaviour
         if (unitCardButton != null)
         {
             unitCardButton.onHoldedEvent = UnitCard_onHolded;
+            unitCardButton.onTapedEvent = button.onTapedEvent;
         }
-        unitCardButton.onTapedEvent = button.onTapedEvent;
 
         card_prefab.Init( f.Unit, false );
     }
@@ -289,8 +287,8 @@ public class FriendSelectBox : MonoBehaviour
                 if (unitCardButton != null)
                 {
                     unitCardButton.onHoldedEvent = UnitCard_onHolded;
+                    unitCardButton.onTapedEvent = button.onTapedEvent;
                 }
-                unitCardButton.onTapedEvent = button.onTapedEvent;
 
                 card_prefab.Init( f.Puppet, false );
             }
