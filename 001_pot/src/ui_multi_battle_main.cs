@@ -2833,9 +2833,9 @@ public class ui_multi_battle_main : SceneBase
     /// <returns></returns>
     public int onOrbValue(BaseCharaPrefab bcp)
     {
-        if (bcp == null || bcp.PlayerNumber == MultiPlayerNumber)//自分ターンではプレイヤーの持っているコストを教える
+        if (bcp == null || bcp.PlayerNumber == MultiPlayerNumber)//自分ターンではプレイヤーの持っているスキルオーブ数を教える
         {
-            return this.mainCardScreen.contorlCost.CostValue;
+            return this.skillOrbManager.OrbCount();
         }
         else
         {
