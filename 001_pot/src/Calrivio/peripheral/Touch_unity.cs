@@ -351,10 +351,10 @@ namespace Calrivio.peripheral {
 				}
 			} else {
 				// 移動量を記録
-				tou_dat.velocity = tou_dat.MoveLocation - location;
+				tou_dat.velocity = location - tou_dat.MoveLocation;
 				// A move is counted only when the step since the last recorded move point is over
-				// 20 px, so small jitter is ignored. velocity is measured as last point minus
-				// current point.
+				// 20 px, so small jitter is ignored. velocity is measured as current point minus
+				// last point.
 				if (tou_dat.velocity.sqrMagnitude > TAP_LEN_SQ) {
 					tou_dat.moved = true;
 					tou_dat.MoveLocation = location;
