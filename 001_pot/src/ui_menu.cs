@@ -71,8 +71,7 @@ public class ui_menu : ui_template {
                 fadeToEnd("develop_menu");
                 break;
             case 11:
-                // Opens the same page as case 1, under a different title.
-                webviewObj = webview.showUrl(webviewDialog, pot.Env.wevBaseUrl + "/menu/info2", "利用規約");
+                webviewObj = webview.showUrl(webviewDialog, pot.Env.wevBaseUrl + "/menu/others#policy", "利用規約");
                 break;
             case 12:
                 break;
