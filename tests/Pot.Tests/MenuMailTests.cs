@@ -68,7 +68,7 @@ namespace Pot.Tests
             server.Answer("mail/list", -1);
             Start("ui_mail_receiving");
             Assert.True(RunUntil(() => EngineHost.ActiveScene == "ui_home" && Find<home>() != null));
-            Assert.Null(Obj("ui_mail_receiving/mailList/list_parent/mailPrefab(Clone)"));
+            Assert.False(Shown("ui_mail_receiving")); // the screen left is gone, not waiting on under home
         }
 
         [Fact]
